@@ -1,0 +1,58 @@
+using System.IO;
+using System.Runtime.Remoting.Contexts;
+using RenderHeads.Media.AVProVideo;
+using UnityEngine;
+using GalvaTra;
+using XGameFramework.Runtime;
+
+public class Test : MonoBehaviour
+{
+    public MediaPlayer avMediaPlayer;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        var lScriptPath = "videos/100101/100101.bytes";
+        // Drops the file name and appends the pack extension: "videos/100101/100101.bytes" becomes
+        // "videos/100101" plus ConstTable.PackExtension.
+        string scriptPackPath = lScriptPath.Substring(0, lScriptPath.LastIndexOf('/')) + ConstTable.PackExtension;
+        var lLoadFilePath = Application.persistentDataPath + "/" + scriptPackPath;
+        var fileStream = new FileStream(lLoadFilePath, FileMode.Open,
+            FileAccess.ReadWrite);
+        var bytes = new byte[fileStream.Length];
+        fileStream.Read(bytes, 0, (int) fileStream.Length);
+        // LoadFromMemory returns null when the bytes are not a valid bundle.
+        var assetBundle = AssetBundle.LoadFromMemory(bytes);
+        if (assetBundle == null)
+        {
+            Debug.Log("AssetBundle 为空");
+            return;
+        }
+
+        // The asset name inside the bundle is the prefix followed by the full script path, file
+        // name included.
+        var asset = assetBundle.LoadAsset<TextAsset>(ConstTable.AssetBundleNamePrefix + lScriptPath);
+        if (asset.bytes.Length <= 0)
+        {
+            Debug.Log("TextAsset 为空");
+            return;
+        }
+
+        // 播放
+        if (avMediaPlayer == null)
+        {
+            Debug.Log("avMediaPlayer 为空");
+            return;
+        }
+
+        avMediaPlayer.OpenVideoFromBuffer(asset.bytes, true);
+        // Unload(true) also unloads assets already loaded from this bundle.
+        assetBundle.Unload(true);
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}
