@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObvaTor.Core;
 
 /// <summary>
 /// Singleton whose log callback body is empty, so every log message it receives is dropped.

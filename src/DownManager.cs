@@ -1,4 +1,3 @@
-using AssetsManager;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,12 +1,7 @@
 using DG.Tweening;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using XGame.Asset;
-using XGame.Utility;
 using GalvaTra;
-using XGameFramework.Asset;
-using XGameFramework.Runtime;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using GalvaTra;
 using System.Collections.Generic;
-using Debugger;
 
 /// <summary>
 /// Scene switches go through SetNextScene. Async switches are driven from Update, which polls the

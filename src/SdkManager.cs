@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using LuaInterface;
 using UnityEngine;
 using GalvaTra;
-using Debugger;
 
 /// <summary>
 /// Login and pay hand Java this GameObject's name plus a method name as strings, so those callback

@@ -1,9 +1,7 @@
 using System.IO;
-using System.Runtime.Remoting.Contexts;
 using RenderHeads.Media.AVProVideo;
 using UnityEngine;
 using GalvaTra;
-using XGameFramework.Runtime;
 
 public class Test : MonoBehaviour
 {

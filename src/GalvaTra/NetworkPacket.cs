@@ -110,10 +110,10 @@ namespace GalvaTra
 
         public T UnSerialize<T>(byte[] data) where T : IExtensible
         {
-            if (RawData != null)
+            if (data != null)
             {
-                // Parses the given bytes from their start with no name field. It only does so
-                // while RawData is set; otherwise it returns the held object cast to T.
+                // Parses the given bytes from their start with no name field; without them it
+                // returns the held object cast to T.
                 return Serializer.Deserialize<T>(new MemoryStream(data, 0, data.Length));
             }
             else if (_DataObject != null)

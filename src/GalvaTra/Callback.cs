@@ -1,0 +1,4 @@
+namespace GalvaTra
+{
+    public delegate void Callback();
+}

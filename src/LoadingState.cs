@@ -1,0 +1,11 @@
+public enum LoadingState
+{
+    Normal,
+    DownloadingConfig,
+    DownloadingVersionData,
+    CompareVersion,
+    DownloadingFile,
+    UnzipResources,
+    InitializingResource,
+    InitializingOK,
+}

@@ -1,0 +1,6 @@
+public enum SceneID
+{
+    NULL = 0,
+    Initialize = 1,
+    Main = 2,
+}
