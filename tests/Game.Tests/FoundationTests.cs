@@ -95,6 +95,7 @@ namespace Tests
             NetworkPacket lzma = NetworkPacket.UnSerialize(lzmaWire);
             Assert.Equal("lz", lzma.UnSerialize<Login>().account);
             Assert.Null(NetworkPacket.UnSerialize(lzmaWire[..^1]));
+            Assert.Equal("lz", new NetworkPacket(new Login { account = "held" }).UnSerialize<Login>(Serialize(new Login { account = "lz" })).account);
         }
 
         static byte[] Serialize(Login login)
