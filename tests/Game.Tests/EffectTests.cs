@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using GalvaTra;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class EffectTests
+    {
+        static void Steps(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Host.Step(0.1f);
+            }
+        }
+
+        [Fact]
+        public void DelayShowHidesThenShowsAfterItsDelay()
+        {
+            Host.Reset();
+            var go = new GameObject("fx");
+            go.AddComponent<DelayShow>().delayTime = 0.5f;
+            Steps(5);
+            Assert.False(go.activeSelf);
+            Steps(2);
+            Assert.True(go.activeSelf);
+        }
+
+        [Fact]
+        public void AutoDestructRemovesOnlyFinishedSystems()
+        {
+            Host.Reset();
+            var once = new GameObject("once");
+            once.AddComponent<CFX_AutoDestructShuriken>();
+            ParticleSystem ps = once.GetComponent<ParticleSystem>();
+            ps.duration = 1;
+            ps.startLifetime = 0.5f;
+            once.AddComponent<ParticleAndAnimation>();
+            var looping = new GameObject("loop");
+            looping.AddComponent<CFX_AutoDestructShuriken>();
+            looping.AddComponent<ParticleAndAnimation>();
+            Steps(1);
+            looping.GetComponent<ParticleAndAnimation>().PlayLoop();
+            Steps(13);
+            Assert.True(once != null);
+            Assert.True(Host.Run(() => once == null, 10, 0.1f));
+            Steps(30);
+            Assert.True(looping != null);
+        }
+
+        [Fact]
+        public void WaterAndShadowOffsetsFollowTime()
+        {
+            Host.Reset();
+            var shared = new Material((Shader)null);
+            shared.SetTextureOffset("_BumpMap1", Vector2.zero);
+            shared.SetTextureOffset("_DistortionMap", Vector2.zero);
+            var water = new GameObject("water");
+            water.AddComponent<Renderer>().sharedMaterial = shared;
+            var wa = water.AddComponent<WaterAnimation>();
+            wa.bumpMap1Speed = new Vector2(1, 2);
+            wa.distortSpeed = new Vector2(5, 1);
+            var shadow = new GameObject("shadow");
+            shadow.AddComponent<Renderer>().sharedMaterial = shared;
+            shadow.AddComponent<ShadowAnimation>().bumpMap1Speed = new Vector2(0.5f, 0);
+            Steps(10);
+            Material w = water.GetComponent<Renderer>().sharedMaterial, s = shadow.GetComponent<Renderer>().sharedMaterial;
+            Assert.Equal(0.1f, w.GetTextureOffset("_BumpMap1").x, 4);
+            Assert.Equal(0.2f, w.GetTextureOffset("_BumpMap1").y, 4);
+            Assert.Equal(new Vector2(0, 0.1f), w.GetTextureOffset("_DistortionMap"));
+            Assert.False(w.HasProperty("_Texture1"));
+            Assert.Equal(0.05f, s.GetTextureOffset("_BumpMap1").x, 4);
+            Assert.Equal(Vector2.zero, shared.GetTextureOffset("_BumpMap1"));
+        }
+
+        [Fact]
+        public void DebugInfoDropsMessagesBelowItsLevel()
+        {
+            Host.Reset();
+            DebugInfo info = UnityAllSceneSingleton<DebugInfo>.Create();
+            info.SetLogLevel(DebugInfo.LogLevel.Warining);
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                info.Log("normal");
+                info.Log("warn", DebugInfo.LogLevel.Warining);
+                info.Log("bad", DebugInfo.LogLevel.Error);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Equal("Warning: warn|Error: bad", string.Join("|", output.ToString().Trim().Split(Environment.NewLine)));
+        }
+    }
+}
