@@ -1,0 +1,376 @@
+// Stand-in for UnityEngine.Networking's UnityWebRequest, its async operation, download/upload handlers, and WWWForm: real reads from disk or HTTP.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    // A file (file://, jar:file:// or a plain path) is read at once; http(s) runs on a worker task.
+    // The worker only queues bytes: handlers get them on the main thread whenever the request is polled (isDone, error, ...).
+    public class UnityWebRequest : IDisposable
+    {
+        static readonly HttpClient client = new HttpClient();
+        readonly Dictionary<string, string> headers = new Dictionary<string, string>();
+        readonly ConcurrentQueue<byte[]> chunks = new ConcurrentQueue<byte[]>();
+        readonly CancellationTokenSource cancel = new CancellationTokenSource();
+        volatile bool ended, netError;
+        volatile int length = -1;
+        volatile string failure;
+        bool started, finished, lengthSent;
+        long code;
+
+        public UnityWebRequest(string url) : this(url, "GET")
+        {
+        }
+
+        public UnityWebRequest(string url, string method)
+        {
+            this.url = url;
+            this.method = method;
+        }
+
+        public string url { get; set; }
+        public string method { get; set; }
+        public DownloadHandler downloadHandler { get; set; }
+        public UploadHandler uploadHandler { get; set; }
+        public bool chunkedTransfer { get; set; }
+        public bool disposeDownloadHandlerOnDispose { get; set; } = true;
+        public ulong downloadedBytes { get; private set; }
+        public long responseCode => Polled(() => code);
+        public bool isDone => Polled(() => finished);
+        public bool isNetworkError => Polled(() => netError);
+        public bool isError => isNetworkError;
+        public string error => Polled(() => failure);
+
+        public static UnityWebRequest Get(string url) => new UnityWebRequest(url) { downloadHandler = new DownloadHandlerBuffer() };
+
+        public static UnityWebRequest Post(string url, WWWForm form) => new UnityWebRequest(url, "POST")
+        {
+            downloadHandler = new DownloadHandlerBuffer(),
+            uploadHandler = new UploadHandlerRaw(form.data) { contentType = "application/x-www-form-urlencoded" },
+        };
+
+        public static UnityWebRequest GetAudioClip(string url, AudioType audioType) =>
+            new UnityWebRequest(url) { downloadHandler = new DownloadHandlerAudioClip(url, audioType) };
+
+        public void SetRequestHeader(string name, string value) => headers[name] = value;
+
+        public UnityWebRequestAsyncOperation Send() => SendWebRequest();
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            if (!started)
+            {
+                started = true;
+                string path = LocalPath(url);
+                if (path == null)
+                {
+                    Task.Run(Fetch);
+                }
+                else if (File.Exists(path))
+                {
+                    byte[] bytes = File.ReadAllBytes(path);
+                    code = 200;
+                    length = bytes.Length;
+                    chunks.Enqueue(bytes);
+                    ended = true;
+                }
+                else
+                {
+                    Fail("Cannot open file: " + path);
+                }
+            }
+            return new UnityWebRequestAsyncOperation(this);
+        }
+
+        // "jar:file://<apk>!/<path>" is read as the plain file "<apk>!<path>": the same folder as ResourceManager.BasePathURL
+        // (dataPath + "!assets/"), which Initialize.StreamingAssetsPath ("jar:file://" + dataPath + "!/assets/") addresses.
+        static string LocalPath(string url)
+        {
+            if (url.StartsWith("jar:file://"))
+            {
+                return url.Substring(11).Replace("!/", "!");
+            }
+            if (url.StartsWith("file://"))
+            {
+                return url.Substring(7);
+            }
+            return url.Contains("://") ? null : url;
+        }
+
+        async Task Fetch()
+        {
+            try
+            {
+                var msg = new HttpRequestMessage(new HttpMethod(method), url);
+                if (uploadHandler != null)
+                {
+                    msg.Content = new ByteArrayContent(uploadHandler.data);
+                    msg.Content.Headers.TryAddWithoutValidation("Content-Type", uploadHandler.contentType);
+                }
+                foreach (var h in headers)
+                {
+                    if (!msg.Headers.TryAddWithoutValidation(h.Key, h.Value))
+                    {
+                        msg.Content?.Headers.Remove(h.Key);
+                        msg.Content?.Headers.TryAddWithoutValidation(h.Key, h.Value);
+                    }
+                }
+                using (HttpResponseMessage res = await client.SendAsync(msg, HttpCompletionOption.ResponseHeadersRead, cancel.Token))
+                {
+                    code = (long)res.StatusCode;
+                    if (!res.IsSuccessStatusCode)
+                    {
+                        failure = "HTTP/1.1 " + code + " " + res.ReasonPhrase;
+                    }
+                    length = (int)(res.Content.Headers.ContentLength ?? -1);
+                    Stream s = await res.Content.ReadAsStreamAsync(cancel.Token);
+                    var buf = new byte[64 * 1024];
+                    int n;
+                    while ((n = await s.ReadAsync(buf, cancel.Token)) > 0)
+                    {
+                        chunks.Enqueue(buf.AsSpan(0, n).ToArray());
+                    }
+                }
+                ended = true;
+            }
+            catch (Exception e)
+            {
+                Fail(cancel.IsCancellationRequested ? "Request aborted" : e.Message);
+            }
+        }
+
+        void Fail(string message)
+        {
+            failure = message;
+            netError = true;
+            ended = true;
+        }
+
+        T Polled<T>(Func<T> value)
+        {
+            Pump();
+            return value();
+        }
+
+        // Hands queued bytes to the download handler; the request is done once the worker has ended and all bytes are handed on.
+        void Pump()
+        {
+            if (!started || finished)
+            {
+                return;
+            }
+            bool end = ended;
+            while (chunks.TryDequeue(out byte[] c))
+            {
+                if (!lengthSent && length >= 0)
+                {
+                    lengthSent = true;
+                    downloadHandler?.ReceiveContentLength(length);
+                }
+                downloadedBytes += (ulong)c.Length;
+                if (downloadHandler != null && !downloadHandler.Receive(c))
+                {
+                    Abort();
+                    return;
+                }
+            }
+            if (end)
+            {
+                finished = true;
+                if (!netError)
+                {
+                    downloadHandler?.CompleteContent();
+                }
+            }
+        }
+
+        public void Abort()
+        {
+            if (!finished)
+            {
+                cancel.Cancel();
+                Fail("Request aborted");
+                finished = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            cancel.Cancel();
+            if (disposeDownloadHandlerOnDispose)
+            {
+                downloadHandler?.Dispose();
+            }
+        }
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+        internal UnityWebRequestAsyncOperation(UnityWebRequest request)
+        {
+            webRequest = request;
+        }
+
+        public UnityWebRequest webRequest { get; }
+        public override bool isDone => webRequest.isDone;
+        public override float progress => webRequest.isDone ? 1 : 0;
+    }
+
+    // The base of the handlers; a DownloadHandlerScript subclass overrides the protected hooks.
+    public class DownloadHandler : IDisposable
+    {
+        public byte[] data => GetData();
+        public string text => GetText();
+
+        protected virtual byte[] GetData() => null;
+
+        protected virtual string GetText()
+        {
+            byte[] d = GetData();
+            return d == null ? null : Encoding.UTF8.GetString(d);
+        }
+
+        protected virtual bool ReceiveData(byte[] data, int dataLength) => true;
+        protected internal virtual void ReceiveContentLength(int contentLength) { }
+        protected internal virtual void CompleteContent() { }
+        protected virtual float GetProgress() => 0;
+
+        internal virtual bool Receive(byte[] chunk) => ReceiveData(chunk, chunk.Length);
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class DownloadHandlerBuffer : DownloadHandler
+    {
+        readonly MemoryStream received = new MemoryStream();
+
+        protected override bool ReceiveData(byte[] data, int dataLength)
+        {
+            received.Write(data, 0, dataLength);
+            return true;
+        }
+
+        protected override byte[] GetData() => received.ToArray();
+    }
+
+    public class DownloadHandlerTexture : DownloadHandlerBuffer
+    {
+        public DownloadHandlerTexture(bool readable)
+        {
+        }
+
+        // Nothing is decoded: the texture keeps the received image bytes.
+        public Texture2D texture
+        {
+            get
+            {
+                var t = new Texture2D(2, 2);
+                t.LoadImage(data);
+                return t;
+            }
+        }
+    }
+
+    public class DownloadHandlerAudioClip : DownloadHandlerBuffer
+    {
+        readonly string url;
+
+        public DownloadHandlerAudioClip(string url, AudioType audioType)
+        {
+            this.url = url;
+        }
+
+        // A blank clip named after the file; nothing is decoded.
+        public static AudioClip GetContent(UnityWebRequest www) =>
+            new AudioClip { name = Path.GetFileNameWithoutExtension(((DownloadHandlerAudioClip)www.downloadHandler).url) };
+    }
+
+    // With a preallocated buffer, ReceiveData gets the bytes through that buffer, at most its length at a time.
+    public class DownloadHandlerScript : DownloadHandler
+    {
+        readonly byte[] buffer;
+
+        public DownloadHandlerScript()
+        {
+        }
+
+        public DownloadHandlerScript(byte[] preallocatedBuffer)
+        {
+            buffer = preallocatedBuffer;
+        }
+
+        internal override bool Receive(byte[] chunk)
+        {
+            if (buffer == null)
+            {
+                return base.Receive(chunk);
+            }
+            for (int at = 0; at < chunk.Length; at += buffer.Length)
+            {
+                int n = Math.Min(buffer.Length, chunk.Length - at);
+                Array.Copy(chunk, at, buffer, 0, n);
+                if (!ReceiveData(buffer, n))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+
+    public class UploadHandler
+    {
+        internal byte[] data;
+        public string contentType { get; set; }
+    }
+
+    public class UploadHandlerRaw : UploadHandler
+    {
+        public UploadHandlerRaw(byte[] data)
+        {
+            this.data = data;
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    public class WWWForm
+    {
+        readonly StringBuilder body = new StringBuilder();
+
+        public void AddField(string fieldName, string value)
+        {
+            body.Append(body.Length > 0 ? "&" : "").Append(Uri.EscapeDataString(fieldName)).Append('=').Append(Uri.EscapeDataString(value));
+        }
+
+        public byte[] data => Encoding.UTF8.GetBytes(body.ToString());
+    }
+
+    // A GET through UnityWebRequest: after a failure (transport or HTTP status) error is set and bytes is empty.
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        readonly Networking.UnityWebRequest request;
+
+        public WWW(string url)
+        {
+            request = Networking.UnityWebRequest.Get(url);
+            request.SendWebRequest();
+        }
+
+        public bool isDone => request.isDone;
+        public string error => request.error;
+        public byte[] bytes => isDone && error == null ? request.downloadHandler.data : new byte[0];
+        public string text => Encoding.UTF8.GetString(bytes);
+        public override bool keepWaiting => !isDone;
+        public void Dispose() => request.Dispose();
+    }
+}

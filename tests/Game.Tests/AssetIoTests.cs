@@ -1,0 +1,98 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Security;
+using System.Text;
+using GalvaTra;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class WwwReader : MonoBehaviour
+    {
+        public byte[] bytes;
+        public string error;
+
+        public IEnumerator Read(string url)
+        {
+            WWW www = new WWW(url);
+            yield return www;
+            bytes = www.bytes;
+            error = www.error;
+            www.Dispose();
+        }
+    }
+
+    public class AssetIoTests
+    {
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "io-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static WwwReader Read(string url)
+        {
+            WwwReader reader = new GameObject("reader").AddComponent<WwwReader>();
+            reader.StartCoroutine(reader.Read(url));
+            Assert.True(Host.Run(() => reader.bytes != null, 10));
+            return reader;
+        }
+
+        [Fact]
+        public void WwwReadsAFileAndReportsAMissingOne()
+        {
+            Host.Reset();
+            string data = TempDir();
+            Host.SetPaths(data, TempDir(), TempDir());
+            // The packaged-assets folder that ResourceManager.BasePathURL names, through Initialize.StreamingAssetsPath's URL form.
+            Directory.CreateDirectory(data + "!assets");
+            File.WriteAllText(data + "!assets/ab.version", "v1");
+
+            WwwReader found = Read("jar:file://" + Application.dataPath + "!/assets/ab.version");
+            Assert.Null(found.error);
+            Assert.Equal("v1", Encoding.UTF8.GetString(found.bytes));
+
+            WwwReader missing = Read("file://" + data + "/missing.version");
+            Assert.NotNull(missing.error);
+            Assert.Empty(missing.bytes);
+        }
+
+        // ConfigTool is internal to the game assembly: its static generic methods are called by name.
+        static object Config(string method, params object[] args)
+        {
+            Type tool = typeof(ConstTable).Assembly.GetType("ConfigTool");
+            foreach (System.Reflection.MethodInfo m in tool.GetMethods())
+            {
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                {
+                    object result = m.MakeGenericMethod(typeof(int)).Invoke(null, args);
+                    return args.Length > 2 ? ((bool)result, (int)args[2]) : result;
+                }
+            }
+            throw new MissingMethodException(method);
+        }
+
+        [Fact]
+        public void ConfigToolChecksMissingAndOutOfRangeAttributes()
+        {
+            Host.Reset();
+            UnityAllSceneSingleton<DebugInfo>.Create();
+            var node = new SecurityElement("server");
+            node.AddAttribute("port", "9000");
+            node.AddAttribute("level", "12");
+            node.AddAttribute("name", "abc");
+
+            Assert.Equal(9000, Config("GetAttribute", node, "port"));
+            Assert.Equal(0, Config("GetAttribute", node, "missing"));
+            Assert.Equal(0, Config("GetAttribute", node, "name"));
+            // Out of the exclusive range 0..10: false, with the value read.
+            Assert.Equal((false, 12), Config("GetAttributeRange", node, "level", 0, 0, 10));
+            // Missing: the caller's preset value is the one checked.
+            Assert.Equal((true, 5), Config("GetAttributeRange", node, "missing", 5, 0, 10));
+            Assert.Equal((false, 5), Config("GetAttributeGreater", node, "name", 5, 0));
+        }
+    }
+}
