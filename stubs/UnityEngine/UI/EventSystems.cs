@@ -23,6 +23,7 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         public Vector2 position { get; set; }
+        public Camera pressEventCamera { get; set; }
     }
 
     public interface IPointerDownHandler
