@@ -7,6 +7,6 @@ public class Gesture
     public Vector2 position, deltaPosition, swipeVector;
     public float deltaPinch, twistAngle;
 
-    // The touch point with depth z (no camera to project through yet).
-    public Vector3 GetTouchToWorldPoint(float z) => new Vector3(position.x, position.y, z);
+    // The touch's screen point at depth z in front of the main camera, in world space.
+    public Vector3 GetTouchToWorldPoint(float z) => Camera.main.ScreenToWorldPoint(new Vector3(position.x, position.y, z));
 }
