@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -71,6 +74,35 @@ namespace Tests
             Assert.Equal(6.5f, Time.time);
             Assert.True(first.gameObject == null);
             Assert.Equal((1, 1), (left.childCount, right.childCount));
+        }
+
+        static List<(string name, int start, int end)> Links(SuperText text)
+        {
+            var list = (IList)typeof(SuperText).GetField("m_HrefInfos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(text);
+            var links = new List<(string, int, int)>();
+            foreach (object info in list)
+            {
+                Type t = info.GetType();
+                links.Add(((string)t.GetField("name").GetValue(info), (int)t.GetField("startIndex").GetValue(info), (int)t.GetField("endIndex").GetValue(info)));
+            }
+            return links;
+        }
+
+        [Fact]
+        public void SuperTextTurnsLinksIntoColouredTextAndLeavesBadTagsAlone()
+        {
+            Host.Reset();
+            var text = new GameObject("chat", typeof(SuperText)).GetComponent<SuperText>();
+            string source = "Hi <a href=player:7 color=#57D6AEFF click_color=#57D6AE66>Bob</a>, see <a href=shop color=#FFF click_color=#000>here</a>!";
+            text.text = source;
+            Assert.Equal("Hi <color=#57D6AEFF>Bob</color>, see <color=#FFF>here</color>!", text.text);
+            Assert.Equal(source, text.OrignText);
+            // Vertex indices: four per character of the output, from the link text's first character to its last.
+            Assert.Equal(new List<(string, int, int)> { ("player:7", 80, 91), ("shop", 196, 211) }, Links(text));
+
+            text.text = "Hi <a href=player:7>Bob</a>";
+            Assert.Equal("Hi <a href=player:7>Bob</a>", text.text);
+            Assert.Empty(Links(text));
         }
     }
 }
