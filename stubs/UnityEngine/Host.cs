@@ -374,6 +374,7 @@ namespace UnityEngine
                 if (o is GameObject go)
                 {
                     objects.Remove(go);
+                    go.transform.dead = true;
                 }
                 else if (o is Component c)
                 {

@@ -158,7 +158,7 @@ namespace UnityEngine
             {
                 return map.TryGetValue(o, out Object m) ? m : o;
             }
-            if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+            if (v is Array a)
             {
                 var na = (Array)a.Clone();
                 for (int i = 0; i < na.Length; i++)
@@ -168,7 +168,7 @@ namespace UnityEngine
                 return na;
             }
             Type lt = v?.GetType();
-            if (v is IList l && lt.IsGenericType && typeof(Object).IsAssignableFrom(lt.GetGenericArguments()[0]))
+            if (v is IList l && lt.IsGenericType)
             {
                 var nl = (IList)Activator.CreateInstance(lt);
                 foreach (object e in l)
@@ -176,6 +176,22 @@ namespace UnityEngine
                     nl.Add(Remap(e, map));
                 }
                 return nl;
+            }
+            // Serializable classes are copied as Unity's serializer would: their [NonSerialized] fields start anew.
+            if (lt != null && lt.IsClass && lt.IsDefined(typeof(SerializableAttribute), false) && lt != typeof(string) && !(v is Delegate))
+            {
+                object copy = Activator.CreateInstance(lt, true);
+                for (Type t = lt; t != typeof(object); t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (!f.IsNotSerialized)
+                        {
+                            f.SetValue(copy, Remap(f.GetValue(v), map));
+                        }
+                    }
+                }
+                return copy;
             }
             return v;
         }

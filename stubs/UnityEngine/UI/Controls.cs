@@ -31,6 +31,7 @@ namespace UnityEngine.UI
             TopToBottom,
         }
 
+        [System.Serializable]
         public class SliderEvent : UnityEvent<float>
         {
         }

@@ -1,4 +1,5 @@
 // Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent, whose listeners are called in the order added.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -7,8 +8,10 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0>(T0 arg0);
 
+    [Serializable]
     public class UnityEvent
     {
+        [NonSerialized]
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
@@ -24,8 +27,10 @@ namespace UnityEngine.Events
         }
     }
 
+    [Serializable]
     public abstract class UnityEvent<T0>
     {
+        [NonSerialized]
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
