@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.IO.Compression;
 using System.Security;
 using System.Text;
 using GalvaTra;
@@ -9,6 +10,12 @@ using Xunit;
 
 namespace Tests
 {
+    public class AwakeCounter : MonoBehaviour
+    {
+        public int awakes;
+        void Awake() { awakes++; }
+    }
+
     public class WwwReader : MonoBehaviour
     {
         public byte[] bytes;
@@ -31,6 +38,23 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "io-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        // A bundle file as the stand-in reads it: a zip archive, one entry per asset.
+        static string Bundle(string dir, string file, params (string name, string content)[] entries)
+        {
+            string path = Path.Combine(dir, file);
+            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            {
+                foreach (var e in entries)
+                {
+                    using (var w = new StreamWriter(zip.CreateEntry(e.name).Open()))
+                    {
+                        w.Write(e.content);
+                    }
+                }
+            }
+            return path;
         }
 
         static WwwReader Read(string url)
@@ -58,6 +82,47 @@ namespace Tests
             WwwReader missing = Read("file://" + data + "/missing.version");
             Assert.NotNull(missing.error);
             Assert.Empty(missing.bytes);
+        }
+
+        [Fact]
+        public void BundleAssetsLoadThroughAssetBundleData()
+        {
+            Host.Reset();
+            UnityAllSceneSingleton<DebugInfo>.Create();
+            string lua = Convert.ToBase64String(Encoding.UTF8.GetBytes("print(1)"));
+            string path = Bundle(TempDir(), "ui.xab",
+                ("assets/ui/notes.txt", "hello"),
+                ("assets/ui/panel.prefab", ": Canvas, Tests.AwakeCounter\nFrame/HealthTips: Text\nFrame: AwakeCounter\n"),
+                ("scripts.asset", "{\"Scripts\":[{\"path\":\"Lua/main.lua\",\"bytes\":\"" + lua + "\"}]}"));
+            var data = new AssetBundleData(path);
+
+            TextAsset notes = data.LoadAsset<TextAsset>("assets/ui/notes.txt");
+            Assert.Equal("hello", notes.text);
+            Assert.Same(notes, data.LoadAsset<TextAsset>("assets/ui/notes.txt"));
+            Assert.Null(data.LoadAsset<TextAsset>("assets/ui/none.txt"));
+
+            GameObject prefab = data.LoadAsset<GameObject>("assets/ui/panel.prefab");
+            Assert.Equal(0, prefab.GetComponent<AwakeCounter>().awakes);
+            Assert.DoesNotContain(prefab, Host.Roots);
+            GameObject panel = UnityEngine.Object.Instantiate(prefab);
+            Assert.Contains(panel, Host.Roots);
+            Assert.Equal(1, panel.GetComponent<AwakeCounter>().awakes);
+            Transform tips = panel.transform.Find("Frame/HealthTips");
+            Assert.NotNull(tips.GetComponent<UnityEngine.UI.Text>());
+            Assert.NotNull(panel.GetComponent<Canvas>());
+            Assert.Equal(1, tips.parent.GetComponent<AwakeCounter>().awakes);
+
+            ScriptAsset scripts = data.LoadAsset<ScriptAsset>("scripts.asset");
+            scripts.Sort();
+            Assert.Equal("print(1)", Encoding.UTF8.GetString(scripts.GetScript("Lua/main.lua")));
+
+            // Unload(true) destroys what the bundle gave, and the closed bundle gives nothing more.
+            data.Unload(true);
+            Assert.True(notes == null);
+            Assert.True(prefab == null);
+            Assert.True(panel != null);
+            Assert.Null(data.LoadAsset<TextAsset>("assets/ui/notes.txt"));
+            Assert.Null(new AssetBundleData(path + ".missing").LoadAsset<TextAsset>("assets/ui/notes.txt"));
         }
 
         // ConfigTool is internal to the game assembly: its static generic methods are called by name.
