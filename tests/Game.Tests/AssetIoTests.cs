@@ -125,21 +125,6 @@ namespace Tests
             Assert.Null(new AssetBundleData(path + ".missing").LoadAsset<TextAsset>("assets/ui/notes.txt"));
         }
 
-        // ConfigTool is internal to the game assembly: its static generic methods are called by name.
-        static object Config(string method, params object[] args)
-        {
-            Type tool = typeof(ConstTable).Assembly.GetType("ConfigTool");
-            foreach (System.Reflection.MethodInfo m in tool.GetMethods())
-            {
-                if (m.Name == method && m.GetParameters().Length == args.Length)
-                {
-                    object result = m.MakeGenericMethod(typeof(int)).Invoke(null, args);
-                    return args.Length > 2 ? ((bool)result, (int)args[2]) : result;
-                }
-            }
-            throw new MissingMethodException(method);
-        }
-
         [Fact]
         public void ConfigToolChecksMissingAndOutOfRangeAttributes()
         {
@@ -150,14 +135,19 @@ namespace Tests
             node.AddAttribute("level", "12");
             node.AddAttribute("name", "abc");
 
-            Assert.Equal(9000, Config("GetAttribute", node, "port"));
-            Assert.Equal(0, Config("GetAttribute", node, "missing"));
-            Assert.Equal(0, Config("GetAttribute", node, "name"));
+            Assert.Equal(9000, ConfigTool.GetAttribute<int>(node, "port"));
+            Assert.Equal(0, ConfigTool.GetAttribute<int>(node, "missing"));
+            Assert.Equal(0, ConfigTool.GetAttribute<int>(node, "name"));
             // Out of the exclusive range 0..10: false, with the value read.
-            Assert.Equal((false, 12), Config("GetAttributeRange", node, "level", 0, 0, 10));
+            int value = 0;
+            Assert.False(ConfigTool.GetAttributeRange(node, "level", ref value, 0, 10));
+            Assert.Equal(12, value);
             // Missing: the caller's preset value is the one checked.
-            Assert.Equal((true, 5), Config("GetAttributeRange", node, "missing", 5, 0, 10));
-            Assert.Equal((false, 5), Config("GetAttributeGreater", node, "name", 5, 0));
+            value = 5;
+            Assert.True(ConfigTool.GetAttributeRange(node, "missing", ref value, 0, 10));
+            Assert.Equal(5, value);
+            Assert.False(ConfigTool.GetAttributeGreater(node, "name", ref value, 0));
+            Assert.Equal(5, value);
         }
     }
 }
