@@ -303,7 +303,7 @@ public class TouchDispatcher : UnityAllSceneSingletonVisible<TouchDispatcher>
         EasyTouch.On_SwipeEnd += On_SwipeEnd;
         EasyTouch.On_Twist += On_Twist;
         EasyTouch.On_Pinch += On_Pinch;
-        EasyTouch.On_Pinch += On_PinchEnd;
+        EasyTouch.On_PinchEnd += On_PinchEnd;
     }
 
     void OnDisable()
@@ -319,7 +319,7 @@ public class TouchDispatcher : UnityAllSceneSingletonVisible<TouchDispatcher>
         EasyTouch.On_SwipeEnd -= On_SwipeEnd;
         EasyTouch.On_Twist -= On_Twist;
         EasyTouch.On_Pinch -= On_Pinch;
-        EasyTouch.On_Pinch -= On_PinchEnd;
+        EasyTouch.On_PinchEnd -= On_PinchEnd;
     }
 
     /// <summary>

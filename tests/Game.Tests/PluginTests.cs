@@ -101,5 +101,34 @@ namespace Tests
             Assert.Equal(new Vector3(10, 20, 0), icon.localPosition);
             Assert.Equal(270f, icon.localEulerAngles.z, 2);
         }
+
+        public class PinchLog : TouchListener
+        {
+            public List<string> seen = new List<string>();
+            public bool consume;
+            public override bool On_Pinch(Gesture gs) { seen.Add("pinch"); return consume; }
+            public override bool On_PinchEnd(Gesture gs) { seen.Add("end"); return consume; }
+        }
+
+        [Fact]
+        public void TouchDispatcherPassesGesturesByPriority()
+        {
+            Host.Reset();
+            TouchDispatcher dispatcher = UnityAllSceneSingleton<TouchDispatcher>.Create();
+            PinchLog low = new GameObject("low").AddComponent<PinchLog>();
+            PinchLog high = new GameObject("high").AddComponent<PinchLog>();
+            high.consume = true;
+            dispatcher.AddTouchListener(low, 1);
+            dispatcher.AddTouchListener(high, 2);
+
+            EasyTouch.Raise(EasyTouch.EvtType.On_Pinch, new Gesture());
+            EasyTouch.Raise(EasyTouch.EvtType.On_PinchEnd, new Gesture());
+            Assert.Equal(new[] { "pinch", "end" }, high.seen);
+            Assert.Empty(low.seen);
+
+            high.consume = false;
+            EasyTouch.Raise(EasyTouch.EvtType.On_PinchEnd, new Gesture());
+            Assert.Equal(new[] { "end" }, low.seen);
+        }
     }
 }
