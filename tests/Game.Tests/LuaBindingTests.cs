@@ -1,6 +1,7 @@
 using System;
 using GalvaTra;
 using LuaInterface;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
@@ -75,6 +76,47 @@ namespace Tests
                     Messenger.RemoveListener("lua.ping", ping);
                     Messenger.RemoveListener("lua.boom", boom);
                 }
+            }
+        }
+
+        static LuaState SliderState()
+        {
+            LuaState lua = new LuaState();
+            lua.BeginModule(null);
+            lua.BeginModule("UnityEngine");
+            lua.BeginModule("UI");
+            lua.BeginModule("Slider");
+            UnityEngine_UI_Slider_DirectionWrap.Register(lua);
+            UnityEngine_UI_Slider_SliderEventWrap.Register(lua);
+            lua.EndModule();
+            lua.EndModule();
+            lua.EndModule();
+            lua.EndModule();
+            return lua;
+        }
+
+        [Fact]
+        public void SliderDirectionWrapGivesEnumValuesAndIntToEnum()
+        {
+            using (LuaState lua = SliderState())
+            {
+                object[] r = lua.DoString(@"
+                    local D = UnityEngine.UI.Slider.Direction
+                    return D.RightToLeft, D.IntToEnum(3), D.IntToEnum(2.7) == D.BottomToTop, D.LeftToRight == D.IntToEnum(1), tostring(D.TopToBottom)");
+                Assert.Equal(new object[] { Slider.Direction.RightToLeft, Slider.Direction.TopToBottom, true, false, "TopToBottom" }, r);
+                Assert.Contains("read-only", Assert.Throws<LuaException>(() => lua.DoString("UnityEngine.UI.Slider.Direction.LeftToRight = 2")).Message);
+            }
+        }
+
+        [Fact]
+        public void SliderEventWrapCreatesEventsFromLua()
+        {
+            using (LuaState lua = SliderState())
+            {
+                object[] r = lua.DoString("local e = UnityEngine.UI.Slider.SliderEvent.New() return e, tostring(e)");
+                Slider.SliderEvent e = Assert.IsType<Slider.SliderEvent>(r[0]);
+                Assert.Equal(e.ToString(), r[1]);
+                Assert.Contains("invalid arguments", Assert.Throws<LuaException>(() => lua.DoString("UnityEngine.UI.Slider.SliderEvent.New(1)")).Message);
             }
         }
     }
