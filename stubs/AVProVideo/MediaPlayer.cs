@@ -33,7 +33,7 @@ namespace RenderHeads.Media.AVProVideo
 
         public MediaPlayerEvent Events { get; } = new MediaPlayerEvent();
         public MediaControl Control { get; } = new MediaControl();
-        bool ready, playing, started;
+        bool ready, playing, began;
 
         public bool OpenVideoFromFile(FileLocation location, string path, bool autoPlay = true) => Open(MediaPlayerCtrl.Exists(MediaPlayerCtrl.Resolve(path)), autoPlay);
 
@@ -81,9 +81,9 @@ namespace RenderHeads.Media.AVProVideo
         public void Play()
         {
             playing = ready;
-            if (ready && !started)
+            if (ready && !began)
             {
-                started = true;
+                began = true;
                 Events.Invoke(this, MediaPlayerEvent.EventType.Started, ErrorCode.None);
             }
         }
@@ -94,7 +94,7 @@ namespace RenderHeads.Media.AVProVideo
         public void CloseVideo()
         {
             StopAllCoroutines();
-            ready = playing = started = false;
+            ready = playing = began = false;
             Control.timeMs = 0;
         }
     }

@@ -17,19 +17,11 @@ namespace Tests
             }
         }
 
-        static RectTransform NewRect(string name, Transform parent, Vector2 size, params System.Type[] components)
-        {
-            var rt = new GameObject(name, components).AddComponent<RectTransform>();
-            rt.SetParent(parent, false);
-            rt.sizeDelta = size;
-            return rt;
-        }
-
         [Fact]
         public void NoticeRisesFadesInThenLeavesAndIsDestroyed()
         {
             Host.Reset();
-            RectTransform rt = NewRect("notice", null, new Vector2(300, 40), typeof(CanvasGroup));
+            RectTransform rt = TestKit.NewRect("notice", null, new Vector2(300, 40), typeof(CanvasGroup));
             rt.anchoredPosition = new Vector2(0, 100);
             var group = rt.GetComponent<CanvasGroup>();
             group.alpha = 0;
@@ -52,10 +44,10 @@ namespace Tests
         public void SwitchTogglesOnPressMovesItsKnobAndIgnoresPressesWhileMoving()
         {
             Host.Reset();
-            RectTransform root = NewRect("switch", null, new Vector2(100, 40));
-            Image check = NewRect("check", root, new Vector2(100, 40), typeof(Image)).GetComponent<Image>();
-            Image uncheck = NewRect("uncheck", root, new Vector2(100, 40), typeof(Image)).GetComponent<Image>();
-            Image knob = NewRect("knob", root, new Vector2(40, 40), typeof(Image)).GetComponent<Image>();
+            RectTransform root = TestKit.NewRect("switch", null, new Vector2(100, 40));
+            Image check = TestKit.NewRect("check", root, new Vector2(100, 40), typeof(Image)).GetComponent<Image>();
+            Image uncheck = TestKit.NewRect("uncheck", root, new Vector2(100, 40), typeof(Image)).GetComponent<Image>();
+            Image knob = TestKit.NewRect("knob", root, new Vector2(40, 40), typeof(Image)).GetComponent<Image>();
             var sw = root.gameObject.AddComponent<Switch>();
             (sw.checkImage, sw.uncheckImage, sw.switchImage) = (check, uncheck, knob);
             var heard = new List<bool>();

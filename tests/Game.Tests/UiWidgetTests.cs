@@ -10,21 +10,12 @@ namespace Tests
 {
     public class UiWidgetTests
     {
-        static RectTransform NewRect(string name, Transform parent, Vector2 size, params Type[] components)
-        {
-            var go = new GameObject(name, components);
-            var rt = go.AddComponent<RectTransform>();
-            rt.SetParent(parent, false);
-            rt.sizeDelta = size;
-            return rt;
-        }
-
         [Fact]
         public void ProgressBarAnimatesFrontImageAndReportsCompletion()
         {
             Host.Reset();
-            RectTransform barRect = NewRect("bar", null, new Vector2(200, 20));
-            Image front = NewRect("front", barRect, Vector2.zero, typeof(Image)).GetComponent<Image>();
+            RectTransform barRect = TestKit.NewRect("bar", null, new Vector2(200, 20));
+            Image front = TestKit.NewRect("front", barRect, Vector2.zero, typeof(Image)).GetComponent<Image>();
             barRect.gameObject.SetActive(false);
             var bar = barRect.gameObject.AddComponent<ProgressBar>();
             bar.FrontImage = front;
@@ -51,10 +42,10 @@ namespace Tests
         public void PanelBgEffectSpawnsOneEffectPerPanelInTurns()
         {
             Host.Reset();
-            RectTransform spark = NewRect("spark", null, new Vector2(10, 10));
-            RectTransform panel = NewRect("panel", null, new Vector2(400, 200));
-            RectTransform left = NewRect("left", panel, new Vector2(100, 60));
-            RectTransform right = NewRect("right", panel, new Vector2(100, 60));
+            RectTransform spark = TestKit.NewRect("spark", null, new Vector2(10, 10));
+            RectTransform panel = TestKit.NewRect("panel", null, new Vector2(400, 200));
+            RectTransform left = TestKit.NewRect("left", panel, new Vector2(100, 60));
+            RectTransform right = TestKit.NewRect("right", panel, new Vector2(100, 60));
             var effect = panel.gameObject.AddComponent<Panel_BgEffect>();
             effect.rt_leftEffectBg = left;
             effect.rt_rightEffectBg = right;
