@@ -113,6 +113,16 @@ namespace LuaInterface
         public double CheckNumber() => Result(LuaType.Number, "number").ToNumber(next++);
         public bool CheckBoolean() => Result(LuaType.Boolean, "boolean").ToBoolean(next++);
 
+        // Any other result type, converted as an argument of that type would be (nil is null).
+        public T CheckValue<T>()
+        {
+            if (!ToLua.Is(state.lua, next, typeof(T)))
+            {
+                throw new LuaException("the function's result #" + (next - top - 1) + " is not a " + typeof(T).Name);
+            }
+            return (T)ToLua.CheckObject(L, next++, typeof(T));
+        }
+
         public void EndPCall()
         {
             state.lua.SetTop(top);
