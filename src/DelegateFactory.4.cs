@@ -4,6 +4,9 @@ using DG.Tweening;
 
 public partial class DelegateFactory
 {
+	// Builds a delegate of one registered type from a script function; flag binds self as the first argument.
+	public delegate Delegate DelegateCreate(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag);
+
 	/// <summary>
 	/// Shared lookup from a delegate type to the DelegateCreate that builds it. It is static, so
 	/// every user reads and writes one table, and it starts empty.
@@ -374,6 +377,1127 @@ public partial class DelegateFactory
 	{
 		public DG_Tweening_Core_DOGetter_long_Event(LuaInterface.LuaFunction func) : base(func) { }
 		public DG_Tweening_Core_DOGetter_long_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+	}
+	partial class DG_Tweening_Core_DOGetter_long_Event
+	{
+		public long Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			long ret = (long)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+
+		public long CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			long ret = (long)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_long_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_long_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_long_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(long param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(long param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_ulong_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_ulong_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_ulong_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public ulong Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			ulong ret = (ulong)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+
+		public ulong CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			ulong ret = (ulong)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_ulong_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_ulong_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_ulong_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(ulong param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(ulong param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_string_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_string_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_string_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public string Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			string ret = func.CheckValue<string>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public string CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			string ret = func.CheckValue<string>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_string_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_string_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_string_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(string param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(string param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public UnityEngine.Vector2 Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			UnityEngine.Vector2 ret = func.CheckValue<UnityEngine.Vector2>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public UnityEngine.Vector2 CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			UnityEngine.Vector2 ret = func.CheckValue<UnityEngine.Vector2>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Vector2 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector2 param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public UnityEngine.Vector3 Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			UnityEngine.Vector3 ret = func.CheckValue<UnityEngine.Vector3>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public UnityEngine.Vector3 CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			UnityEngine.Vector3 ret = func.CheckValue<UnityEngine.Vector3>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Vector3 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector3 param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public UnityEngine.Vector4 Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			UnityEngine.Vector4 ret = func.CheckValue<UnityEngine.Vector4>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public UnityEngine.Vector4 CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			UnityEngine.Vector4 ret = func.CheckValue<UnityEngine.Vector4>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Vector4 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector4 param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public UnityEngine.Quaternion Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			UnityEngine.Quaternion ret = func.CheckValue<UnityEngine.Quaternion>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public UnityEngine.Quaternion CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			UnityEngine.Quaternion ret = func.CheckValue<UnityEngine.Quaternion>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Quaternion param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Quaternion param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_UnityEngine_Color_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public UnityEngine.Color Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			UnityEngine.Color ret = func.CheckValue<UnityEngine.Color>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public UnityEngine.Color CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			UnityEngine.Color ret = func.CheckValue<UnityEngine.Color>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_UnityEngine_Color_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Color param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Color param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public UnityEngine.Rect Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			UnityEngine.Rect ret = func.CheckValue<UnityEngine.Rect>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public UnityEngine.Rect CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			UnityEngine.Rect ret = func.CheckValue<UnityEngine.Rect>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Rect param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Rect param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public UnityEngine.RectOffset Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			UnityEngine.RectOffset ret = func.CheckValue<UnityEngine.RectOffset>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public UnityEngine.RectOffset CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			UnityEngine.RectOffset ret = func.CheckValue<UnityEngine.RectOffset>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.RectOffset param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.RectOffset param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Camera_CameraCallback_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Camera_CameraCallback_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Camera_CameraCallback_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Camera param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Camera param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_TweenCallback_float_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_TweenCallback_float_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_TweenCallback_float_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(float param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(float param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DG_Tweening_EaseFunction_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_EaseFunction_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_EaseFunction_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public float Call(float param0, float param1, float param2, float param3)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			float ret = (float)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+
+		public float CallWithSelf(float param0, float param1, float param2, float param3)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			float ret = (float)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class DG_Tweening_TweenCallback_int_Event : LuaInterface.LuaDelegate
+	{
+		public DG_Tweening_TweenCallback_int_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DG_Tweening_TweenCallback_int_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(int param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(int param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Application_LowMemoryCallback_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Application_LowMemoryCallback_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Application_LowMemoryCallback_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Application_AdvertisingIdentifierCallback_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Application_AdvertisingIdentifierCallback_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Application_AdvertisingIdentifierCallback_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(string param0, bool param1, string param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(string param0, bool param1, string param2)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Application_LogCallback_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Application_LogCallback_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Application_LogCallback_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(string param0, string param1, UnityEngine.LogType param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(string param0, string param1, UnityEngine.LogType param2)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_AudioClip_PCMReaderCallback_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_AudioClip_PCMReaderCallback_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_AudioClip_PCMReaderCallback_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(float[] param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(float[] param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_AudioClip_PCMSetPositionCallback_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_AudioClip_PCMSetPositionCallback_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_AudioClip_PCMSetPositionCallback_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(int param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(int param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_RectTransform_ReapplyDrivenProperties_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_RectTransform_ReapplyDrivenProperties_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_RectTransform_ReapplyDrivenProperties_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.RectTransform param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.RectTransform param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Events_UnityAction_float_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_float_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_float_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(float param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(float param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Events_UnityAction_int_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_int_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_int_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(int param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(int param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Events_UnityAction_string_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_string_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_string_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(string param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(string param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.Vector2 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector2 param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class System_Action_UnityEngine_GameObject_int_Event : LuaInterface.LuaDelegate
+	{
+		public System_Action_UnityEngine_GameObject_int_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_GameObject_int_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.GameObject param0, int param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.GameObject param0, int param1)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_Canvas_WillRenderCanvases_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Canvas_WillRenderCanvases_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Canvas_WillRenderCanvases_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UIEventListener_VoidDelegate_Event : LuaInterface.LuaDelegate
+	{
+		public UIEventListener_VoidDelegate_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UIEventListener_VoidDelegate_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(UnityEngine.GameObject param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.GameObject param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class GridScroller_OnChange_Event : LuaInterface.LuaDelegate
+	{
+		public GridScroller_OnChange_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public GridScroller_OnChange_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(int param0, int param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(int param0, int param1)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UnityEngine_UI_InputField_OnValidateInput_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_UI_InputField_OnValidateInput_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_UI_InputField_OnValidateInput_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public char Call(string param0, int param1, char param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			char ret = (char)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+
+		public char CallWithSelf(string param0, int param1, char param2)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			char ret = (char)func.CheckNumber();
+			func.EndPCall();
+			return ret;
+		}
+	}
+	class UnityEngine_Events_UnityAction_bool_Event : LuaInterface.LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_bool_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_bool_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(bool param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(bool param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class Switch_OnSwitchDelegate_Event : LuaInterface.LuaDelegate
+	{
+		public Switch_OnSwitchDelegate_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public Switch_OnSwitchDelegate_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(bool param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(bool param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class TextMask_OnSpeakEndFunc_Event : LuaInterface.LuaDelegate
+	{
+		public TextMask_OnSpeakEndFunc_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public TextMask_OnSpeakEndFunc_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class MediaPlayerCtrl_VideoResize_Event : LuaInterface.LuaDelegate
+	{
+		public MediaPlayerCtrl_VideoResize_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public MediaPlayerCtrl_VideoResize_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class MediaPlayerCtrl_VideoReady_Event : LuaInterface.LuaDelegate
+	{
+		public MediaPlayerCtrl_VideoReady_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public MediaPlayerCtrl_VideoReady_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class MediaPlayerCtrl_VideoEnd_Event : LuaInterface.LuaDelegate
+	{
+		public MediaPlayerCtrl_VideoEnd_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public MediaPlayerCtrl_VideoEnd_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class MediaPlayerCtrl_VideoError_Event : LuaInterface.LuaDelegate
+	{
+		public MediaPlayerCtrl_VideoError_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public MediaPlayerCtrl_VideoError_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(MediaPlayerCtrl.MEDIAPLAYER_ERROR param0, MediaPlayerCtrl.MEDIAPLAYER_ERROR param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(MediaPlayerCtrl.MEDIAPLAYER_ERROR param0, MediaPlayerCtrl.MEDIAPLAYER_ERROR param1)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class MediaPlayerCtrl_VideoFirstFrameReady_Event : LuaInterface.LuaDelegate
+	{
+		public MediaPlayerCtrl_VideoFirstFrameReady_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public MediaPlayerCtrl_VideoFirstFrameReady_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class LuaBridge_delayCallFunc_Event : LuaInterface.LuaDelegate
+	{
+		public LuaBridge_delayCallFunc_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public LuaBridge_delayCallFunc_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class UILuaBridge_onChangleValue_Event : LuaInterface.LuaDelegate
+	{
+		public UILuaBridge_onChangleValue_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public UILuaBridge_onChangleValue_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(object param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(object param0)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class GalvaTra_Callback_Event : LuaInterface.LuaDelegate
+	{
+		public GalvaTra_Callback_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public GalvaTra_Callback_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DownManager_OnDown_Event : LuaInterface.LuaDelegate
+	{
+		public DownManager_OnDown_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DownManager_OnDown_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call(string param0, float param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(string param0, float param1)
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class DownManager_OnDownComplete_Event : LuaInterface.LuaDelegate
+	{
+		public DownManager_OnDownComplete_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public DownManager_OnDownComplete_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+	class TimeTaskDelegate_Event : LuaInterface.LuaDelegate
+	{
+		public TimeTaskDelegate_Event(LuaInterface.LuaFunction func) : base(func) { }
+		public TimeTaskDelegate_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
+		public void Call()
+		{
+			func.Call();
+		}
+
+		public void CallWithSelf()
+		{
+            func.BeginPCall();
+            func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
 	}
 
 	
