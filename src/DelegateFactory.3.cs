@@ -570,4 +570,949 @@ public partial class DelegateFactory {
     void Push_UnityEngine_UI_InputField_OnValidateInput(IntPtr L, UnityEngine.UI.InputField.OnValidateInput o) {
         ToLua.Push(L, o);
     }
+
+    public DG.Tweening.TweenCallback DG_Tweening_TweenCallback(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.TweenCallback dummy = () => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_TweenCallback_Event target = new DG_Tweening_TweenCallback_Event(func);
+		    DG.Tweening.TweenCallback result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_TweenCallback_Event target1 = new DG_Tweening_TweenCallback_Event(func, self);
+		DG.Tweening.TweenCallback result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_TweenCallback(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.TweenCallback),L,pos);
+    }
+
+    void Push_DG_Tweening_TweenCallback(IntPtr L, DG.Tweening.TweenCallback o) {
+        ToLua.Push(L, o);
+    }
+
+    public System.Action System_Action(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    System.Action dummy = () => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            System_Action_Event target = new System_Action_Event(func);
+		    System.Action result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        System_Action_Event target1 = new System_Action_Event(func, self);
+		System.Action result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_System_Action(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(System.Action),L,pos);
+    }
+
+    void Push_System_Action(IntPtr L, System.Action o) {
+        ToLua.Push(L, o);
+    }
+
+    public UnityEngine.Events.UnityAction UnityEngine_Events_UnityAction(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    UnityEngine.Events.UnityAction dummy = () => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            UnityEngine_Events_UnityAction_Event target = new UnityEngine_Events_UnityAction_Event(func);
+		    UnityEngine.Events.UnityAction result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        UnityEngine_Events_UnityAction_Event target1 = new UnityEngine_Events_UnityAction_Event(func, self);
+		UnityEngine.Events.UnityAction result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_UnityEngine_Events_UnityAction(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(UnityEngine.Events.UnityAction),L,pos);
+    }
+
+    void Push_UnityEngine_Events_UnityAction(IntPtr L, UnityEngine.Events.UnityAction o) {
+        ToLua.Push(L, o);
+    }
+
+    public System.Predicate<System.Int32> System_Predicate_int(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    System.Predicate<System.Int32> dummy = (param0) => { return false; };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            System_Predicate_int_Event target = new System_Predicate_int_Event(func);
+		    System.Predicate<System.Int32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        System_Predicate_int_Event target1 = new System_Predicate_int_Event(func, self);
+		System.Predicate<System.Int32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_System_Predicate_int(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(System.Predicate<System.Int32>),L,pos);
+    }
+
+    void Push_System_Predicate_int(IntPtr L, System.Predicate<System.Int32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public System.Action<System.Int32> System_Action_int(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    System.Action<System.Int32> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            System_Action_int_Event target = new System_Action_int_Event(func);
+		    System.Action<System.Int32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        System_Action_int_Event target1 = new System_Action_int_Event(func, self);
+		System.Action<System.Int32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_System_Action_int(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(System.Action<System.Int32>),L,pos);
+    }
+
+    void Push_System_Action_int(IntPtr L, System.Action<System.Int32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public System.Comparison<System.Int32> System_Comparison_int(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    System.Comparison<System.Int32> dummy = (param0, param1) => { return 0; };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            System_Comparison_int_Event target = new System_Comparison_int_Event(func);
+		    System.Comparison<System.Int32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        System_Comparison_int_Event target1 = new System_Comparison_int_Event(func, self);
+		System.Comparison<System.Int32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_System_Comparison_int(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(System.Comparison<System.Int32>),L,pos);
+    }
+
+    void Push_System_Comparison_int(IntPtr L, System.Comparison<System.Int32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public System.Func<System.Int32, System.Int32> System_Func_int_int(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    System.Func<System.Int32, System.Int32> dummy = (param0) => { return 0; };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            System_Func_int_int_Event target = new System_Func_int_int_Event(func);
+		    System.Func<System.Int32, System.Int32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        System_Func_int_int_Event target1 = new System_Func_int_int_Event(func, self);
+		System.Func<System.Int32, System.Int32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_System_Func_int_int(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(System.Func<System.Int32, System.Int32>),L,pos);
+    }
+
+    void Push_System_Func_int_int(IntPtr L, System.Func<System.Int32, System.Int32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<System.Single> DG_Tweening_Core_DOGetter_float(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<System.Single> dummy = () => { return default(System.Single); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_float_Event target = new DG_Tweening_Core_DOGetter_float_Event(func);
+		    DG.Tweening.Core.DOGetter<System.Single> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_float_Event target1 = new DG_Tweening_Core_DOGetter_float_Event(func, self);
+		DG.Tweening.Core.DOGetter<System.Single> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_float(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<System.Single>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_float(IntPtr L, DG.Tweening.Core.DOGetter<System.Single> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<System.Single> DG_Tweening_Core_DOSetter_float(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<System.Single> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_float_Event target = new DG_Tweening_Core_DOSetter_float_Event(func);
+		    DG.Tweening.Core.DOSetter<System.Single> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_float_Event target1 = new DG_Tweening_Core_DOSetter_float_Event(func, self);
+		DG.Tweening.Core.DOSetter<System.Single> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_float(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<System.Single>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_float(IntPtr L, DG.Tweening.Core.DOSetter<System.Single> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<System.Double> DG_Tweening_Core_DOGetter_double(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<System.Double> dummy = () => { return default(System.Double); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_double_Event target = new DG_Tweening_Core_DOGetter_double_Event(func);
+		    DG.Tweening.Core.DOGetter<System.Double> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_double_Event target1 = new DG_Tweening_Core_DOGetter_double_Event(func, self);
+		DG.Tweening.Core.DOGetter<System.Double> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_double(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<System.Double>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_double(IntPtr L, DG.Tweening.Core.DOGetter<System.Double> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<System.Double> DG_Tweening_Core_DOSetter_double(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<System.Double> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_double_Event target = new DG_Tweening_Core_DOSetter_double_Event(func);
+		    DG.Tweening.Core.DOSetter<System.Double> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_double_Event target1 = new DG_Tweening_Core_DOSetter_double_Event(func, self);
+		DG.Tweening.Core.DOSetter<System.Double> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_double(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<System.Double>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_double(IntPtr L, DG.Tweening.Core.DOSetter<System.Double> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<System.Int32> DG_Tweening_Core_DOGetter_int(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<System.Int32> dummy = () => { return 0; };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_int_Event target = new DG_Tweening_Core_DOGetter_int_Event(func);
+		    DG.Tweening.Core.DOGetter<System.Int32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_int_Event target1 = new DG_Tweening_Core_DOGetter_int_Event(func, self);
+		DG.Tweening.Core.DOGetter<System.Int32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_int(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<System.Int32>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_int(IntPtr L, DG.Tweening.Core.DOGetter<System.Int32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<System.Int32> DG_Tweening_Core_DOSetter_int(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<System.Int32> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_int_Event target = new DG_Tweening_Core_DOSetter_int_Event(func);
+		    DG.Tweening.Core.DOSetter<System.Int32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_int_Event target1 = new DG_Tweening_Core_DOSetter_int_Event(func, self);
+		DG.Tweening.Core.DOSetter<System.Int32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_int(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<System.Int32>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_int(IntPtr L, DG.Tweening.Core.DOSetter<System.Int32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<System.UInt32> DG_Tweening_Core_DOGetter_uint(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<System.UInt32> dummy = () => { return default(System.UInt32); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_uint_Event target = new DG_Tweening_Core_DOGetter_uint_Event(func);
+		    DG.Tweening.Core.DOGetter<System.UInt32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_uint_Event target1 = new DG_Tweening_Core_DOGetter_uint_Event(func, self);
+		DG.Tweening.Core.DOGetter<System.UInt32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_uint(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<System.UInt32>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_uint(IntPtr L, DG.Tweening.Core.DOGetter<System.UInt32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<System.UInt32> DG_Tweening_Core_DOSetter_uint(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<System.UInt32> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_uint_Event target = new DG_Tweening_Core_DOSetter_uint_Event(func);
+		    DG.Tweening.Core.DOSetter<System.UInt32> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_uint_Event target1 = new DG_Tweening_Core_DOSetter_uint_Event(func, self);
+		DG.Tweening.Core.DOSetter<System.UInt32> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_uint(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<System.UInt32>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_uint(IntPtr L, DG.Tweening.Core.DOSetter<System.UInt32> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<System.Int64> DG_Tweening_Core_DOGetter_long(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<System.Int64> dummy = () => { return default(System.Int64); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_long_Event target = new DG_Tweening_Core_DOGetter_long_Event(func);
+		    DG.Tweening.Core.DOGetter<System.Int64> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_long_Event target1 = new DG_Tweening_Core_DOGetter_long_Event(func, self);
+		DG.Tweening.Core.DOGetter<System.Int64> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_long(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<System.Int64>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_long(IntPtr L, DG.Tweening.Core.DOGetter<System.Int64> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<System.Int64> DG_Tweening_Core_DOSetter_long(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<System.Int64> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_long_Event target = new DG_Tweening_Core_DOSetter_long_Event(func);
+		    DG.Tweening.Core.DOSetter<System.Int64> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_long_Event target1 = new DG_Tweening_Core_DOSetter_long_Event(func, self);
+		DG.Tweening.Core.DOSetter<System.Int64> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_long(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<System.Int64>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_long(IntPtr L, DG.Tweening.Core.DOSetter<System.Int64> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<System.UInt64> DG_Tweening_Core_DOGetter_ulong(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<System.UInt64> dummy = () => { return default(System.UInt64); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_ulong_Event target = new DG_Tweening_Core_DOGetter_ulong_Event(func);
+		    DG.Tweening.Core.DOGetter<System.UInt64> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_ulong_Event target1 = new DG_Tweening_Core_DOGetter_ulong_Event(func, self);
+		DG.Tweening.Core.DOGetter<System.UInt64> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_ulong(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<System.UInt64>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_ulong(IntPtr L, DG.Tweening.Core.DOGetter<System.UInt64> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<System.UInt64> DG_Tweening_Core_DOSetter_ulong(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<System.UInt64> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_ulong_Event target = new DG_Tweening_Core_DOSetter_ulong_Event(func);
+		    DG.Tweening.Core.DOSetter<System.UInt64> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_ulong_Event target1 = new DG_Tweening_Core_DOSetter_ulong_Event(func, self);
+		DG.Tweening.Core.DOSetter<System.UInt64> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_ulong(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<System.UInt64>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_ulong(IntPtr L, DG.Tweening.Core.DOSetter<System.UInt64> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<System.String> DG_Tweening_Core_DOGetter_string(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<System.String> dummy = () => { return default(System.String); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_string_Event target = new DG_Tweening_Core_DOGetter_string_Event(func);
+		    DG.Tweening.Core.DOGetter<System.String> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_string_Event target1 = new DG_Tweening_Core_DOGetter_string_Event(func, self);
+		DG.Tweening.Core.DOGetter<System.String> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_string(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<System.String>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_string(IntPtr L, DG.Tweening.Core.DOGetter<System.String> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<System.String> DG_Tweening_Core_DOSetter_string(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<System.String> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_string_Event target = new DG_Tweening_Core_DOSetter_string_Event(func);
+		    DG.Tweening.Core.DOSetter<System.String> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_string_Event target1 = new DG_Tweening_Core_DOSetter_string_Event(func, self);
+		DG.Tweening.Core.DOSetter<System.String> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_string(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<System.String>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_string(IntPtr L, DG.Tweening.Core.DOSetter<System.String> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<UnityEngine.Vector2> DG_Tweening_Core_DOGetter_UnityEngine_Vector2(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<UnityEngine.Vector2> dummy = () => { return default(UnityEngine.Vector2); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(func);
+		    DG.Tweening.Core.DOGetter<UnityEngine.Vector2> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event target1 = new DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(func, self);
+		DG.Tweening.Core.DOGetter<UnityEngine.Vector2> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Vector2(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Vector2>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_UnityEngine_Vector2(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Vector2> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<UnityEngine.Vector2> DG_Tweening_Core_DOSetter_UnityEngine_Vector2(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<UnityEngine.Vector2> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(func);
+		    DG.Tweening.Core.DOSetter<UnityEngine.Vector2> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event target1 = new DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(func, self);
+		DG.Tweening.Core.DOSetter<UnityEngine.Vector2> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Vector2(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Vector2>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_UnityEngine_Vector2(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Vector2> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<UnityEngine.Vector3> DG_Tweening_Core_DOGetter_UnityEngine_Vector3(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<UnityEngine.Vector3> dummy = () => { return default(UnityEngine.Vector3); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(func);
+		    DG.Tweening.Core.DOGetter<UnityEngine.Vector3> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event target1 = new DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(func, self);
+		DG.Tweening.Core.DOGetter<UnityEngine.Vector3> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Vector3(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Vector3>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_UnityEngine_Vector3(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Vector3> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<UnityEngine.Vector3> DG_Tweening_Core_DOSetter_UnityEngine_Vector3(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<UnityEngine.Vector3> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(func);
+		    DG.Tweening.Core.DOSetter<UnityEngine.Vector3> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event target1 = new DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(func, self);
+		DG.Tweening.Core.DOSetter<UnityEngine.Vector3> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Vector3(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Vector3>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_UnityEngine_Vector3(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Vector3> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<UnityEngine.Vector4> DG_Tweening_Core_DOGetter_UnityEngine_Vector4(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<UnityEngine.Vector4> dummy = () => { return default(UnityEngine.Vector4); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event(func);
+		    DG.Tweening.Core.DOGetter<UnityEngine.Vector4> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event target1 = new DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event(func, self);
+		DG.Tweening.Core.DOGetter<UnityEngine.Vector4> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Vector4(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Vector4>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_UnityEngine_Vector4(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Vector4> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<UnityEngine.Vector4> DG_Tweening_Core_DOSetter_UnityEngine_Vector4(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<UnityEngine.Vector4> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event(func);
+		    DG.Tweening.Core.DOSetter<UnityEngine.Vector4> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event target1 = new DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event(func, self);
+		DG.Tweening.Core.DOSetter<UnityEngine.Vector4> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Vector4(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Vector4>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_UnityEngine_Vector4(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Vector4> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> dummy = () => { return default(UnityEngine.Quaternion); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(func);
+		    DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event target1 = new DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(func, self);
+		DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(func);
+		    DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event target1 = new DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(func, self);
+		DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<UnityEngine.Color> DG_Tweening_Core_DOGetter_UnityEngine_Color(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<UnityEngine.Color> dummy = () => { return default(UnityEngine.Color); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_UnityEngine_Color_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(func);
+		    DG.Tweening.Core.DOGetter<UnityEngine.Color> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_UnityEngine_Color_Event target1 = new DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(func, self);
+		DG.Tweening.Core.DOGetter<UnityEngine.Color> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Color(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Color>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_UnityEngine_Color(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Color> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<UnityEngine.Color> DG_Tweening_Core_DOSetter_UnityEngine_Color(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<UnityEngine.Color> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_UnityEngine_Color_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(func);
+		    DG.Tweening.Core.DOSetter<UnityEngine.Color> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_UnityEngine_Color_Event target1 = new DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(func, self);
+		DG.Tweening.Core.DOSetter<UnityEngine.Color> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Color(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Color>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_UnityEngine_Color(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Color> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<UnityEngine.Rect> DG_Tweening_Core_DOGetter_UnityEngine_Rect(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<UnityEngine.Rect> dummy = () => { return default(UnityEngine.Rect); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event(func);
+		    DG.Tweening.Core.DOGetter<UnityEngine.Rect> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event target1 = new DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event(func, self);
+		DG.Tweening.Core.DOGetter<UnityEngine.Rect> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Rect(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Rect>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_UnityEngine_Rect(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Rect> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<UnityEngine.Rect> DG_Tweening_Core_DOSetter_UnityEngine_Rect(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<UnityEngine.Rect> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event(func);
+		    DG.Tweening.Core.DOSetter<UnityEngine.Rect> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event target1 = new DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event(func, self);
+		DG.Tweening.Core.DOSetter<UnityEngine.Rect> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Rect(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Rect>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_UnityEngine_Rect(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Rect> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> DG_Tweening_Core_DOGetter_UnityEngine_RectOffset(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> dummy = () => { return default(UnityEngine.RectOffset); };
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event(func);
+		    DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event target1 = new DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event(func, self);
+		DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOGetter_UnityEngine_RectOffset(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOGetter<UnityEngine.RectOffset>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOGetter_UnityEngine_RectOffset(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> o) {
+        ToLua.Push(L, o);
+    }
+
+    public DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> DG_Tweening_Core_DOSetter_UnityEngine_RectOffset(LuaFunction func, LuaTable self, Boolean flag) {
+	    if (func == null) {
+		    DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> dummy = (param0) => {};
+            return dummy;
+	    }
+	
+	    if (!flag) {
+            DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event(func);
+		    DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> result = target.Call;
+            target.method = result.Method;
+		    return result;
+	    }
+
+        DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event target1 = new DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event(func, self);
+		DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> result1 = target1.CallWithSelf;
+        target1.method = result1.Method;
+		return result1;
+    }
+
+    bool Check_DG_Tweening_Core_DOSetter_UnityEngine_RectOffset(IntPtr L, int pos) {
+		return TypeChecker.CheckDelegateType(typeof(DG.Tweening.Core.DOSetter<UnityEngine.RectOffset>),L,pos);
+    }
+
+    void Push_DG_Tweening_Core_DOSetter_UnityEngine_RectOffset(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> o) {
+        ToLua.Push(L, o);
+    }
 }
