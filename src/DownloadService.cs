@@ -344,14 +344,14 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
                     //服务器的比较新
                     Util.Log("服务器的比较新");
                     updateType = UpdateType.Server;
-                    downloadList = VersionGenerator.Instance.GetVersionDiff(serverAbVersion, localAbVersion, out updateSize);
+                    downloadList = VersionGenerator.Instance.GetVersionDiff(serverAbVersion, localAbVersion, ref updateSize);
                 }
                 else
                 {
                     //app包里面的比较新
                     Util.Log("app包里面的比较新");
                     updateType = UpdateType.Local;
-                    downloadList = VersionGenerator.Instance.GetVersionDiff(appAbVersion, localAbVersion, out updateSize);
+                    downloadList = VersionGenerator.Instance.GetVersionDiff(appAbVersion, localAbVersion, ref updateSize);
                 }
             }
             else
