@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    // A file (file://, jar:file:// or a plain path) is read at once; http(s) runs on a worker task.
+    // A file (file://, jar:file:// or a plain path) is read at once, in chunks; http(s) runs on a worker task.
     // The worker only queues bytes: handlers get them on the main thread whenever the request is polled (isDone, error, ...).
     public class UnityWebRequest : IDisposable
     {
@@ -74,11 +74,7 @@ namespace UnityEngine.Networking
                 }
                 else if (File.Exists(path))
                 {
-                    byte[] bytes = File.ReadAllBytes(path);
-                    code = 200;
-                    length = bytes.Length;
-                    chunks.Enqueue(bytes);
-                    ended = true;
+                    ReadFile(path);
                 }
                 else
                 {
@@ -101,6 +97,28 @@ namespace UnityEngine.Networking
                 return url.Substring(7);
             }
             return url.Contains("://") ? null : url;
+        }
+
+        // A "Range: bytes=N-" header starts the read at N, as a server's partial answer (206) does.
+        void ReadFile(string path)
+        {
+            using (FileStream fs = File.OpenRead(path))
+            {
+                code = 200;
+                if (headers.TryGetValue("Range", out string range) && range.StartsWith("bytes=") && range.EndsWith("-"))
+                {
+                    fs.Position = long.Parse(range.Substring(6, range.Length - 7));
+                    code = 206;
+                }
+                length = (int)(fs.Length - fs.Position);
+                var buf = new byte[64 * 1024];
+                int n;
+                while ((n = fs.Read(buf, 0, buf.Length)) > 0)
+                {
+                    chunks.Enqueue(buf.AsSpan(0, n).ToArray());
+                }
+            }
+            ended = true;
         }
 
         async Task Fetch()
