@@ -314,3 +314,49 @@ internal class UIRecycle : IRecycle
         return true;
     }
 }
+/// <summary>
+/// Copies of one prefab: handed-out ones in activeList, recycled ones kept inactive under Parent.
+/// </summary>
+public class GameObjectPool : Pool<GameObject>
+{
+    public string PrefabName;
+    public GameObject PrefabGameObject;
+    public Transform Parent;
+    GameObjectType _Type;
+
+    public GameObjectPool(string prefabName, GameObjectType type, Transform root)
+    {
+        PrefabName = prefabName;
+        _Type = type;
+        // The prefab asset is what Reset compares a recycled copy with.
+        PrefabGameObject = UnityAllSceneSingleton<ResourceManager>.Instance.GetAsset<GameObject>(prefabName);
+        // Parent stays inactive: Reset restores the prefab's active flags, the root's too.
+        Parent = new GameObject(prefabName).transform;
+        Parent.gameObject.SetActive(false);
+        Parent.SetParent(root, false);
+    }
+
+    protected override object CreateNew()
+    {
+        GameObject go = UnityAllSceneSingleton<ResourceManager>.Instance.LoadGameObject(PrefabName);
+        if (go == null)
+        {
+            return null;
+        }
+        IRecycle recycle;
+        if (_Type == GameObjectType.GOT_Effect)
+        {
+            recycle = go.AddComponent<EffectRecycle>();
+        }
+        else if (_Type == GameObjectType.GOT_UI)
+        {
+            recycle = go.AddComponent<UIRecycle>();
+        }
+        else
+        {
+            recycle = go.AddComponent<IRecycle>();
+        }
+        recycle.Pool = this;
+        return go;
+    }
+}
