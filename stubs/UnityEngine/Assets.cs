@@ -37,6 +37,9 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; set; }
+        public float pixelsPerUnit { get; set; } = 100;
+        // A placeholder sprite covers its whole texture.
+        public Rect rect => texture == null ? new Rect() : new Rect(0, 0, texture.width, texture.height);
     }
 
     public class Shader : Object
@@ -62,6 +65,7 @@ namespace UnityEngine
 
         public bool HasProperty(string name) => values.ContainsKey(name);
         public void SetFloat(string name, float value) => values[name] = value;
+        public void SetColor(string name, Color value) => values[name] = value;
         public float GetFloat(string name) => values.TryGetValue(name, out object v) ? (float)v : 0f;
         public void SetTextureOffset(string name, Vector2 value) => values[name] = value;
         public Vector2 GetTextureOffset(string name) => values.TryGetValue(name, out object v) ? (Vector2)v : Vector2.zero;
@@ -71,6 +75,8 @@ namespace UnityEngine
     {
         public delegate void PCMReaderCallback(float[] data);
         public delegate void PCMSetPositionCallback(int position);
+
+        public float length { get; set; }
     }
 
     public class AnimationClip : Object

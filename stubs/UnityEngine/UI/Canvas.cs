@@ -8,6 +8,7 @@ namespace UnityEngine
 
         public int sortingOrder { get; set; }
         public Camera worldCamera { get; set; }
+        public float referencePixelsPerUnit { get; set; } = 100;
     }
 
     public sealed class CanvasGroup : Behaviour
