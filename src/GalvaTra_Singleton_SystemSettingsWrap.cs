@@ -1,5 +1,6 @@
 using System;
 using LuaInterface;
+using GalvaTra;
 
 /// <summary>
 /// Binds GalvaTra.Singleton&lt;SystemSettings&gt; as the Lua class "Singleton_SystemSettings",
