@@ -1,10 +1,9 @@
 using GalvaTra;
-using UnityEngine;
 
 /// <summary>
 /// C# side entry to the game's Lua: calls a global Lua function by name.
 /// </summary>
-public class LuaBridge : MonoBehaviour
+public class LuaBridge
 {
     public delegate void delayCallFunc();
 
