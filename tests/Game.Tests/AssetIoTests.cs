@@ -33,30 +33,6 @@ namespace Tests
 
     public class AssetIoTests
     {
-        static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "io-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
-        // A bundle file as the stand-in reads it: a zip archive, one entry per asset.
-        static string Bundle(string dir, string file, params (string name, string content)[] entries)
-        {
-            string path = Path.Combine(dir, file);
-            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
-            {
-                foreach (var e in entries)
-                {
-                    using (var w = new StreamWriter(zip.CreateEntry(e.name).Open()))
-                    {
-                        w.Write(e.content);
-                    }
-                }
-            }
-            return path;
-        }
-
         static WwwReader Read(string url)
         {
             WwwReader reader = new GameObject("reader").AddComponent<WwwReader>();
@@ -69,8 +45,8 @@ namespace Tests
         public void WwwReadsAFileAndReportsAMissingOne()
         {
             Host.Reset();
-            string data = TempDir();
-            Host.SetPaths(data, TempDir(), TempDir());
+            string data = TestKit.TempDir();
+            Host.SetPaths(data, TestKit.TempDir(), TestKit.TempDir());
             // The packaged-assets folder that ResourceManager.BasePathURL names, through Initialize.StreamingAssetsPath's URL form.
             Directory.CreateDirectory(data + "!assets");
             File.WriteAllText(data + "!assets/ab.version", "v1");
@@ -90,7 +66,7 @@ namespace Tests
             Host.Reset();
             UnityAllSceneSingleton<DebugInfo>.Create();
             string lua = Convert.ToBase64String(Encoding.UTF8.GetBytes("print(1)"));
-            string path = Bundle(TempDir(), "ui.xab",
+            string path = TestKit.Bundle(TestKit.TempDir(), "ui.xab",
                 ("assets/ui/notes.txt", "hello"),
                 ("assets/ui/panel.prefab", ": Canvas, Tests.AwakeCounter\nFrame/HealthTips: Text\nFrame: AwakeCounter\n"),
                 ("scripts.asset", "{\"Scripts\":[{\"path\":\"Lua/main.lua\",\"bytes\":\"" + lua + "\"}]}"));

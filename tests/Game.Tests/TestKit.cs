@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.IO.Compression;
 using UnityEngine;
 
 namespace Tests
@@ -10,6 +13,31 @@ namespace Tests
             rt.SetParent(parent, false);
             rt.sizeDelta = size;
             return rt;
+        }
+
+        public static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "io-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        // A bundle file as the stand-in reads it: a zip archive, one entry per asset.
+        public static string Bundle(string dir, string file, params (string name, string content)[] entries)
+        {
+            string path = Path.Combine(dir, file);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            {
+                foreach (var e in entries)
+                {
+                    using (var w = new StreamWriter(zip.CreateEntry(e.name).Open()))
+                    {
+                        w.Write(e.content);
+                    }
+                }
+            }
+            return path;
         }
     }
 }
