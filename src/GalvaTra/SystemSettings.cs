@@ -99,10 +99,6 @@ namespace GalvaTra
             {
                 return;
             }
-            else
-            {
-                root = root.Children[0] as SecurityElement;
-            }
 
             int len = root.Children.Count;
             for (int i = 0; i < len; i++)
