@@ -75,6 +75,7 @@ public class CommonConfig : UnityAllSceneSingleton<CommonConfig>
     private void ClearConfig()
     {
         ClearNames();
+        SoundList.Clear();
     }
 
     public void ClearNames()
