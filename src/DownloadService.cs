@@ -143,8 +143,8 @@ class WiseDownload
         }
         catch
         {
-            IsDone = true;
             IsError = true;
+            IsDone = true;
             outStream.Close();
         }
         IsDone = true;
