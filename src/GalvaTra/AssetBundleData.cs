@@ -81,7 +81,7 @@ namespace GalvaTra
             T temp = AssetbundleFile.LoadAsset<T>(path);
             if (temp == null)
             {
-                UnityAllSceneSingleton<DebugInfo>.Instance.Log("3 Cannot load data from assetbundle " + path + " file:" + path, DebugInfo.LogLevel.Error);
+                UnityAllSceneSingleton<DebugInfo>.Instance.Log("3 Cannot load data from assetbundle " + path + " file:" + _path, DebugInfo.LogLevel.Error);
             }
 
             // The cache is null after Unload, so loads that follow are not cached.
