@@ -55,11 +55,11 @@ public class TouchDispatcher : UnityAllSceneSingletonVisible<TouchDispatcher>
         _touchListeners.Sort((a, b) =>
         {
             // Sorted by descending key. Priority 2 with sublevel 3 (200003) runs before priority 1
-            // with sublevel 9 (100009). This ordering holds only while sublevel stays below 100000
-            // and priority*100000 fits in an int. Keys are unique, so the unstable Sort gives a
-            // fixed order.
-            int k1 = a.Value.priority * 100000 + a.Value.sublevel;
-            int k2 = b.Value.priority * 100000 + b.Value.sublevel;
+            // with sublevel 9 (100009). This ordering holds while sublevel stays below 100000; the
+            // key is a long, so the camera's 199999 cannot overflow it. Keys are unique, so the
+            // unstable Sort gives a fixed order.
+            long k1 = (long)a.Value.priority * 100000 + a.Value.sublevel;
+            long k2 = (long)b.Value.priority * 100000 + b.Value.sublevel;
             if (k1 > k2)
             {
                 return -1;
