@@ -40,6 +40,7 @@ public class AttackGuideObject : UIGuideObject, IBeginDragHandler, IEndDragHandl
 
     protected override void Update()
     {
+        base.Update();
         if (EnableGuide && _finishInit)
         {
             if (guideType == GuideType.UI)

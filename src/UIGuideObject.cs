@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class UIGuideObject : GuideObject
 {
     private UnityAction unityAction;
-    private UIEventListener.VoidDelegate voidDelegateOld;
+    private UIEventListener.VoidDelegate voidDelegateOld, voidDelegateHook;
 
     public void ClearListener()
     {
@@ -20,7 +20,7 @@ public class UIGuideObject : GuideObject
             unityAction = null;
         }
         UIEventListener listener = GetComponent<UIEventListener>();
-        if (listener && voidDelegateOld != null)
+        if (listener && listener.onClick == voidDelegateHook)
         {
             listener.onClick = voidDelegateOld;
             voidDelegateOld = null;
@@ -48,7 +48,7 @@ public class UIGuideObject : GuideObject
         if (listener)
         {
             voidDelegateOld = listener.onClick;
-            listener.onClick = (go) =>
+            listener.onClick = voidDelegateHook = (go) =>
             {
                 if (voidDelegateOld != null)
                 {

@@ -94,5 +94,79 @@ namespace Tests
             UnityAllSceneSingleton<ScenesManager>.Instance.SetBlur(false);
             Assert.False(cam.GetComponent<SceneBlur>().blurred);
         }
+
+        [Fact]
+        public void GuidesAskLuaAndTheMaskLetsPressesThroughItsHole()
+        {
+            Host.Reset();
+            CameraControl cc = Scene(new Vector3(0, 30, -40));
+            UnityAllSceneSingleton<DebugInfo>.Create();
+            UnityAllSceneSingleton<ResourceManager>.Create();
+            LuaState lua = UnityAllSceneSingleton<LuaManager>.Instance.getLuaState();
+            lua.DoString(@"calls = {}
+                for _, f in ipairs({'OnRequestGuide', 'OnTriggerGuide', 'OnCheckTriggerGuide'}) do
+                    _G[f] = function(o) calls[#calls + 1] = f .. ':' .. tostring(o):match('%w+') end
+                end");
+            string Calls() => (string)lua.DoString("local s = table.concat(calls, ' ') calls = {} return s")[0];
+            RectTransform canvas = TestKit.NewRect("canvas", null, new Vector2(1136, 640), typeof(Canvas));
+            GuideMask mask = TestKit.NewRect("mask", canvas, new Vector2(1136, 640), typeof(GuideMask)).GetComponent<GuideMask>();
+            TestKit.NewRect("hole", mask.transform, new Vector2(100, 100)).localPosition = new Vector3(200, 100, 0);
+            var btn = TestKit.NewRect("btn", TestKit.NewRect("panel", canvas, new Vector2(400, 100)), new Vector2(80, 40), typeof(Button), typeof(UIEventListener), typeof(UIGuideObject));
+            (Button button, UIEventListener listener, UIGuideObject ui) = (btn.GetComponent<Button>(), btn.GetComponent<UIEventListener>(), btn.GetComponent<UIGuideObject>());
+            var still = new GameObject("still").AddComponent<GuideObject>();
+            still.delayTime = 0.25f;
+            GuideObject.EnableGuide = true;
+            try
+            {
+                Assert.Equal((false, true), (mask.IsRaycastLocationValid(new Vector2(220, 120), null), mask.IsRaycastLocationValid(new Vector2(0, 0), null)));
+                for (int i = 0; i < 5; i++)
+                {
+                    still.transform.position += Vector3.right;
+                    Host.Step(0.1f);
+                }
+                Assert.Equal("OnRequestGuide:btn", Calls());
+                Host.Step(0.1f);
+                Host.Step(0.1f);
+                Assert.Equal("OnRequestGuide:still", Calls());
+
+                int own = 0;
+                button.onClick.AddListener(() => own++);
+                mask.guideObject = ui;
+                button.onClick.Invoke();
+                button.onClick.Invoke();
+                Assert.Equal((2, "OnTriggerGuide:btn"), (own, Calls()));
+                mask.ResetMask();
+                Assert.Null(listener.onClick);
+                ui.Reset();
+                mask.guideObject = ui;
+                listener.OnPointerClick(null);
+                listener.OnPointerClick(null);
+                Assert.Equal("OnTriggerGuide:btn", Calls());
+
+                RectTransform finger = TestKit.NewRect("finger", canvas, new Vector2(20, 20));
+                var atk = TestKit.NewRect("atk", canvas, new Vector2(80, 40), typeof(AttackGuideObject)).GetComponent<AttackGuideObject>();
+                (atk.transform.localPosition, atk.rectTransform().pivot, atk.guideType) = (new Vector3(100, 50, 0), new Vector2(0, 0.5f), AttackGuideObject.GuideType.UI);
+                (mask.finger, cc.EnableControl, mask.guideObject) = (finger, false, atk);
+                Host.Step(0.1f);
+                Host.Step(0.1f);
+                // The left-edge pivot puts the finger at the target's centre: (100, 50) + (40, -20).
+                Assert.True((finger.anchoredPosition - new Vector2(140, 30)).magnitude < 1e-3f && cc.EnableControl);
+                Assert.Equal("OnRequestGuide:btn OnRequestGuide:atk", Calls());
+
+                var tower = new GameObject("tower").AddComponent<SceneGuideObject>();
+                mask.guideObject = tower;
+                Host.Step(0.1f);
+                Host.Step(0.1f);
+                Raise(EasyTouch.EvtType.On_SimpleTap, 1);
+                Host.Step(0.2f);
+                Assert.Equal("OnRequestGuide:tower OnCheckTriggerGuide:tower", Calls());
+                tower.OnTriggerGuide();
+                Assert.Null(Host.LastException);
+            }
+            finally
+            {
+                GuideObject.EnableGuide = false;
+            }
+        }
     }
 }
