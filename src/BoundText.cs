@@ -8,6 +8,11 @@ public class BoundText : Text
     
     List<Bounds> _textBounds = new List<Bounds>();
     public List<Bounds> TextBounds => _textBounds;
+    protected override void OnPopulateMesh(Mesh toFill)
+    {
+        base.OnPopulateMesh(toFill);
+        CalcBounds(toFill);
+    }
     private void CalcBounds(Mesh mesh)
     {
         _textBounds.Clear();

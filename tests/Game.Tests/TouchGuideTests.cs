@@ -168,5 +168,56 @@ namespace Tests
                 GuideObject.EnableGuide = false;
             }
         }
+
+        [Fact]
+        public void WidgetsWorkFromLuaThroughTheirWraps()
+        {
+            Host.Reset();
+            LuaState lua = UnityAllSceneSingleton<LuaManager>.Create().getLuaState();
+            RectTransform canvas = TestKit.NewRect("canvas", null, new Vector2(1136, 640), typeof(Canvas));
+            canvas.GetComponent<Canvas>().referencePixelsPerUnit = 50;
+            var ring = TestKit.NewRect("ring", canvas, new Vector2(100, 100), typeof(CircleImage)).GetComponent<CircleImage>();
+            RectTransform barRect = TestKit.NewRect("bar", canvas, new Vector2(200, 20));
+            Image front = TestKit.NewRect("front", barRect, Vector2.zero, typeof(Image)).GetComponent<Image>();
+            barRect.gameObject.SetActive(false);
+            var bar = barRect.gameObject.AddComponent<ProgressBar>();
+            bar.FrontImage = front;
+            barRect.gameObject.SetActive(true);
+            var group = new GameObject("tabs").AddComponent<TabGroup>();
+            Tab[] tabs = { new GameObject("t1").AddComponent<Tab>(), new GameObject("t2").AddComponent<Tab>(), new GameObject("t3").AddComponent<Tab>() };
+            var events = new GameObject("events").AddComponent<ButtonUIEvent>();
+            Text NewText() => new GameObject().AddComponent<Text>();
+            (events.downText, events.upText, events.pressText, events.pressValueText) = (NewText(), NewText(), NewText(), NewText());
+            var text = new GameObject("text").AddComponent<BoundText>();
+            var textMask = text.gameObject.AddComponent<TextMask>();
+            var sprite = new Sprite { texture = new Texture2D(200, 100) };
+            foreach ((string name, object o) in new (string, object)[] { ("ring", ring), ("bar", bar), ("group", group), ("t1", tabs[0]), ("t2", tabs[1]), ("t3", tabs[2]), ("events", events), ("text", text), ("mask", textMask), ("sprite", sprite) })
+            {
+                lua.PushObject(o);
+                lua.LuaSetGlobal(name);
+            }
+            object[] r = lua.DoString(@"
+                ring.fill, ring.thickness, ring.fillPercent = false, 10, 0.5
+                ring.sprite = sprite
+                local hits = {}
+                for _, p in ipairs({{45, 0}, {0, 45}, {0, -45}, {0, 0}, {60, 0}}) do
+                    hits[#hits + 1] = tostring(ring:IsRaycastLocationValid({x = p[1], y = p[2]}, nil))
+                end
+                for _, t in ipairs({t1, t2, t3}) do group:RegisterTab(t) end
+                group:SelectTab(t1)
+                group:SelectTab(t3)
+                events:Down() events:Up() events:Press() events:PressValue(0.5)
+                bar.Value = 0.25
+                text.textMask = mask
+                return table.concat(hits, ' '), ring.preferredWidth, ring.preferredHeight, group:AnyTabsOn(), bar.ProgressValue");
+            // Ring 40..50 from the centre, drawn over the upper half: hits on the ring's right and top, none below, in the hole or outside.
+            Assert.Equal(new object[] { "true true false false false", 100.0, 50.0, true, 250.0 }, r);
+            Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(tabs, t => t.isOn));
+            Assert.Equal(new[] { "Down", "Up", "Press", "0.5" }, new[] { events.downText.text, events.upText.text, events.pressText.text, events.pressValueText.text });
+            Assert.Equal(50f, front.rectTransform.rect.width, 3);
+
+            text.text = "ab\ncde";
+            Assert.Equal(new[] { new Bounds(new Vector3(10, -10), new Vector3(20, 20)), new Bounds(new Vector3(15, -30), new Vector3(30, 20)) }, textMask.lines);
+        }
     }
 }

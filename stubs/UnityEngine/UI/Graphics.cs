@@ -10,12 +10,18 @@ namespace UnityEngine.UI
         public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => transform as RectTransform;
 
-        // There is no mesh or material to rebuild; subclasses hook these to follow changes.
+        // There is no material to rebuild; subclasses hook these to follow changes.
         public virtual void SetMaterialDirty()
         {
         }
 
+        // There is no canvas update, so the mesh is rebuilt at once.
         public virtual void SetVerticesDirty()
+        {
+            OnPopulateMesh(new Mesh());
+        }
+
+        protected virtual void OnPopulateMesh(Mesh m)
         {
         }
     }
@@ -40,6 +46,24 @@ namespace UnityEngine.UI
                     SetVerticesDirty();
                 }
             }
+        }
+
+        // One quad per character, 10 wide and 20 high, corners clockwise from the top left; "\n" starts the next line 20 lower.
+        protected override void OnPopulateMesh(Mesh m)
+        {
+            var v = new System.Collections.Generic.List<Vector3>();
+            float x = 0, y = 0;
+            foreach (char c in m_Text)
+            {
+                if (c == '\n')
+                {
+                    (x, y) = (0, y - 20);
+                    continue;
+                }
+                v.AddRange(new[] { new Vector3(x, y), new Vector3(x + 10, y), new Vector3(x + 10, y - 20), new Vector3(x, y - 20) });
+                x += 10;
+            }
+            m.vertices = v.ToArray();
         }
     }
 
