@@ -100,7 +100,7 @@ public class SchedulerManager : UnityAllSceneSingleton<SchedulerManager> {
             var task = taskList[i];
 			if(!task.repeat)
 			{
-				taskList.Remove(task);
+				taskList.RemoveAt(i--);
 			}
             yield return new WaitForSeconds(task.timeDelay);
             if (task.timeTaskCallBack != null)

@@ -1,0 +1,269 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using DG.Tweening;
+using GalvaTra;
+using LuaInterface;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+namespace Tests
+{
+    public class ManagerTests
+    {
+        // The manager pushed to Lua as GameManager.BindLuaInfo pushes it.
+        static LuaState Lua(string global, object manager)
+        {
+            LuaState lua = UnityAllSceneSingleton<LuaManager>.Create().getLuaState();
+            lua.PushObject(manager);
+            lua.LuaSetGlobal(global);
+            return lua;
+        }
+
+        static object Get(LuaState lua, string expr) => lua.DoString("return " + expr)[0];
+
+        static void Steps(int n, float dt = 0.1f)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Host.Step(dt);
+            }
+        }
+
+        // Frames stepped in real time, for answers from the network.
+        static bool Wait(Func<bool> until) => Host.Run(() => { Thread.Sleep(5); return until(); }, 1000);
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void LuaSendGetsTheServersEchoAndNilFromAClosedPort()
+        {
+            Host.Reset();
+            int port = FreePort();
+            HttpListener server = GameServer.Start(port);
+            try
+            {
+                LuaState lua = Lua("g_NetWorkManager", UnityAllSceneSingleton<NetWorkManager>.Create());
+                // A body over the compression limit goes out zlib-packed.
+                lua.DoString(@"
+                    got = {}
+                    g_NetWorkManager:LuaSend('Login', string.rep('ab', 40), function(name, body) got.name, got.body = name, body end, 'http://127.0.0.1:" + port + @"/')
+                    g_NetWorkManager:LuaSend('Login', 'x', function(name) got.closed = name == nil end, 'http://127.0.0.1:" + FreePort() + "/')");
+                Assert.True(Wait(() => (bool)Get(lua, "got.name ~= nil and got.closed ~= nil")));
+                Assert.Equal(new object[] { "Login", true, true }, lua.DoString("return got.name, got.body == string.rep('ab', 40), got.closed"));
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void NoticesStayThroughTheirWaitMoveUpAndClear()
+        {
+            Host.Reset();
+            LuaState lua = Lua("g_NoticeManager", UnityAllSceneSingleton<NoticeManager>.Create());
+            var show = (LuaFunction)lua.DoString("return function(n) g_NoticeManager:ShowNotice(n) end")[0];
+            RectTransform first = TestKit.NewRect("first", null, new Vector2(300, 40));
+            RectTransform second = TestKit.NewRect("second", null, new Vector2(300, 40));
+            show.Call(first);
+            Steps(10);
+            show.Call(second);
+            Steps(3);
+            Assert.Equal(30f, first.anchoredPosition.y, 3);
+            Steps(9);
+            Assert.True(first != null);
+            Assert.True(Host.Run(() => first == null, 5, 0.1f));
+            Assert.True(second != null);
+            lua.DoString("g_NoticeManager:ClearAllNotices()");
+            Steps(1);
+            Assert.True(second == null);
+        }
+
+        [Fact]
+        public void SoundPlaysMusicAndPooledEffectsByPathAndId()
+        {
+            Host.Reset();
+            string persistent = TestKit.TempDir();
+            Host.SetPaths(TestKit.TempDir(), persistent, TestKit.TempDir());
+            UnityAllSceneSingleton<DebugInfo>.Create();
+            UnityAllSceneSingleton<ResourceManager>.Create();
+            Lua("g_SoundManager", UnityAllSceneSingleton<SoundManager>.Create());
+            Directory.CreateDirectory(persistent + "/Data/Config");
+            File.WriteAllText(persistent + "/Data/Config/SystemSettings.xml", "<SystemSettings><SoundOpen type=\"System.Boolean\">False</SoundOpen>" +
+                "<MusicOpen type=\"System.Boolean\">True</MusicOpen><EffectVolume type=\"System.String\">0.5</EffectVolume><MusicVolume type=\"System.String\">0.8</MusicVolume></SystemSettings>");
+            File.WriteAllText(persistent + "/Data/Config/CommonConfig.xml", "<CommonConfig><SoundList><Sound id=\"7\" path=\"sounds/bgm/town\" type=\"1\"/>" +
+                "<Sound id=\"8\" path=\"sounds/fx/hit\" type=\"0\"/></SoundList></CommonConfig>");
+            TestKit.Bundle(persistent, "sounds/bgm.xab", ("assets/sounds/bgm/town", ""), ("assets/sounds/bgm/battle", ""));
+            TestKit.Bundle(persistent, "sounds/fx.xab", ("assets/sounds/fx/hit", ""));
+            TestKit.Bundle(persistent, "mp3.xab", ("assets/mp3/click", ""));
+            Singleton<SystemSettings>.Create().Load();
+            UnityAllSceneSingleton<CommonConfig>.Create().Load();
+            SoundManager sound = SoundManager.Instance;
+
+            sound.PlayMusic(7u, 0, true);
+            AudioSource music = sound.transform.Find("MusicObject").GetComponent<AudioSource>();
+            Assert.Equal(("town", true, false, 0.8f), (music.clip.name, music.isPlaying, music.mute, music.volume));
+            sound.PlayMusic("sounds/bgm/battle");
+            Assert.Equal(("battle", false), (music.clip.name, music.loop));
+
+            int hit = sound.PlayEffect(8u), click = sound.PlayEffect("click");
+            Assert.Equal((1, 2), (hit, click));
+            AudioSource hitSource = sound.transform.Find("effect_1").GetComponent<AudioSource>();
+            AudioSource clickSource = sound.transform.Find("effect_2").GetComponent<AudioSource>();
+            Assert.Equal(("click", true, 0.5f), (clickSource.clip.name, clickSource.mute, clickSource.volume));
+            sound.StopEffect(hit);
+            Assert.Equal((false, true), (hitSource.isPlaying, clickSource.isPlaying));
+
+            // Finished effects go back to the pool and are handed out again.
+            Steps(101);
+            Assert.Null(clickSource.clip);
+            Singleton<SystemSettings>.Instance.Set("SoundOpen", true);
+            Assert.Equal(3, sound.PlayEffect(8u));
+            Assert.Equal(3, sound.transform.childCount);
+            AudioSource again = sound.transform.Find("effect_3").GetComponent<AudioSource>();
+            Assert.True(again == hitSource || again == clickSource);
+            Assert.Equal((true, false), (again.isPlaying, again.mute));
+        }
+
+        [Fact]
+        public void VideoEventsReachLuaAndTheStateFollowsPauseAndPlay()
+        {
+            Host.Reset();
+            Host.SetPaths(TestKit.TempDir(), TestKit.TempDir(), TestKit.TempDir());
+            var files = new HttpListener();
+            int port = FreePort();
+            files.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            files.Start();
+            files.BeginGetContext(r => files.EndGetContext(r).Response.Close(), null);
+            uint version = ConstTable.CurrentVersion;
+            TextWriter console = Console.Out;
+            var log = new StringWriter();
+            try
+            {
+                VideoManager video = UnityAllSceneSingleton<VideoManager>.Create();
+                LuaState lua = Lua("g_VideoManager", video);
+                lua.DoString("seen = '' function OnVideoReady() seen = seen .. 'ready ' end function OnVideoFirstFrameReady() seen = seen .. 'first ' end");
+                video.m_srcVideo = new GameObject("player").AddComponent<MediaPlayerCtrl>();
+                video.luaBridge = video.gameObject.AddComponent<UILuaBridge>();
+                video.initEvent("http://127.0.0.1:" + port + "/intro.mp4");
+                Assert.True(Wait(() => (string)Get(lua, "seen") == "ready first "));
+                Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, video.GetCurrentState());
+                video.PauseVideo();
+                Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PAUSED, video.GetCurrentState());
+                video.PlayVideo();
+                Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, video.GetCurrentState());
+                video.StopVideo();
+                Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.STOPPED, video.GetCurrentState());
+
+                // From 1030 a local path goes to the decrypting player, which a missing file never reaches.
+                ConstTable.CurrentVersion = 1030;
+                lua.DoString("seen = ''");
+                Console.SetOut(log);
+                video.initEvent("videos/none.dat");
+                Steps(5);
+                Assert.Contains("videos/none.dat", log.ToString());
+                Assert.Equal(("", null), (Get(lua, "seen"), Host.LastException));
+            }
+            finally
+            {
+                Console.SetOut(console);
+                ConstTable.CurrentVersion = version;
+                files.Close();
+            }
+        }
+
+        [Fact]
+        public void ScheduledTasksFireAfterTheirDelaysRepeatAndStopWhenRemoved()
+        {
+            Host.Reset();
+            SchedulerManager scheduler = UnityAllSceneSingleton<SchedulerManager>.Create();
+            LuaState lua = Lua("g_SchedulerManager", scheduler);
+            object[] task = lua.DoString("t = { n = 0 } function t.fire(self) self.n = self.n + 1 end return t, t.fire");
+            var table = (LuaTable)task[0];
+            var fire = (LuaFunction)task[1];
+            int once = 0;
+            scheduler.addCshapTask(0.5f, false, () => once++);
+            scheduler.addLuaTask(0.3f, true, table, fire);
+            Func<double> luaRuns = () => (double)Get(lua, "t.n");
+
+            // Ticks come each second; each one runs the tasks in turn, each after its delay.
+            Steps(14);
+            Assert.Equal((0, 0.0), (once, luaRuns()));
+            Steps(2);
+            Assert.Equal(1, once);
+            Steps(3);
+            Assert.Equal(1.0, luaRuns());
+            Steps(5);
+            Assert.Equal((1, 2.0), (once, luaRuns()));
+            Assert.True(scheduler.removeLuaTask(table, fire));
+            Steps(20);
+            Assert.Equal((1, 2.0), (once, luaRuns()));
+        }
+
+        [Fact]
+        public void TweensReachTheirEndsAndALoopingSequenceRestarts()
+        {
+            Host.Reset();
+            DoTweenManager tweens = UnityAllSceneSingleton<DoTweenManager>.Create();
+            Transform box = new GameObject("box").transform;
+            RectTransform panel = TestKit.NewRect("panel", null, Vector2.zero);
+            Tween once = tweens.DOSequence(tweens.DoScale(box, Vector3.zero, Vector3.one * 2, 1), tweens.DoAnchorMove(panel, Vector2.zero, new Vector2(100, 50), 0.5f, false), false);
+            Steps(6);
+            Assert.Equal(new Vector2(100, 50), panel.anchoredPosition);
+            Assert.InRange(box.localScale.x, 0.1f, 1.9f);
+            Steps(5);
+            Assert.Equal(Vector3.one * 2, box.localScale);
+
+            Transform spin = new GameObject("spin").transform;
+            RectTransform badge = TestKit.NewRect("badge", null, Vector2.zero);
+            tweens.DOSequence(tweens.DoScale(spin, Vector3.one, Vector3.one * 3, 1), tweens.DoAnchorMove(badge, Vector2.zero, new Vector2(10, 10), 1, false), true);
+            Steps(8);
+            Assert.InRange(spin.localScale.x, 2.5f, 2.99f);
+            Steps(4);
+            Assert.InRange(spin.localScale.x, 1.01f, 2f);
+            Assert.InRange(badge.anchoredPosition.x, 0.01f, 5f);
+        }
+
+        [Fact]
+        public void LoginAndAdRewardsComeOnlyFromTheirCallbacks()
+        {
+            Host.Reset();
+            UnityAllSceneSingleton<DebugInfo>.Create();
+            UnityAllSceneSingleton<ResourceManager>.Create();
+            SdkManager sdk = UnityAllSceneSingleton<SdkManager>.Create();
+            LuaState lua = Lua("g_SdkManager", sdk);
+            ResourceManager.Instance.LoadConfig(System.Text.Encoding.UTF8.GetBytes(
+                "<config><DownloadAndroid BaseUrl=\"\"><platform Name=\"store\" AppID=\"1\" AdsInfo=\"admob\"/></DownloadAndroid></config>"));
+            UnityAdsManager ads = UnityAllSceneSingleton<UnityAdsManager>.Create();
+            ads.videoPlacementId = "rewardedVideo";
+            ads.startInitAds();
+            lua.DoString(@"
+                me = { logins = '', rewards = 0 }
+                g_SdkManager:startLogin(me, function(self, uid) self.logins = self.logins .. uid end)");
+            Assert.False((bool)Get(lua, "g_SdkManager:hasAds()"));
+            Assert.Equal("", Get(lua, "me.logins"));
+            // Java answers by calling the method by name; a repeated answer is ignored.
+            sdk.gameObject.SendMessage("loginCallBack", "u42");
+            sdk.gameObject.SendMessage("loginCallBack", "u43");
+            Assert.Equal("u42", Get(lua, "me.logins"));
+
+            lua.DoString("g_SdkManager:playGoogleVideoAd('reward', me, function(self) self.rewards = self.rewards + 1 end)");
+            ads.ShowRewardedVideo();
+            ((IUnityAdsListener)ads).OnUnityAdsDidFinish("rewardedVideo", ShowResult.Skipped);
+            Assert.Equal(0.0, Get(lua, "me.rewards"));
+            ((IUnityAdsListener)ads).OnUnityAdsDidFinish("rewardedVideo", ShowResult.Finished);
+            Assert.Equal(1.0, Get(lua, "me.rewards"));
+        }
+    }
+}
