@@ -331,7 +331,7 @@ public class Initialize : SceneBase
     {
         float result = 0; // 初始化
         text = string.Empty;
-        if (UnityAllSceneSingleton<ResourceManager>.Instance.SystemLoadingState.state == LoadingState.Normal)
+        if (UnityAllSceneSingleton<ResourceManager>.Instance.SystemLoadingState.state == LoadingState.UnzipResources)
         {
             text = TranslateString("游戏安装中，时间可能较长，请稍等（不消耗流量）");
             result = 0.2f / UnityAllSceneSingleton<ResourceManager>.Instance.SystemLoadingState.maxSize * UnityAllSceneSingleton<ResourceManager>.Instance.SystemLoadingState.currentSize;

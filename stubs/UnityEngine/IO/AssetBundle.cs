@@ -49,6 +49,8 @@ namespace UnityEngine
         // The same asset object on each call for a name and type; a missing entry gives null.
         public Object LoadAsset(string name, Type type)
         {
+            // As in Unity, an asset is found by its path in the bundle or by its bare file name.
+            name = names.Find(n => n.Equals(name, StringComparison.OrdinalIgnoreCase) || n.EndsWith("/" + name, StringComparison.OrdinalIgnoreCase)) ?? name;
             if (!entries.TryGetValue(name, out byte[] bytes))
             {
                 return null;
