@@ -9,9 +9,9 @@ using GalvaTra;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
-    static int Main(string[] args)
+    public static int Main(string[] args)
     {
         if (args.Length < 4)
         {

@@ -52,6 +52,8 @@ namespace UnityEngine
         {
             Application.dataPath = dataPath.TrimEnd('/', '\\');
             Application.persistentDataPath = persistentDataPath.TrimEnd('/', '\\');
+            // As on a device, the writable folder is there before the game starts.
+            System.IO.Directory.CreateDirectory(persistentDataPath);
             Application.streamingAssetsPath = streamingAssetsPath.TrimEnd('/', '\\');
         }
 
