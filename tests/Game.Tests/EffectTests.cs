@@ -17,6 +17,30 @@ namespace Tests
         }
 
         [Fact]
+        public void DelayedDestroyersGiveTheirObjectsBackAfterTheirDelays()
+        {
+            Host.Reset();
+            GameObject timed = new GameObject("timed", typeof(DelayedDestroy));
+            GameObject burst = new GameObject("burst");
+            ParticleSystem spark = new GameObject("spark", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+            spark.transform.SetParent(burst.transform);
+            spark.duration = 1;
+            spark.startLifetime = 0.5f;
+            spark.Play();
+            // With no pool to take them back, ResourceManager destroys them: the burst after its
+            // longest particle (1 s + 0.5 s), the timed one after 2.5 s.
+            burst.AddComponent<ParticleDelayedDestroy>();
+            Steps(13);
+            Assert.True(burst != null && !spark.loop);
+            Steps(4);
+            Assert.True(burst == null && timed != null);
+            Steps(6);
+            Assert.True(timed != null);
+            Steps(4);
+            Assert.True(timed == null);
+        }
+
+        [Fact]
         public void DelayShowHidesThenShowsAfterItsDelay()
         {
             Host.Reset();
