@@ -41,6 +41,20 @@ namespace Tests
         }
 
         [Fact]
+        public void CannonMaterialsAreSharedByPathAndColours()
+        {
+            Host.Reset();
+            MaterialManager materials = UnityAllSceneSingleton<MaterialManager>.Create();
+            Material red = materials.GetCannonMaterial("cannon", new CannonMaterial(Color.red, Color.black, new Material((Shader)null)));
+            Assert.Same(red, materials.GetCannonMaterial("cannon", new CannonMaterial(Color.red, Color.black, new Material((Shader)null))));
+            Material blue = materials.GetCannonMaterial("cannon", new CannonMaterial(Color.blue, Color.black, new Material((Shader)null)));
+            Assert.NotSame(red, blue);
+            // Black leaves a mask colour unset.
+            Assert.Equal(("cannon---1", true, false), (blue.name, blue.HasProperty("_MaskColor"), blue.HasProperty("_MaskColor2")));
+            Assert.NotSame(red, materials.GetCannonMaterial("tower", new CannonMaterial(Color.red, Color.black, new Material((Shader)null))));
+        }
+
+        [Fact]
         public void DelayShowHidesThenShowsAfterItsDelay()
         {
             Host.Reset();
