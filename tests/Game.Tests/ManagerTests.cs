@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using DG.Tweening;
 using GalvaTra;
 using LuaInterface;
@@ -33,23 +31,12 @@ namespace Tests
             }
         }
 
-        // Frames stepped in real time, for answers from the network.
-        static bool Wait(Func<bool> until) => Host.Run(() => { Thread.Sleep(5); return until(); }, 1000);
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
 
         [Fact]
         public void LuaSendGetsTheServersEchoAndNilFromAClosedPort()
         {
             Host.Reset();
-            int port = FreePort();
+            int port = TestKit.FreePort();
             HttpListener server = GameServer.Start(port);
             try
             {
@@ -58,8 +45,8 @@ namespace Tests
                 lua.DoString(@"
                     got = {}
                     g_NetWorkManager:LuaSend('Login', string.rep('ab', 40), function(name, body) got.name, got.body = name, body end, 'http://127.0.0.1:" + port + @"/')
-                    g_NetWorkManager:LuaSend('Login', 'x', function(name) got.closed = name == nil end, 'http://127.0.0.1:" + FreePort() + "/')");
-                Assert.True(Wait(() => (bool)Get(lua, "got.name ~= nil and got.closed ~= nil")));
+                    g_NetWorkManager:LuaSend('Login', 'x', function(name) got.closed = name == nil end, 'http://127.0.0.1:" + TestKit.FreePort() + "/')");
+                Assert.True(TestKit.Wait(() => (bool)Get(lua, "got.name ~= nil and got.closed ~= nil"), frames: 1000));
                 Assert.Equal(new object[] { "Login", true, true }, lua.DoString("return got.name, got.body == string.rep('ab', 40), got.closed"));
             }
             finally
@@ -142,7 +129,7 @@ namespace Tests
             Host.Reset();
             Host.SetPaths(TestKit.TempDir(), TestKit.TempDir(), TestKit.TempDir());
             var files = new HttpListener();
-            int port = FreePort();
+            int port = TestKit.FreePort();
             files.Prefixes.Add("http://127.0.0.1:" + port + "/");
             files.Start();
             files.BeginGetContext(r => files.EndGetContext(r).Response.Close(), null);
@@ -157,7 +144,7 @@ namespace Tests
                 video.m_srcVideo = new GameObject("player").AddComponent<MediaPlayerCtrl>();
                 video.luaBridge = video.gameObject.AddComponent<UILuaBridge>();
                 video.initEvent("http://127.0.0.1:" + port + "/intro.mp4");
-                Assert.True(Wait(() => (string)Get(lua, "seen") == "ready first "));
+                Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "ready first ", frames: 1000));
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, video.GetCurrentState());
                 video.PauseVideo();
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PAUSED, video.GetCurrentState());

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using GalvaTra;
@@ -26,10 +25,7 @@ namespace Tests
 
         public FileServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            Url = "http://127.0.0.1:" + TestKit.FreePort() + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
             Task.Run(Serve);
@@ -87,17 +83,6 @@ namespace Tests
             File.WriteAllText(path, text);
         }
 
-        // Frames stepped until the condition holds, with time for the network between them.
-        static bool Wait(Func<bool> until, float dt = 1f / 30) => Host.Run(() =>
-        {
-            if (until())
-            {
-                return true;
-            }
-            System.Threading.Thread.Sleep(10);
-            return false;
-        }, 500, dt);
-
         static Func<bool> Start(MonoBehaviour owner, IEnumerator routine)
         {
             bool done = false;
@@ -111,7 +96,7 @@ namespace Tests
             after();
         }
 
-        static bool Run(MonoBehaviour owner, IEnumerator routine) => Wait(Start(owner, routine));
+        static bool Run(MonoBehaviour owner, IEnumerator routine) => TestKit.Wait(Start(owner, routine));
 
         // The server's form of a file: LZMA as LZMAUtility packs it.
         static byte[] Packed(string file) => LZMAUtility.CompressToStream(File.ReadAllBytes(file));
@@ -273,14 +258,14 @@ namespace Tests
                 Assert.True(Run(ds, ds.CheckABVersion()));
                 Func<bool> done = Start(ds, ds.DownloadAB());
                 Text msg = ui.Find("Download/txtMsg").GetComponent<Text>();
-                Assert.True(Wait(() => msg.text == "网络异常，请重试！"));
+                Assert.True(TestKit.Wait(() => msg.text == "网络异常，请重试！"));
                 Assert.False(init.ComfirmDownloadOk);
                 Assert.False(done());
                 server.Files["/android/3/uiatlas/shop.xab"] = Packed(shop);
                 ui.Find("Download/btnConsume").GetComponent<Button>().onClick.Invoke();
                 Host.Step();
                 Assert.True(ui.Find("imgWait").gameObject.activeSelf);
-                Assert.True(Wait(done, 0.5f));
+                Assert.True(TestKit.Wait(done, 0.5f));
                 Assert.False(ui.Find("imgWait").gameObject.activeSelf);
                 Assert.Equal(3u, new AbVersion(rw + ConstTable.VersionFile).ResourceVersion);
                 Assert.Equal(File.ReadAllBytes(shop), File.ReadAllBytes(rw + "uiatlas/shop.xab"));
@@ -299,7 +284,7 @@ namespace Tests
                 LuaState lua = UnityAllSceneSingleton<LuaManager>.Create().getLuaState();
                 object[] target = lua.DoString("done = 0 local t = {} return t, function(self) done = done + (self == t and 1 or 100) end");
                 down.initLuaDown(server.Url.TrimEnd('/'), "/files", "a.txt", (LuaTable)target[0], (LuaFunction)target[1]);
-                Assert.True(Wait(() => (double)lua.DoString("return done")[0] == 1));
+                Assert.True(TestKit.Wait(() => (double)lua.DoString("return done")[0] == 1));
                 Assert.Equal("hello world", File.ReadAllText(rw + "files/a.txt"));
 
                 // A file already there completes at once, for the C# delegate and the Lua function both.
@@ -309,14 +294,14 @@ namespace Tests
 
                 File.WriteAllText(rw + "files/b.txt.tmp", "01234");
                 down.InitDown(server.Url.TrimEnd('/'), "/files", "b.txt", null, () => completed++);
-                Assert.True(Wait(() => completed == 2));
+                Assert.True(TestKit.Wait(() => completed == 2));
                 Assert.Equal("0123456789", File.ReadAllText(rw + "files/b.txt"));
                 Assert.Contains("/files/b.txt bytes=5-", server.Asked);
 
                 string got = null, posted = null;
                 down.StartCoroutine(HttpUtils.SendUrlBackText(server.Url + "echo", s => got = s, new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }));
                 down.StartCoroutine(HttpUtils.SendUrlBackText(server.Url + "echo", s => posted = s, new Dictionary<string, string> { { "a", "1" }, { "b", "x y" } }, false));
-                Assert.True(Wait(() => got != null && posted != null));
+                Assert.True(TestKit.Wait(() => got != null && posted != null));
                 Assert.Equal(("GET ?a=1&b=2", "POST a=1&b=x%20y"), (got, posted));
             }
         }

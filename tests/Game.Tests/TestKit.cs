@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using UnityEngine;
 
 namespace Tests
@@ -39,5 +42,25 @@ namespace Tests
             }
             return path;
         }
+
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        // Frames stepped until the condition holds, with time for the network between them.
+        public static bool Wait(Func<bool> until, float dt = 1f / 30, int frames = 500) => Host.Run(() =>
+        {
+            if (until())
+            {
+                return true;
+            }
+            Thread.Sleep(10);
+            return false;
+        }, frames, dt);
     }
 }
