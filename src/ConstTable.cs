@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public static class ConstTable
 {
-    public const string DataFolder = "data";
+    public const string DataFolder = "data/config";
     public const string DataTableFolder = "datatable";
     public const string LuaFolder = "scripts";
     public const string UIAtlasFolder = "uiatlas";
@@ -74,6 +74,16 @@ public static class ConstTable
     {
         string url = Environment.GetEnvironmentVariable("GAME_PORTAL_URL");
         return string.IsNullOrEmpty(url) ? "http://127.0.0.1:8000/" : url;
+    }
+
+    /// <summary>
+    /// Where GameManager asks for the player's outside address: the setting GAME_IP_LOOKUP_URL,
+    /// else the code's own host.
+    /// </summary>
+    public static string IpLookupURL()
+    {
+        string url = Environment.GetEnvironmentVariable("GAME_IP_LOOKUP_URL");
+        return string.IsNullOrEmpty(url) ? "http://users.example:8100/test/getNameByOtherIp" : url;
     }
 
     /// <summary>

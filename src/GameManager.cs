@@ -149,7 +149,7 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
         string temp = string.Empty;
         if(url.Equals(string.Empty))
         {
-            url = "http://users.example:8100/test/getNameByOtherIp";  
+            url = ConstTable.IpLookupURL();
         }
         
         System.Net.WebRequest wr = System.Net.WebRequest.Create(url);

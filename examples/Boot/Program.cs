@@ -18,6 +18,14 @@ public static class Program
             Console.Error.WriteLine("usage: Boot <data dir> <persistent dir> <streaming dir> <portal url> [max frames]");
             return 2;
         }
+        bool reached = Start(args);
+        Host.Quit();
+        return reached ? 0 : 1;
+    }
+
+    // The start up to the Main scene; the program stays up for whoever goes on stepping frames.
+    public static bool Start(string[] args)
+    {
         int maxFrames = args.Length > 4 ? int.Parse(args[4]) : 3000;
         Environment.SetEnvironmentVariable("GAME_PORTAL_URL", args[3]);
         string data = Path.GetFullPath(args[0]);
@@ -48,8 +56,7 @@ public static class Program
                 && UnityAllSceneSingleton<ScenesManager>.Instance.CurrSceneID == SceneID.Main;
         }, maxFrames, 1f / 30);
         Console.WriteLine(reached ? "Main scene reached" : "Main scene not reached after " + maxFrames + " frames");
-        Host.Quit();
-        return reached ? 0 : 1;
+        return reached;
     }
 
     // Unity's build step: each folder under assets/ holding files becomes the bundle <folder>.xab,

@@ -1,5 +1,7 @@
 // Stand-in for the game server, not a rebuilt one: on loopback, it reads each posted NetworkPacket and answers
-// with a packet of the same class name and body. Start: dotnet run --project stubs/GameServer -- <port>
+// with a packet of the same class name and body. Its route /test/getNameByOtherIp stands in for the outside
+// service that tells a player its address: it answers each caller with the address its connection comes from.
+// Start: dotnet run --project stubs/GameServer -- <port>
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -34,6 +36,12 @@ public static class GameServer
                 catch (Exception)
                 {
                     return;
+                }
+                if (c.Request.Url.AbsolutePath == "/test/getNameByOtherIp")
+                {
+                    c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(c.Request.RemoteEndPoint.Address.ToString()));
+                    c.Response.Close();
+                    continue;
                 }
                 var input = new MemoryStream();
                 c.Request.InputStream.CopyTo(input);
