@@ -170,6 +170,8 @@ public class SceneBase : TouchListener
 
         if (flag)
         {
+            if (SceneCameraControl == null)
+                SceneCameraControl = FindObjectOfType<CameraControl>();
             UnityAllSceneSingleton<TouchDispatcher>.Instance.AddTouchListener(this, 2000);
             UnityAllSceneSingleton<TouchDispatcher>.Instance.AddTouchListener(SceneCameraControl, 199999);
             SetVisible(true);

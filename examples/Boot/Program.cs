@@ -32,7 +32,25 @@ public static class Program
         Pack("assets", data + "!assets");
         Host.SetPaths(data, Path.GetFullPath(args[1]), Path.GetFullPath(args[2]));
         Host.RegisterScene("Initialize", () => new GameObject("Initialize").AddComponent<Initialize>());
-        Host.RegisterScene("MainScene", () => new GameObject("SceneRoot").AddComponent<SceneRoot>().CurrentSceneID = SceneID.Main);
+        Host.RegisterScene("MainScene", () =>
+        {
+            new GameObject("SceneRoot").AddComponent<SceneRoot>().CurrentSceneID = SceneID.Main;
+            // The scene's camera as the inspector sets it up: the focus point (CameraControl), its
+            // axis 30 up and 40 back looking at the focus (pitch atan(30/40) = 36.87 degrees, the
+            // orbit angle y), and the main camera under the axis.
+            GameObject rig = new GameObject("CameraControl");
+            rig.SetActive(false);
+            CameraControl control = rig.AddComponent<CameraControl>();
+            control.y = 36.87f;
+            control.cameraAxisT = new GameObject("CameraAxis").transform;
+            control.cameraAxisT.SetParent(rig.transform, false);
+            control.cameraAxisT.localPosition = new Vector3(0, 30, -40);
+            control.cameraAxisT.rotation = Quaternion.LookRotation(new Vector3(0, -30, 40));
+            control.cameraT = new GameObject("Main Camera", typeof(Camera)).transform;
+            control.cameraT.tag = "MainCamera";
+            control.cameraT.SetParent(control.cameraAxisT, false);
+            rig.SetActive(true);
+        });
         Host.LoadScene("Initialize");
         // Lua's Main runs once the base data are in, before the switch to the Main scene. The
         // player's part: a dialog that shows (an update to confirm, a network error) is confirmed.

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Object and ScriptableObject: names, destroyed-equals-null, Destroy, Instantiate, FindObjectsOfType.
+// Stand-in for UnityEngine's Object and ScriptableObject: names, destroyed-equals-null, Destroy, Instantiate, FindObjectsOfType/FindObjectOfType.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -77,6 +77,12 @@ namespace UnityEngine
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object => Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
+
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            T[] all = FindObjectsOfType<T>();
+            return all.Length > 0 ? all[0] : null;
+        }
 
         public static T Instantiate<T>(T original) where T : Object
         {

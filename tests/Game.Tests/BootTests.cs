@@ -19,7 +19,7 @@ namespace Tests
         }
 
         // The example's portal, its config pointed back at this server.
-        static FileServer Portal()
+        internal static FileServer Portal()
         {
             string portalDir = Path.Combine(Repo(), "examples", "Boot", "portal");
             var portal = new FileServer();

@@ -96,6 +96,61 @@ namespace Tests
         }
 
         [Fact]
+        public void ASwipeThatTheCameraPassesOnPutsATouchEffectUnderTheStartedMainScene()
+        {
+            using (var portal = BootTests.Portal())
+            {
+                BootTests.Start(portal);
+                SceneBase scene = UnityAllSceneSingleton<ScenesManager>.Instance.CurrentScene;
+                // The camera control takes one-finger touches; a two-finger swipe goes on to the scene.
+                Raise(EasyTouch.EvtType.On_Swipe, 2, 0, new Vector2(300, 200));
+                Transform effect = scene.transform.Find("toucheffect");
+                Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(300, 200, 5)), effect.position);
+                Host.Quit();
+            }
+        }
+
+        [Fact]
+        public void TheStartedMainScenesCameraPansZoomsBlursAndYieldsToAnAttackGuide()
+        {
+            using (var portal = BootTests.Portal())
+            {
+                BootTests.Start(portal);
+                SceneBase scene = UnityAllSceneSingleton<ScenesManager>.Instance.CurrentScene;
+                CameraControl cc = scene.SceneCameraControl;
+                Assert.Same(Camera.main, scene.GetCamera());
+                Raise(EasyTouch.EvtType.On_Swipe, 1, 0, new Vector2(700, 320), new Vector2(100, 0));
+                Assert.True(cc.transform.position.x < 0);
+                Raise(EasyTouch.EvtType.On_Pinch, 2, 1000);
+                Assert.Equal(15f, cc.Distance);
+                Raise(EasyTouch.EvtType.On_PinchEnd, 2);
+                Assert.True(Host.Run(() => (cc.cameraAxisT.localPosition - new Vector3(0, 24, -32)).magnitude < 0.01f, 60, 0.05f));
+                UnityAllSceneSingleton<ScenesManager>.Instance.SetBlur(true);
+                Assert.True(cc.cameraT.GetComponent<SceneBlur>().blurred);
+
+                GuideObject.EnableGuide = true;
+                try
+                {
+                    RectTransform finger = TestKit.NewRect("finger", null, new Vector2(20, 20));
+                    foreach (var step in new[] { AttackGuideObject.GuideType.Target, AttackGuideObject.GuideType.UI })
+                    {
+                        var guide = TestKit.NewRect("atk", null, new Vector2(80, 40), typeof(AttackGuideObject)).GetComponent<AttackGuideObject>();
+                        (guide.guideType, guide.finger) = (step, finger);
+                        Host.Step();
+                        Host.Step();
+                        Assert.Equal(step == AttackGuideObject.GuideType.UI, cc.EnableControl);
+                    }
+                    Assert.Null(Host.LastException);
+                }
+                finally
+                {
+                    GuideObject.EnableGuide = false;
+                    Host.Quit();
+                }
+            }
+        }
+
+        [Fact]
         public void GuidesAskLuaAndTheMaskLetsPressesThroughItsHole()
         {
             Host.Reset();
