@@ -131,6 +131,44 @@ public class SuperText : Text, IPointerDownHandler, IPointerUpHandler
         }
     }
 
+    /// <summary>
+    /// After the glyph quads are built, each inline image is placed with its lower left corner on
+    /// its tag's vertex, and each link gets one box per line from its vertices.
+    /// </summary>
+    protected override void OnPopulateMesh(Mesh toFill)
+    {
+        base.OnPopulateMesh(toFill);
+        Vector3[] verts = toFill.vertices;
+        for (int i = 0; i < m_ImagesVertexIndex.Count; i++)
+        {
+            if (m_ImagesVertexIndex[i] < verts.Length)
+            {
+                RectTransform rt = m_ImagesPool[i].rectTransform;
+                rt.anchoredPosition = (Vector2)verts[m_ImagesVertexIndex[i]] + rt.sizeDelta / 2;
+            }
+        }
+        foreach (HrefInfo hrefInfo in m_HrefInfos)
+        {
+            hrefInfo.boxes.Clear();
+            if (hrefInfo.startIndex >= verts.Length)
+            {
+                continue;
+            }
+            Bounds bounds = new Bounds(verts[hrefInfo.startIndex], Vector3.zero);
+            for (int i = hrefInfo.startIndex; i <= hrefInfo.endIndex && i < verts.Length; i++)
+            {
+                // A quad starting left of the box's right edge begins the link's next line.
+                if ((i - hrefInfo.startIndex) % 4 == 0 && verts[i].x + 1 < bounds.max.x)
+                {
+                    hrefInfo.boxes.Add(new Rect(bounds.min, bounds.size));
+                    bounds = new Bounds(verts[i], Vector3.zero);
+                }
+                bounds.Encapsulate(verts[i]);
+            }
+            hrefInfo.boxes.Add(new Rect(bounds.min, bounds.size));
+        }
+    }
+
     #endregion
 
     #region 超链接

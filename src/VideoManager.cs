@@ -25,6 +25,15 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
     
     private string OnSecondPlayMeth = "OnSecondPlay";
 
+    public override void OnInit()
+    {
+        GameObject player = new GameObject("MediaPlayerCtrl");
+        player.transform.parent = transform;
+        m_srcVideo = player.AddComponent<MediaPlayerCtrl>();
+        avMediaPlayer = gameObject.AddComponent<MediaPlayer>();
+        luaBridge = gameObject.AddComponent<UILuaBridge>();
+    }
+
     /// <summary>
     /// Local AVPro paths are relative to persistentDataPath, and a missing file only logs and
     /// returns, so no callback ever fires.

@@ -41,6 +41,7 @@ namespace UnityEngine
             invokes.Clear();
             doomed.Clear();
             loads.Clear();
+            UI.Graphic.dirty.Clear();
             LastException = null;
             time = fixedTime = 0;
             Time.time = Time.deltaTime = Time.fixedTime = 0;
@@ -103,7 +104,7 @@ namespace UnityEngine
 
         internal static int RootIndex(GameObject go) => objects.FindAll(o => o.transform.parent == null).IndexOf(go);
 
-        // One frame: time, pending scene loads, Start, FixedUpdate, Update, coroutines, invokes, LateUpdate, deferred destruction.
+        // One frame: time, pending scene loads, Start, FixedUpdate, Update, coroutines, invokes, LateUpdate, UI meshes, deferred destruction.
         public static void Step(float deltaTime = 1f / 30)
         {
             Time.frameCount++;
@@ -172,6 +173,7 @@ namespace UnityEngine
                 }
             }
             Message("LateUpdate");
+            UI.Graphic.RebuildDirty();
             for (int i = 0; i < doomed.Count; i++)
             {
                 if (doomed[i].at <= time)

@@ -141,8 +141,6 @@ namespace Tests
                 VideoManager video = UnityAllSceneSingleton<VideoManager>.Create();
                 LuaState lua = Lua("g_VideoManager", video);
                 lua.DoString("seen = '' function OnVideoReady() seen = seen .. 'ready ' end function OnVideoFirstFrameReady() seen = seen .. 'first ' end");
-                video.m_srcVideo = new GameObject("player").AddComponent<MediaPlayerCtrl>();
-                video.luaBridge = video.gameObject.AddComponent<UILuaBridge>();
                 video.initEvent("http://127.0.0.1:" + port + "/intro.mp4");
                 Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "ready first ", frames: 1000));
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, video.GetCurrentState());
@@ -167,6 +165,45 @@ namespace Tests
                 Console.SetOut(console);
                 ConstTable.CurrentVersion = version;
                 files.Close();
+            }
+        }
+
+        [Fact]
+        public void TheStartedProgramsVideoReachesLuaAndTheDecryptingPathStopsAtTheWithheldKey()
+        {
+            using (var portal = BootTests.Portal())
+            {
+                string root = TestKit.TempDir(), writable = BootTests.Start(portal, root);
+                Directory.CreateDirectory(Path.Combine(root, "st"));
+                File.WriteAllBytes(Path.Combine(root, "st", "intro.mp4"), new byte[] { 1 });
+                VideoManager video = UnityAllSceneSingleton<VideoManager>.Instance;
+                LuaState lua = UnityAllSceneSingleton<LuaManager>.Instance.getLuaState();
+                lua.DoString("seen = '' for _, f in ipairs({'OnVideoReady', 'OnVideoEnd', 'OnVideoOnError'}) do _G[f] = function() seen = seen .. f .. ' ' end end");
+                uint version = ConstTable.CurrentVersion;
+                try
+                {
+                    // Below 1030 a local file plays on MediaPlayerCtrl.
+                    video.initEvent("intro.mp4");
+                    Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "OnVideoReady "));
+                    // The player's own end of playback.
+                    video.m_srcVideo.OnEnd();
+                    Assert.False(video.m_srcVideo.gameObject.activeSelf);
+                    video.initEvent("none.mp4");
+                    Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "OnVideoReady OnVideoEnd OnVideoOnError "));
+
+                    ConstTable.CurrentVersion = 1030;
+                    Directory.CreateDirectory(Path.Combine(writable, "videos"));
+                    File.WriteAllBytes(Path.Combine(writable, "videos", "100101.bytes"), new byte[] { 1, 2 });
+                    video.initEvent("videos/100101.bytes");
+                    Steps(3);
+                    Assert.IsType<NotSupportedException>(Host.LastException);
+                    Assert.False(File.Exists(Path.Combine(writable, "videos", "100101.mp4")));
+                }
+                finally
+                {
+                    ConstTable.CurrentVersion = version;
+                    Host.Quit();
+                }
             }
         }
 

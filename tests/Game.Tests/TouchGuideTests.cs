@@ -272,6 +272,7 @@ namespace Tests
             Assert.Equal(50f, front.rectTransform.rect.width, 3);
 
             text.text = "ab\ncde";
+            Host.Step();
             Assert.Equal(new[] { new Bounds(new Vector3(10, -10), new Vector3(20, 20)), new Bounds(new Vector3(15, -30), new Vector3(30, 20)) }, textMask.lines);
         }
     }

@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using GalvaTra;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -65,6 +67,32 @@ namespace Tests
             Assert.Equal(6.5f, Time.time);
             Assert.True(first.gameObject == null);
             Assert.Equal((1, 1), (left.childCount, right.childCount));
+        }
+
+        [Fact]
+        public void SuperTextOnTheStartedProgramClicksALinkOnEitherOfItsLinesAndPlacesItsImage()
+        {
+            using (var portal = BootTests.Portal())
+            {
+                BootTests.Start(portal);
+                var text = TestKit.NewRect("chat", null, new Vector2(400, 100), typeof(SuperText)).GetComponent<SuperText>();
+                var clicks = new List<string>();
+                text.onHrefClick.AddListener(clicks.Add);
+                text.text = "<a href=a color=#FFF click_color=#000>one</a> <quad name=face size=20 width=1 /><a href=b color=#FFF click_color=#000>tw\no</a>";
+                Host.Step();
+                // The stand-in's glyphs are 10 wide and 20 high; the second link's "tw" ends the first line, its "o" starts the next.
+                int tw = text.text.IndexOf("tw"), quad = text.text.IndexOf("<quad");
+                foreach (Vector2 at in new[] { new Vector2(tw * 10 + 5, -10), new Vector2(5, -30), new Vector2(tw * 10 + 5, -30) })
+                {
+                    var press = new PointerEventData { position = at };
+                    text.OnPointerDown(press);
+                    Host.Step();
+                    text.OnPointerUp(press);
+                }
+                Assert.Equal(new[] { "b", "b" }, clicks);
+                Assert.Equal(new Vector2(quad * 10 + 10, -10), text.transform.Find("Image").GetComponent<RectTransform>().anchoredPosition);
+                Host.Quit();
+            }
         }
 
         static List<(string name, int start, int end)> Links(SuperText text)

@@ -1,4 +1,5 @@
 // Stand-in for UnityEngine.UI's Graphic, MaskableGraphic, Text, Image, RawImage and DefaultControls: data holders, nothing is drawn.
+using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -15,10 +16,27 @@ namespace UnityEngine.UI
         {
         }
 
-        // There is no canvas update, so the mesh is rebuilt at once.
+        // Graphics whose mesh is to be rebuilt: as the canvas does, the frame loop rebuilds each once, at the frame's end.
+        internal static readonly List<Graphic> dirty = new List<Graphic>();
+
         public virtual void SetVerticesDirty()
         {
-            OnPopulateMesh(new Mesh());
+            if (!dirty.Contains(this))
+            {
+                dirty.Add(this);
+            }
+        }
+
+        internal static void RebuildDirty()
+        {
+            foreach (Graphic g in dirty.ToArray())
+            {
+                dirty.Remove(g);
+                if (g != null)
+                {
+                    g.OnPopulateMesh(new Mesh());
+                }
+            }
         }
 
         protected virtual void OnPopulateMesh(Mesh m)
@@ -48,20 +66,17 @@ namespace UnityEngine.UI
             }
         }
 
-        // One quad per character, 10 wide and 20 high, corners clockwise from the top left; "\n" starts the next line 20 lower.
+        // One quad per character, 10 wide and 20 high, corners clockwise from the top left; "\n" is an empty quad at the
+        // end of its line and starts the next line 20 lower.
         protected override void OnPopulateMesh(Mesh m)
         {
-            var v = new System.Collections.Generic.List<Vector3>();
+            var v = new List<Vector3>();
             float x = 0, y = 0;
             foreach (char c in m_Text)
             {
-                if (c == '\n')
-                {
-                    (x, y) = (0, y - 20);
-                    continue;
-                }
-                v.AddRange(new[] { new Vector3(x, y), new Vector3(x + 10, y), new Vector3(x + 10, y - 20), new Vector3(x, y - 20) });
-                x += 10;
+                float w = c == '\n' ? 0 : 10, h = c == '\n' ? 0 : 20;
+                v.AddRange(new[] { new Vector3(x, y), new Vector3(x + w, y), new Vector3(x + w, y - h), new Vector3(x, y - h) });
+                (x, y) = c == '\n' ? (0, y - 20) : (x + 10, y);
             }
             m.vertices = v.ToArray();
         }
