@@ -33,15 +33,21 @@ namespace Tests
             return portal;
         }
 
-        // The example's start, run in this process and left up; returns the writable folder.
-        internal static string Start(FileServer portal, string root = null)
+        // A fresh engine, and the example's arguments: its folders under root and the portal.
+        static string[] Args(FileServer portal, string root)
         {
-            root = root ?? TestKit.TempDir();
             Host.Reset();
             Host.ClearScenes();
             SceneBase.ClearCacheScene();
             Environment.CurrentDirectory = Repo();
-            Assert.True(Program.Start(new[] { Path.Combine(root, "game.apk"), Path.Combine(root, "rw"), Path.Combine(root, "st"), portal.Url, "900" }));
+            return new[] { Path.Combine(root, "game.apk"), Path.Combine(root, "rw"), Path.Combine(root, "st"), portal.Url, "900" };
+        }
+
+        // The example's start, run in this process and left up; returns the writable folder.
+        internal static string Start(FileServer portal, string root = null)
+        {
+            root = root ?? TestKit.TempDir();
+            Assert.True(Program.Start(Args(portal, root)));
             return Path.Combine(root, "rw");
         }
 
@@ -51,12 +57,8 @@ namespace Tests
             using (var portal = Portal())
             {
                 string root = TestKit.TempDir(), writable = Path.Combine(root, "rw");
-                Host.Reset();
-                Host.ClearScenes();
-                SceneBase.ClearCacheScene();
-                Environment.CurrentDirectory = Repo();
                 // The example's own start: it exits 0 only once the Main scene is current.
-                Assert.Equal(0, Program.Main(new[] { Path.Combine(root, "game.apk"), writable, Path.Combine(root, "st"), portal.Url, "900" }));
+                Assert.Equal(0, Program.Main(Args(portal, root)));
                 byte[] served = LZMAUtility.DecompressToStream(portal.Files["/android/2/scripts.xab"], portal.Files["/android/2/scripts.xab"].Length, 0);
                 Assert.Equal(served, File.ReadAllBytes(Path.Combine(writable, "scripts.xab")));
                 AbVersion saved = new AbVersion(Path.Combine(writable, ConstTable.VersionFile));
