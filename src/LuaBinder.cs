@@ -25,11 +25,6 @@ public static class LuaBinder
         L.BeginModule("MediaPlayerCtrl");
         MediaPlayerCtrl_MEDIAPLAYER_STATEWrap.Register(L);
         MediaPlayerCtrl_MEDIAPLAYER_ERRORWrap.Register(L);
-        L.RegFunction("VideoResize", NewDelegate<MediaPlayerCtrl.VideoResize>);
-        L.RegFunction("VideoReady", NewDelegate<MediaPlayerCtrl.VideoReady>);
-        L.RegFunction("VideoEnd", NewDelegate<MediaPlayerCtrl.VideoEnd>);
-        L.RegFunction("VideoError", NewDelegate<MediaPlayerCtrl.VideoError>);
-        L.RegFunction("VideoFirstFrameReady", NewDelegate<MediaPlayerCtrl.VideoFirstFrameReady>);
         L.EndModule();
         L.BeginModule("GalvaTra");
         GalvaTra_MessengerWrap.Register(L);

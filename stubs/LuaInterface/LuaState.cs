@@ -542,14 +542,6 @@ return wrap, newclass, regvar, const, traceback";
             return Run(chunk, "@" + path);
         }
 
-        public object[] Require(string name)
-        {
-            using (LuaFunction f = GetFunction("require"))
-            {
-                return f.Call(new object[] { name });
-            }
-        }
-
         // A global function, dotted names looking into tables ("Game.Start"); null when there is none.
         public LuaFunction GetFunction(string name)
         {
@@ -568,14 +560,6 @@ return wrap, newclass, regvar, const, traceback";
             LuaFunction f = lua.Type(-1) == LuaType.Function ? new LuaFunction(this, lua, -1) : null;
             lua.SetTop(top);
             return f;
-        }
-
-        public object[] Call(string funcName, params object[] args)
-        {
-            using (LuaFunction f = GetFunction(funcName) ?? throw new LuaException("no function " + funcName))
-            {
-                return f.Call(args);
-            }
         }
 
         public void PushObject(object o) => ToLua.Push(handle, o);

@@ -10,6 +10,16 @@ namespace LuaInterface
     {
         internal static readonly Dictionary<Type, Delegate> creators = new Dictionary<Type, Delegate>();
 
+        // The project's creator for the delegate type t: (LuaFunction func, LuaTable self, bool withSelf) -> t.
+        internal static Delegate CreateDelegate(Type t, LuaFunction func, LuaTable self, bool withSelf)
+        {
+            if (!creators.TryGetValue(t, out Delegate create))
+            {
+                throw new LuaException("no delegate factory for " + t.Name);
+            }
+            return (Delegate)create.DynamicInvoke(func, self, withSelf);
+        }
+
         internal static LuaException ArgError(Lua l, int i, string expected)
         {
             string got = LuaState.TryGetObject(l, i, out object o) ? o?.GetType().Name ?? "null" : l.TypeName(l.Type(i));
@@ -86,11 +96,7 @@ namespace LuaInterface
                 case LuaType.String when t == typeof(byte[]):
                     return l.ToBuffer(i, false);
                 case LuaType.Function when t != typeof(object) && t != typeof(LuaFunction):
-                    if (!creators.TryGetValue(t, out Delegate create))
-                    {
-                        throw new LuaException("no delegate factory for " + t.Name);
-                    }
-                    return create.DynamicInvoke(Get(l, i), null, false);
+                    return CreateDelegate(t, (LuaFunction)Get(l, i), null, false);
                 case LuaType.Table when t == typeof(Vector2) || t == typeof(Vector3):
                     float x = Field(l, i, "x"), y = Field(l, i, "y");
                     return t == typeof(Vector2) ? new Vector2(x, y) : (object)new Vector3(x, y, Field(l, i, "z"));
@@ -134,15 +140,7 @@ namespace LuaInterface
 
         public static T[] CheckObjectArray<T>(IntPtr L, int pos) => (T[])CheckObject(L, pos, typeof(T[]));
 
-        public static T CheckDelegate<T>(IntPtr L, int pos) where T : Delegate
-        {
-            Lua l = Lua.FromIntPtr(L);
-            if (l.Type(pos) == LuaType.Function)
-            {
-                return DelegateTraits<T>.Create((LuaFunction)Get(l, pos));
-            }
-            return (T)CheckObject(L, pos, typeof(T));
-        }
+        public static T CheckDelegate<T>(IntPtr L, int pos) where T : Delegate => (T)CheckObject(L, pos, typeof(T));
 
         public static LuaFunction CheckLuaFunction(IntPtr L, int pos) => (LuaFunction)CheckObject(L, pos, typeof(LuaFunction));
         public static LuaTable CheckLuaTable(IntPtr L, int pos) => (LuaTable)CheckObject(L, pos, typeof(LuaTable));
@@ -164,7 +162,7 @@ namespace LuaInterface
         public static Vector2 ToVector2(IntPtr L, int pos)
         {
             Lua l = Lua.FromIntPtr(L);
-            return Is(l, pos, typeof(Vector2)) && l.Type(pos) > LuaType.Nil ? (Vector2)To(l, pos, typeof(Vector2)) : default;
+            return Is(l, pos, typeof(Vector2)) ? (Vector2)To(l, pos, typeof(Vector2)) : default;
         }
 
         // Any value: primitives as Lua values, LuaFunction/LuaTable as themselves, Vector2/3 as {x, y, z} tables,
@@ -268,24 +266,9 @@ namespace LuaInterface
     // The creator is the project's DelegateCreate: (LuaFunction func, LuaTable self, bool withSelf) -> T.
     public static class DelegateTraits<T> where T : Delegate
     {
-        static Delegate creator;
+        public static void Init(Delegate create) => ToLua.creators[typeof(T)] = create;
 
-        public static void Init(Delegate create)
-        {
-            creator = create;
-            ToLua.creators[typeof(T)] = create;
-        }
-
-        public static T Create(LuaFunction func) => Make(func, null, false);
-        public static T Create(LuaFunction func, LuaTable self) => Make(func, self, true);
-
-        static T Make(LuaFunction func, LuaTable self, bool flag)
-        {
-            if (creator == null)
-            {
-                throw new LuaException("no delegate factory for " + typeof(T).Name);
-            }
-            return (T)creator.DynamicInvoke(func, self, flag);
-        }
+        public static T Create(LuaFunction func) => (T)ToLua.CreateDelegate(typeof(T), func, null, false);
+        public static T Create(LuaFunction func, LuaTable self) => (T)ToLua.CreateDelegate(typeof(T), func, self, true);
     }
 }
