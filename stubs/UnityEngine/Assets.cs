@@ -66,7 +66,6 @@ namespace UnityEngine
         public bool HasProperty(string name) => values.ContainsKey(name);
         public void SetFloat(string name, float value) => values[name] = value;
         public void SetColor(string name, Color value) => values[name] = value;
-        public float GetFloat(string name) => values.TryGetValue(name, out object v) ? (float)v : 0f;
         public void SetTextureOffset(string name, Vector2 value) => values[name] = value;
         public Vector2 GetTextureOffset(string name) => values.TryGetValue(name, out object v) ? (Vector2)v : Vector2.zero;
     }

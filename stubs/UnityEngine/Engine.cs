@@ -91,7 +91,7 @@ namespace UnityEngine
         internal int startFrame;
         protected bool finished;
         public virtual bool isDone => finished;
-        public virtual float progress => finished ? 1 : 0;
+        public virtual float progress => isDone ? 1 : 0;
 
         internal void Complete()
         {

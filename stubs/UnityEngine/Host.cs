@@ -28,7 +28,9 @@ namespace UnityEngine
         // The last exception thrown by a message, coroutine or invoke (each is also logged, and the loop goes on).
         public static Exception LastException { get; set; }
 
-        public static IReadOnlyList<GameObject> Roots => objects.FindAll(o => o.transform.parent == null);
+        public static IReadOnlyList<GameObject> Roots => RootList();
+
+        static List<GameObject> RootList() => objects.FindAll(o => o.transform.parent == null);
 
         public static void Reset()
         {
@@ -102,7 +104,7 @@ namespace UnityEngine
             return op;
         }
 
-        internal static int RootIndex(GameObject go) => objects.FindAll(o => o.transform.parent == null).IndexOf(go);
+        internal static int RootIndex(GameObject go) => RootList().IndexOf(go);
 
         // One frame: time, pending scene loads, Start, FixedUpdate, Update, coroutines, invokes, LateUpdate, UI meshes, deferred destruction.
         public static void Step(float deltaTime = 1f / 30)
@@ -119,7 +121,9 @@ namespace UnityEngine
                     op.Complete();
                 }
             }
-            foreach (Behaviour b in Behaviours())
+            // One list for the frame: a behaviour added later in it has not started, and messages skip it until the next.
+            List<Behaviour> all = Behaviours();
+            foreach (Behaviour b in all)
             {
                 if (!b.started && b.on && !b.dead && b is MonoBehaviour mb)
                 {
@@ -134,9 +138,9 @@ namespace UnityEngine
             {
                 fixedTime += Time.fixedDeltaTime;
                 Time.fixedTime = (float)fixedTime;
-                Message("FixedUpdate");
+                Message(all, "FixedUpdate");
             }
-            Message("Update");
+            Message(all, "Update");
             foreach (Coroutine c in routines.ToArray())
             {
                 if (!c.done && c.owner.dead)
@@ -172,7 +176,7 @@ namespace UnityEngine
                     Call(inv.owner, inv.method);
                 }
             }
-            Message("LateUpdate");
+            Message(all, "LateUpdate");
             UI.Graphic.RebuildDirty();
             for (int i = 0; i < doomed.Count; i++)
             {
@@ -228,9 +232,9 @@ namespace UnityEngine
             return list;
         }
 
-        static void Message(string name)
+        static void Message(List<Behaviour> all, string name)
         {
-            foreach (Behaviour b in Behaviours())
+            foreach (Behaviour b in all)
             {
                 if (b.started && b.on && !b.dead)
                 {

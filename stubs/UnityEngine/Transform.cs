@@ -26,8 +26,8 @@ namespace UnityEngine
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
-            Vector3 pos = position, scale = lossyScale;
-            Quaternion rot = rotation;
+            Vector3 pos = worldPositionStays ? position : default, scale = worldPositionStays ? lossyScale : default;
+            Quaternion rot = worldPositionStays ? rotation : default;
             bool wasActive = gameObject.activeInHierarchy;
             Link(p);
             if (worldPositionStays)

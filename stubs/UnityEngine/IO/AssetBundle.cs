@@ -152,17 +152,16 @@ namespace UnityEngine
             {
                 return null;
             }
-            string text = Encoding.UTF8.GetString(bytes);
             string shortName = Path.GetFileNameWithoutExtension(name);
             Object asset;
             try
             {
                 if (type == typeof(GameObject))
                 {
-                    return Prefab(shortName, text);
+                    return Prefab(shortName, Encoding.UTF8.GetString(bytes));
                 }
                 asset = type == typeof(TextAsset) ? new TextAsset(bytes)
-                    : type == typeof(AssetBundleManifest) ? new AssetBundleManifest(text)
+                    : type == typeof(AssetBundleManifest) ? new AssetBundleManifest(Encoding.UTF8.GetString(bytes))
                     : typeof(ScriptableObject).IsAssignableFrom(type) ? (Object)JsonSerializer.Deserialize(bytes, type, json)
                     : type == typeof(Texture2D) || type == typeof(Texture) ? Texture(bytes)
                     : type == typeof(Sprite) ? new Sprite { texture = Texture(bytes) }
@@ -178,7 +177,7 @@ namespace UnityEngine
             return asset;
         }
 
-        static Texture2D Texture(byte[] bytes)
+        internal static Texture2D Texture(byte[] bytes)
         {
             var t = new Texture2D(2, 2);
             t.LoadImage(bytes);

@@ -40,11 +40,9 @@ namespace UnityEngine.Networking
         public UploadHandler uploadHandler { get; set; }
         public bool chunkedTransfer { get; set; }
         public bool disposeDownloadHandlerOnDispose { get; set; } = true;
-        public ulong downloadedBytes { get; private set; }
         public long responseCode => Polled(() => code);
         public bool isDone => Polled(() => finished);
-        public bool isNetworkError => Polled(() => netError);
-        public bool isError => isNetworkError;
+        public bool isError => Polled(() => netError);
         public string error => Polled(() => failure);
 
         public static UnityWebRequest Get(string url) => new UnityWebRequest(url) { downloadHandler = new DownloadHandlerBuffer() };
@@ -60,9 +58,7 @@ namespace UnityEngine.Networking
 
         public void SetRequestHeader(string name, string value) => headers[name] = value;
 
-        public UnityWebRequestAsyncOperation Send() => SendWebRequest();
-
-        public UnityWebRequestAsyncOperation SendWebRequest()
+        public UnityWebRequestAsyncOperation Send()
         {
             if (!started)
             {
@@ -191,7 +187,6 @@ namespace UnityEngine.Networking
                     lengthSent = true;
                     downloadHandler?.ReceiveContentLength(length);
                 }
-                downloadedBytes += (ulong)c.Length;
                 if (downloadHandler != null && !downloadHandler.Receive(c))
                 {
                     Abort();
@@ -230,36 +225,29 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
+        readonly UnityWebRequest webRequest;
+
         internal UnityWebRequestAsyncOperation(UnityWebRequest request)
         {
             webRequest = request;
         }
 
-        public UnityWebRequest webRequest { get; }
         public override bool isDone => webRequest.isDone;
-        public override float progress => webRequest.isDone ? 1 : 0;
     }
 
     // The base of the handlers; a DownloadHandlerScript subclass overrides the protected hooks.
     public class DownloadHandler : IDisposable
     {
         public byte[] data => GetData();
-        public string text => GetText();
+        public string text => GetData() == null ? null : Encoding.UTF8.GetString(GetData());
 
         protected virtual byte[] GetData() => null;
-
-        protected virtual string GetText()
-        {
-            byte[] d = GetData();
-            return d == null ? null : Encoding.UTF8.GetString(d);
-        }
 
         protected virtual bool ReceiveData(byte[] data, int dataLength) => true;
         protected internal virtual void ReceiveContentLength(int contentLength) { }
         protected internal virtual void CompleteContent() { }
-        protected virtual float GetProgress() => 0;
 
-        internal virtual bool Receive(byte[] chunk) => ReceiveData(chunk, chunk.Length);
+        internal bool Receive(byte[] chunk) => ReceiveData(chunk, chunk.Length);
 
         public void Dispose()
         {
@@ -286,15 +274,7 @@ namespace UnityEngine.Networking
         }
 
         // Nothing is decoded: the texture keeps the received image bytes.
-        public Texture2D texture
-        {
-            get
-            {
-                var t = new Texture2D(2, 2);
-                t.LoadImage(data);
-                return t;
-            }
-        }
+        public Texture2D texture => AssetFactory.Texture(data);
     }
 
     public class DownloadHandlerAudioClip : DownloadHandlerBuffer
@@ -311,37 +291,8 @@ namespace UnityEngine.Networking
             new AudioClip { name = Path.GetFileNameWithoutExtension(((DownloadHandlerAudioClip)www.downloadHandler).url) };
     }
 
-    // With a preallocated buffer, ReceiveData gets the bytes through that buffer, at most its length at a time.
     public class DownloadHandlerScript : DownloadHandler
     {
-        readonly byte[] buffer;
-
-        public DownloadHandlerScript()
-        {
-        }
-
-        public DownloadHandlerScript(byte[] preallocatedBuffer)
-        {
-            buffer = preallocatedBuffer;
-        }
-
-        internal override bool Receive(byte[] chunk)
-        {
-            if (buffer == null)
-            {
-                return base.Receive(chunk);
-            }
-            for (int at = 0; at < chunk.Length; at += buffer.Length)
-            {
-                int n = Math.Min(buffer.Length, chunk.Length - at);
-                Array.Copy(chunk, at, buffer, 0, n);
-                if (!ReceiveData(buffer, n))
-                {
-                    return false;
-                }
-            }
-            return true;
-        }
     }
 
     public class UploadHandler
@@ -381,7 +332,7 @@ namespace UnityEngine
         public WWW(string url)
         {
             request = Networking.UnityWebRequest.Get(url);
-            request.SendWebRequest();
+            request.Send();
         }
 
         public bool isDone => request.isDone;
