@@ -33,12 +33,18 @@ namespace Tests
             return portal;
         }
 
-        // A fresh engine, and the example's arguments: its folders under root and the portal.
-        static string[] Args(FileServer portal, string root)
+        // An engine with no objects, scenes or cached scenes.
+        static void FreshEngine()
         {
             Host.Reset();
             Host.ClearScenes();
             SceneBase.ClearCacheScene();
+        }
+
+        // A fresh engine, and the example's arguments: its folders under root and the portal.
+        static string[] Args(FileServer portal, string root)
+        {
+            FreshEngine();
             Environment.CurrentDirectory = Repo();
             return new[] { Path.Combine(root, "game.apk"), Path.Combine(root, "rw"), Path.Combine(root, "st"), portal.Url, "900" };
         }
@@ -114,9 +120,7 @@ namespace Tests
         [Fact]
         public void ScenesManagerSwitchesReloadsAndGoesBack()
         {
-            Host.Reset();
-            Host.ClearScenes();
-            SceneBase.ClearCacheScene();
+            FreshEngine();
             Host.SetPaths(TestKit.TempDir(), TestKit.TempDir(), TestKit.TempDir());
             Host.RegisterScene("Initialize", () => { });
             Host.RegisterScene("MainScene", () => new GameObject("SceneRoot").AddComponent<SceneRoot>().CurrentSceneID = SceneID.Main);

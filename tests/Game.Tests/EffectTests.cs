@@ -8,14 +8,6 @@ namespace Tests
 {
     public class EffectTests
     {
-        static void Steps(int n)
-        {
-            for (int i = 0; i < n; i++)
-            {
-                Host.Step(0.1f);
-            }
-        }
-
         [Fact]
         public void DelayedDestroyersGiveTheirObjectsBackAfterTheirDelays()
         {
@@ -30,13 +22,13 @@ namespace Tests
             // With no pool to take them back, ResourceManager destroys them: the burst after its
             // longest particle (1 s + 0.5 s), the timed one after 2.5 s.
             burst.AddComponent<ParticleDelayedDestroy>();
-            Steps(13);
+            TestKit.Steps(13);
             Assert.True(burst != null && !spark.loop);
-            Steps(4);
+            TestKit.Steps(4);
             Assert.True(burst == null && timed != null);
-            Steps(6);
+            TestKit.Steps(6);
             Assert.True(timed != null);
-            Steps(4);
+            TestKit.Steps(4);
             Assert.True(timed == null);
         }
 
@@ -60,9 +52,9 @@ namespace Tests
             Host.Reset();
             var go = new GameObject("fx");
             go.AddComponent<DelayShow>().delayTime = 0.5f;
-            Steps(5);
+            TestKit.Steps(5);
             Assert.False(go.activeSelf);
-            Steps(2);
+            TestKit.Steps(2);
             Assert.True(go.activeSelf);
         }
 
@@ -79,12 +71,12 @@ namespace Tests
             var looping = new GameObject("loop");
             looping.AddComponent<CFX_AutoDestructShuriken>();
             looping.AddComponent<ParticleAndAnimation>();
-            Steps(1);
+            TestKit.Steps(1);
             looping.GetComponent<ParticleAndAnimation>().PlayLoop();
-            Steps(13);
+            TestKit.Steps(13);
             Assert.True(once != null);
             Assert.True(Host.Run(() => once == null, 10, 0.1f));
-            Steps(30);
+            TestKit.Steps(30);
             Assert.True(looping != null);
         }
 
@@ -103,7 +95,7 @@ namespace Tests
             var shadow = new GameObject("shadow");
             shadow.AddComponent<Renderer>().sharedMaterial = shared;
             shadow.AddComponent<ShadowAnimation>().bumpMap1Speed = new Vector2(0.5f, 0);
-            Steps(10);
+            TestKit.Steps(10);
             Material w = water.GetComponent<Renderer>().sharedMaterial, s = shadow.GetComponent<Renderer>().sharedMaterial;
             Assert.Equal(0.1f, w.GetTextureOffset("_BumpMap1").x, 4);
             Assert.Equal(0.2f, w.GetTextureOffset("_BumpMap1").y, 4);

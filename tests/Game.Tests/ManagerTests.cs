@@ -23,14 +23,6 @@ namespace Tests
 
         static object Get(LuaState lua, string expr) => lua.DoString("return " + expr)[0];
 
-        static void Steps(int n, float dt = 0.1f)
-        {
-            for (int i = 0; i < n; i++)
-            {
-                Host.Step(dt);
-            }
-        }
-
 
         [Fact]
         public void LuaSendGetsTheServersEchoAndNilFromAClosedPort()
@@ -64,16 +56,16 @@ namespace Tests
             RectTransform first = TestKit.NewRect("first", null, new Vector2(300, 40));
             RectTransform second = TestKit.NewRect("second", null, new Vector2(300, 40));
             show.Call(first);
-            Steps(10);
+            TestKit.Steps(10);
             show.Call(second);
-            Steps(3);
+            TestKit.Steps(3);
             Assert.Equal(30f, first.anchoredPosition.y, 3);
-            Steps(9);
+            TestKit.Steps(9);
             Assert.True(first != null);
             Assert.True(Host.Run(() => first == null, 5, 0.1f));
             Assert.True(second != null);
             lua.DoString("g_NoticeManager:ClearAllNotices()");
-            Steps(1);
+            TestKit.Steps(1);
             Assert.True(second == null);
         }
 
@@ -113,7 +105,7 @@ namespace Tests
             Assert.Equal((false, true), (hitSource.isPlaying, clickSource.isPlaying));
 
             // Finished effects go back to the pool and are handed out again.
-            Steps(101);
+            TestKit.Steps(101);
             Assert.Null(clickSource.clip);
             Singleton<SystemSettings>.Instance.Set("SoundOpen", true);
             Assert.Equal(3, sound.PlayEffect(8u));
@@ -128,11 +120,8 @@ namespace Tests
         {
             Host.Reset();
             Host.SetPaths(TestKit.TempDir(), TestKit.TempDir(), TestKit.TempDir());
-            var files = new HttpListener();
-            int port = TestKit.FreePort();
-            files.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            files.Start();
-            files.BeginGetContext(r => files.EndGetContext(r).Response.Close(), null);
+            var files = new FileServer();
+            files.Files["/intro.mp4"] = new byte[0];
             uint version = ConstTable.CurrentVersion;
             TextWriter console = Console.Out;
             var log = new StringWriter();
@@ -141,7 +130,7 @@ namespace Tests
                 VideoManager video = UnityAllSceneSingleton<VideoManager>.Create();
                 LuaState lua = Lua("g_VideoManager", video);
                 lua.DoString("seen = '' function OnVideoReady() seen = seen .. 'ready ' end function OnVideoFirstFrameReady() seen = seen .. 'first ' end");
-                video.initEvent("http://127.0.0.1:" + port + "/intro.mp4");
+                video.initEvent(files.Url + "intro.mp4");
                 Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "ready first ", frames: 1000));
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, video.GetCurrentState());
                 video.PauseVideo();
@@ -156,7 +145,7 @@ namespace Tests
                 lua.DoString("seen = ''");
                 Console.SetOut(log);
                 video.initEvent("videos/none.dat");
-                Steps(5);
+                TestKit.Steps(5);
                 Assert.Contains("videos/none.dat", log.ToString());
                 Assert.Equal(("", null), (Get(lua, "seen"), Host.LastException));
             }
@@ -164,7 +153,7 @@ namespace Tests
             {
                 Console.SetOut(console);
                 ConstTable.CurrentVersion = version;
-                files.Close();
+                files.Dispose();
             }
         }
 
@@ -195,7 +184,7 @@ namespace Tests
                     Directory.CreateDirectory(Path.Combine(writable, "videos"));
                     File.WriteAllBytes(Path.Combine(writable, "videos", "100101.bytes"), new byte[] { 1, 2 });
                     video.initEvent("videos/100101.bytes");
-                    Steps(3);
+                    TestKit.Steps(3);
                     Assert.IsType<NotSupportedException>(Host.LastException);
                     Assert.False(File.Exists(Path.Combine(writable, "videos", "100101.mp4")));
                 }
@@ -222,16 +211,16 @@ namespace Tests
             Func<double> luaRuns = () => (double)Get(lua, "t.n");
 
             // Ticks come each second; each one runs the tasks in turn, each after its delay.
-            Steps(14);
+            TestKit.Steps(14);
             Assert.Equal((0, 0.0), (once, luaRuns()));
-            Steps(2);
+            TestKit.Steps(2);
             Assert.Equal(1, once);
-            Steps(3);
+            TestKit.Steps(3);
             Assert.Equal(1.0, luaRuns());
-            Steps(5);
+            TestKit.Steps(5);
             Assert.Equal((1, 2.0), (once, luaRuns()));
             Assert.True(scheduler.removeLuaTask(table, fire));
-            Steps(20);
+            TestKit.Steps(20);
             Assert.Equal((1, 2.0), (once, luaRuns()));
         }
 
@@ -243,18 +232,18 @@ namespace Tests
             Transform box = new GameObject("box").transform;
             RectTransform panel = TestKit.NewRect("panel", null, Vector2.zero);
             Tween once = tweens.DOSequence(tweens.DoScale(box, Vector3.zero, Vector3.one * 2, 1), tweens.DoAnchorMove(panel, Vector2.zero, new Vector2(100, 50), 0.5f, false), false);
-            Steps(6);
+            TestKit.Steps(6);
             Assert.Equal(new Vector2(100, 50), panel.anchoredPosition);
             Assert.InRange(box.localScale.x, 0.1f, 1.9f);
-            Steps(5);
+            TestKit.Steps(5);
             Assert.Equal(Vector3.one * 2, box.localScale);
 
             Transform spin = new GameObject("spin").transform;
             RectTransform badge = TestKit.NewRect("badge", null, Vector2.zero);
             tweens.DOSequence(tweens.DoScale(spin, Vector3.one, Vector3.one * 3, 1), tweens.DoAnchorMove(badge, Vector2.zero, new Vector2(10, 10), 1, false), true);
-            Steps(8);
+            TestKit.Steps(8);
             Assert.InRange(spin.localScale.x, 2.5f, 2.99f);
-            Steps(4);
+            TestKit.Steps(4);
             Assert.InRange(spin.localScale.x, 1.01f, 2f);
             Assert.InRange(badge.anchoredPosition.x, 0.01f, 5f);
         }

@@ -9,14 +9,6 @@ namespace Tests
 {
     public class PluginTests
     {
-        static void Steps(int n)
-        {
-            for (int i = 0; i < n; i++)
-            {
-                Host.Step(0.05f);
-            }
-        }
-
         [Fact]
         public void NoticeRisesFadesInThenLeavesAndIsDestroyed()
         {
@@ -28,12 +20,12 @@ namespace Tests
             rt.gameObject.AddComponent<Notice>().ShowAni();
             Assert.Equal(70f, rt.anchoredPosition.y);
 
-            Steps(2);
+            TestKit.Steps(2, 0.05f);
             Assert.InRange(rt.anchoredPosition.y, 80f, 90f);
-            Steps(4);
+            TestKit.Steps(4, 0.05f);
             Assert.Equal((100f, 1f), (rt.anchoredPosition.y, group.alpha));
 
-            Steps(36);
+            TestKit.Steps(36, 0.05f);
             Assert.InRange(rt.anchoredPosition.y, 100.1f, 129.9f);
             Assert.InRange(group.alpha, 0.1f, 0.9f);
             Assert.True(Host.Run(() => rt.gameObject == null, 10, 0.05f));
@@ -59,14 +51,14 @@ namespace Tests
             listener.OnPointerDown(new PointerEventData());
             Assert.Equal((false, false, true), (sw.IsOn, check.gameObject.activeSelf, uncheck.gameObject.activeSelf));
             Assert.Equal(new[] { false }, heard);
-            Steps(3);
+            TestKit.Steps(3, 0.05f);
             // Knob against the left edge, 5 in: -(100/2 - 5 - 40/2).
             Assert.Equal(-25f, knob.rectTransform.anchoredPosition.x);
 
             listener.OnPointerDown(new PointerEventData());
             Host.Step(0.05f);
             Assert.InRange(knob.rectTransform.anchoredPosition.x, -24f, 24f);
-            Steps(2);
+            TestKit.Steps(2, 0.05f);
             Assert.Equal((true, true, false), (sw.IsOn, check.gameObject.activeSelf, uncheck.gameObject.activeSelf));
             Assert.Equal(new[] { false, true }, heard);
             Assert.Equal(25f, knob.rectTransform.anchoredPosition.x);
@@ -81,15 +73,15 @@ namespace Tests
             icon.localPosition = new Vector3(10, 20, 0);
             tweens.DoMoveWithMore(icon.gameObject, new GameObject("icon2"), 0.5f, false);
 
-            Steps(12);
+            TestKit.Steps(12, 0.05f);
             Assert.Equal(320f, icon.localPosition.x, 3);
             Assert.InRange(icon.localPosition.y, 20.1f, 62.9f);
             Assert.Equal(90f, icon.localEulerAngles.z, 2);
-            Steps(10);
+            TestKit.Steps(10, 0.05f);
             Assert.Equal(63f, icon.localPosition.y, 3);
             Assert.InRange(icon.localPosition.x, 10.1f, 319.9f);
             Assert.Equal(180f, icon.localEulerAngles.z, 2);
-            Steps(22);
+            TestKit.Steps(22, 0.05f);
             Assert.Equal(new Vector3(10, 20, 0), icon.localPosition);
             Assert.Equal(270f, icon.localEulerAngles.z, 2);
         }

@@ -18,6 +18,9 @@ namespace Tests
             return rt;
         }
 
+        // n frames of dt seconds each.
+        public static void Steps(int n, float dt = 0.1f) => Host.Run(() => false, n, dt);
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "io-" + Guid.NewGuid().ToString("N"));
