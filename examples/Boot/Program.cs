@@ -96,7 +96,7 @@ public static class Program
             using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
             {
                 foreach (string f in files)
-                    zip.CreateEntryFromFile(f, ("assets/" + Path.GetRelativePath(assets, f)).Replace('\\', '/').ToLower());
+                    zip.CreateEntryFromFile(f, (ConstTable.AssetBundleNamePrefix + Path.GetRelativePath(assets, f)).Replace('\\', '/').ToLower());
             }
         }
         AbVersion version = new AbVersion { ResourceVersion = 1, CodeVersion = ConstTable.CodeVersion };

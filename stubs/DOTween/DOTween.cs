@@ -123,7 +123,7 @@ namespace DG.Tweening
         static DOTweenRunner runner;
 
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) =>
-            Make(null, () => getter(), v => setter(v), endValue, duration, (a, b, k) => a + (b - a) * k);
+            Make(null, getter.Invoke, setter.Invoke, endValue, duration, ShortcutExtensions.Lerp);
 
         public static Sequence Sequence() => Add(new Sequence());
 

@@ -5,7 +5,7 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        static float Lerp(float a, float b, float k) => a + (b - a) * k;
+        internal static float Lerp(float a, float b, float k) => a + (b - a) * k;
         static Vector2 Lerp(Vector2 a, Vector2 b, float k) => a + (b - a) * k;
         static Vector3 Lerp(Vector3 a, Vector3 b, float k) => a + (b - a) * k;
 

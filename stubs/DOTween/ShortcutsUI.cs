@@ -8,11 +8,11 @@ namespace DG.Tweening
     public static class ShortcutExtensionsUI
     {
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration) =>
-            DOTween.Make(target, () => target.alpha, a => target.alpha = a, endValue, duration, (a, b, k) => a + (b - a) * k);
+            DOTween.Make(target, () => target.alpha, a => target.alpha = a, endValue, duration, ShortcutExtensions.Lerp);
 
         // Shows the first part of the new text, growing with the tween; with rich text a markup tag comes whole and counts for nothing.
         public static Tweener DOText(this Text target, string endValue, float duration, bool richTextEnabled = true) =>
-            DOTween.Make(target, () => 0f, n => target.text = Typed(endValue, (int)System.Math.Round(n), richTextEnabled, true), Visible(endValue, richTextEnabled), duration, (a, b, k) => a + (b - a) * k)
+            DOTween.Make(target, () => 0f, n => target.text = Typed(endValue, (int)System.Math.Round(n), richTextEnabled, true), Visible(endValue, richTextEnabled), duration, ShortcutExtensions.Lerp)
                 .SetEase(Ease.Linear);
 
         static float Visible(string s, bool rich) => Typed(s, int.MaxValue, rich, false).Length;
