@@ -48,14 +48,7 @@ public class MemoryDataManager : UnityAllSceneSingleton<MemoryDataManager>
             go.GetComponent<IRecycle>().OnUse();
         }
         // Zero values keep the prefab's placement, as in ResourceManager.LoadGameObject.
-        if (position != new Vector3())
-        {
-            go.transform.position = position;
-        }
-        if (rotation.eulerAngles != ConstTable.ZeroQuaternion.eulerAngles)
-        {
-            go.transform.rotation = rotation;
-        }
+        ResourceManager.Place(go.transform, position, rotation);
         return go;
     }
 
