@@ -48,7 +48,14 @@ public class MemoryDataManager : UnityAllSceneSingleton<MemoryDataManager>
             go.GetComponent<IRecycle>().OnUse();
         }
         // Zero values keep the prefab's placement, as in ResourceManager.LoadGameObject.
-        ResourceManager.Place(go.transform, position, rotation);
+        if (position != new Vector3())
+        {
+            go.transform.position = position;
+        }
+        if (rotation.eulerAngles != ConstTable.ZeroQuaternion.eulerAngles)
+        {
+            go.transform.rotation = rotation;
+        }
         return go;
     }
 

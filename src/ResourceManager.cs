@@ -520,27 +520,22 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
         }
         else
         {
-            Place(clone.transform, position, rotation);
+            // A zero position means "leave as instantiated", so an object can never be placed at
+            // the origin explicitly this way.
+            if (position != new Vector3())
+            {
+                clone.transform.position = position;
+            }
+
+            // Rotations are compared by Euler angles, so the default value means "keep the
+            // prefab's rotation".
+            if (rotation.eulerAngles != ConstTable.ZeroQuaternion.eulerAngles)
+            {
+                clone.transform.rotation = rotation;
+            }
         }
          
         return clone;
-    }
-
-    internal static void Place(Transform t, Vector3 position, Quaternion rotation)
-    {
-        // A zero position means "leave as instantiated", so an object can never be placed at
-        // the origin explicitly this way.
-        if (position != new Vector3())
-        {
-            t.position = position;
-        }
-
-        // Rotations are compared by Euler angles, so the default value means "keep the
-        // prefab's rotation".
-        if (rotation.eulerAngles != ConstTable.ZeroQuaternion.eulerAngles)
-        {
-            t.rotation = rotation;
-        }
     }
 
     public T GetAsset<T>(string objectPath, bool cached = true) 
