@@ -158,6 +158,7 @@ namespace Tests
             Assert.Equal(true, state.DoString("return started")[0]);
             GameObject knight = rm.LoadGameObject("Prefabs/Hero/Knight.prefab");
             Assert.Equal("knight", knight.name);
+            Assert.Null(rm.LoadGameObject("Prefabs/Hero/Nope.prefab"));
             Assert.True(rm.GetAssetBundleData("materials/hero.xab").IsBaseDependicy);
 
             Assert.Equal("from disk", rm.GetFileText("serverlist.json", true));
