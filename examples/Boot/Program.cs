@@ -46,7 +46,7 @@ public static class Program
             control.cameraAxisT.SetParent(rig.transform, false);
             control.cameraAxisT.localPosition = new Vector3(0, 30, -40);
             control.cameraAxisT.rotation = Quaternion.LookRotation(new Vector3(0, -30, 40));
-            control.cameraT = new GameObject("Main Camera", typeof(Camera)).transform;
+            control.cameraT = new GameObject("Main Camera", typeof(Camera), typeof(SelectObject)).transform;
             control.cameraT.tag = "MainCamera";
             control.cameraT.SetParent(control.cameraAxisT, false);
             rig.SetActive(true);
