@@ -62,7 +62,6 @@ namespace UnityEngine
                 r.anchorMin = s.anchorMin;
                 r.anchorMax = s.anchorMax;
                 r.pivot = s.pivot;
-                r.anchoredPosition = s.anchoredPosition;
                 r.sizeDelta = s.sizeDelta;
             }
         }
@@ -135,8 +134,25 @@ namespace UnityEngine
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchoredPosition { get; set; }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
+
+        // The pivot's offset from the anchors' reference point in the parent's rect: a view of localPosition.
+        public Vector2 anchoredPosition
+        {
+            get => (Vector2)localPosition - AnchorPoint();
+            set => localPosition = new Vector3(value.x + AnchorPoint().x, value.y + AnchorPoint().y, localPosition.z);
+        }
+
+        Vector2 AnchorPoint()
+        {
+            if (!(parentT is RectTransform p))
+            {
+                return Vector2.zero;
+            }
+            Rect r = p.rect;
+            Vector2 span = anchorMax - anchorMin;
+            return new Vector2(r.x + (anchorMin.x + span.x * pivot.x) * r.width, r.y + (anchorMin.y + span.y * pivot.y) * r.height);
+        }
 
         // The size is sizeDelta plus the part of the parent's rect spanned by the anchors.
         public Rect rect

@@ -210,6 +210,10 @@ namespace Tests
 
                 var tower = new GameObject("tower").AddComponent<SceneGuideObject>();
                 mask.guideObject = tower;
+                // The hole and the finger move over the tower, where a press now passes.
+                Vector2 onTower = RectTransformUtility.WorldToScreenPoint(Camera.main, tower.transform.position);
+                Assert.True((RectTransformUtility.WorldToScreenPoint(Camera.main, mask.GetFingerPosition()) - onTower).magnitude < 1);
+                Assert.False(mask.IsRaycastLocationValid(onTower, Camera.main));
                 Host.Step(0.1f);
                 Host.Step(0.1f);
                 Raise(EasyTouch.EvtType.On_SimpleTap, 1);
