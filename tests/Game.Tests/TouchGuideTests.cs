@@ -220,6 +220,11 @@ namespace Tests
                 Host.Step(0.2f);
                 Assert.Equal("OnRequestGuide:tower OnCheckTriggerGuide:tower", Calls());
                 tower.OnTriggerGuide();
+                // A mask given its guide in the frame it is made, before its Start, moves its hole too.
+                GuideMask fresh = TestKit.NewRect("fresh", canvas, new Vector2(1136, 640), typeof(GuideMask)).GetComponent<GuideMask>();
+                TestKit.NewRect("hole", fresh.transform, new Vector2(100, 100));
+                fresh.guideObject = tower;
+                Assert.Equal(mask.GetFingerPosition(), fresh.GetFingerPosition());
                 Assert.Null(Host.LastException);
             }
             finally

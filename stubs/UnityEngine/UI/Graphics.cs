@@ -7,7 +7,11 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(RectTransform))]
     public class Graphic : UIBehaviour
     {
-        public virtual Material material { get; set; }
+        static readonly Material defaultMaterial = new Material((Shader)null);
+        Material own;
+
+        // With none set, the shared default material.
+        public virtual Material material { get => own ?? defaultMaterial; set => own = value; }
         public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => transform as RectTransform;
 
