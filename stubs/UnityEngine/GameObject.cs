@@ -83,6 +83,10 @@ namespace UnityEngine
             {
                 Host.Sync(b);
             }
+            else if (c is ParticleSystem ps)
+            {
+                ps.Wake();
+            }
             return c;
         }
 

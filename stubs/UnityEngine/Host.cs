@@ -329,6 +329,10 @@ namespace UnityEngine
                 {
                     Sync(b);
                 }
+                else if (c is ParticleSystem ps)
+                {
+                    ps.Wake();
+                }
             }
             foreach (Transform child in go.transform.children.ToArray())
             {

@@ -71,11 +71,18 @@ namespace Tests
             var looping = new GameObject("loop");
             looping.AddComponent<CFX_AutoDestructShuriken>();
             looping.AddComponent<ParticleAndAnimation>();
+            // A copy of an effect prefab plays by itself, its system playing on awake.
+            var prefab = new GameObject("prefab");
+            prefab.SetActive(false);
+            ParticleSystem burst = prefab.AddComponent<CFX_AutoDestructShuriken>().GetComponent<ParticleSystem>();
+            (burst.loop, burst.duration, burst.startLifetime) = (false, 1, 0.5f);
+            GameObject spawned = UnityEngine.Object.Instantiate(prefab);
+            spawned.SetActive(true);
             TestKit.Steps(1);
             looping.GetComponent<ParticleAndAnimation>().PlayLoop();
             TestKit.Steps(13);
-            Assert.True(once != null);
-            Assert.True(Host.Run(() => once == null, 10, 0.1f));
+            Assert.True(once != null && spawned != null);
+            Assert.True(Host.Run(() => once == null && spawned == null, 10, 0.1f));
             TestKit.Steps(30);
             Assert.True(looping != null);
         }

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public class ParticleSystem : Component
     {
-        bool playing;
+        bool playing, awake;
         float playedAt, stoppedAt;
 
         public bool loop { get; set; } = true;
@@ -31,6 +31,17 @@ namespace UnityEngine
                     ps.playedAt = Time.time;
                 }
             }
+        }
+
+        // Plays each time its object becomes active, as a system that plays on awake does.
+        internal void Wake()
+        {
+            bool on = gameObject.activeInHierarchy;
+            if (on && !awake)
+            {
+                Play(false);
+            }
+            awake = on;
         }
 
         public void Stop(bool withChildren = true)
