@@ -43,6 +43,7 @@ namespace UnityEngine
             invokes.Clear();
             doomed.Clear();
             loads.Clear();
+            Networking.UnityWebRequest.live.Clear();
             UI.Graphic.dirty.Clear();
             LastException = null;
             time = fixedTime = 0;
@@ -113,6 +114,7 @@ namespace UnityEngine
             Time.deltaTime = deltaTime * Time.timeScale;
             time += Time.deltaTime;
             Time.time = (float)time;
+            Networking.UnityWebRequest.PumpAll();
             foreach (AsyncOperation op in loads.ToArray())
             {
                 if (op.startFrame < Time.frameCount)

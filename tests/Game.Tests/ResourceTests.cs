@@ -293,11 +293,14 @@ namespace Tests
                 down.InitDown(server.Url.TrimEnd('/'), "", "files/a.txt", null, () => completed++);
                 Assert.Equal((1, 2.0), (completed, (double)lua.DoString("return done")[0]));
 
+                // A completion that starts the next download, as a queue of downloads does.
+                server.Files["/files/c.txt"] = Encoding.UTF8.GetBytes("next");
                 File.WriteAllText(rw + "files/b.txt.tmp", "01234");
-                down.InitDown(server.Url.TrimEnd('/'), "/files", "b.txt", null, () => completed++);
+                down.InitDown(server.Url.TrimEnd('/'), "/files", "b.txt", null, () => down.InitDown(server.Url.TrimEnd('/'), "/files", "c.txt", null, () => completed++));
                 Assert.True(TestKit.Wait(() => completed == 2));
-                Assert.Equal("0123456789", File.ReadAllText(rw + "files/b.txt"));
+                Assert.Equal("0123456789next", File.ReadAllText(rw + "files/b.txt") + File.ReadAllText(rw + "files/c.txt"));
                 Assert.Contains("/files/b.txt bytes=5-", server.Asked);
+                Assert.Null(Host.LastException);
 
                 string got = null, posted = null;
                 down.StartCoroutine(HttpUtils.SendUrlBackText(server.Url + "echo", s => got = s, new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }));

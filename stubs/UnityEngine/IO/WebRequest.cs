@@ -11,10 +11,11 @@ using System.Threading.Tasks;
 namespace UnityEngine.Networking
 {
     // A file (file://, jar:file:// or a plain path) is read at once, in chunks; http(s) runs on a worker task.
-    // The worker only queues bytes: handlers get them on the main thread whenever the request is polled (isDone, error, ...).
+    // The worker only queues bytes: handlers get them on the main thread, at the start of each frame (Host.Step).
     public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
+        internal static readonly List<UnityWebRequest> live = new List<UnityWebRequest>();
         readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         readonly ConcurrentQueue<byte[]> chunks = new ConcurrentQueue<byte[]>();
         readonly CancellationTokenSource cancel = new CancellationTokenSource();
@@ -40,10 +41,10 @@ namespace UnityEngine.Networking
         public UploadHandler uploadHandler { get; set; }
         public bool chunkedTransfer { get; set; }
         public bool disposeDownloadHandlerOnDispose { get; set; } = true;
-        public long responseCode => Polled(() => code);
-        public bool isDone => Polled(() => finished);
-        public bool isError => Polled(() => netError);
-        public string error => Polled(() => failure);
+        public long responseCode => code;
+        public bool isDone => finished;
+        public bool isError => netError;
+        public string error => failure;
 
         public static UnityWebRequest Get(string url) => new UnityWebRequest(url) { downloadHandler = new DownloadHandlerBuffer() };
 
@@ -63,6 +64,7 @@ namespace UnityEngine.Networking
             if (!started)
             {
                 started = true;
+                live.Add(this);
                 string path = LocalPath(url);
                 if (path == null)
                 {
@@ -166,16 +168,19 @@ namespace UnityEngine.Networking
             ended = true;
         }
 
-        T Polled<T>(Func<T> value)
+        internal static void PumpAll()
         {
-            Pump();
-            return value();
+            foreach (UnityWebRequest r in live.ToArray())
+            {
+                r.Pump();
+            }
+            live.RemoveAll(r => r.finished);
         }
 
         // Hands queued bytes to the download handler; the request is done once the worker has ended and all bytes are handed on.
         void Pump()
         {
-            if (!started || finished)
+            if (finished)
             {
                 return;
             }
