@@ -134,9 +134,10 @@ namespace Tests
             string rw = Paths();
             string lua = Convert.ToBase64String(Encoding.UTF8.GetBytes("function Main() started = true end"));
             TestKit.Bundle(rw, "scripts.xab", ("scripts.asset", "{\"Scripts\":[{\"path\":\"Lua/Main.lua\",\"bytes\":\"" + lua + "\"}]}"));
-            TestKit.Bundle(rw, "dependency.xab", ("assetbundlemanifest", "prefabs/hero.xab: materials/hero.xab\n"));
+            TestKit.Bundle(rw, "dependency.xab", ("assetbundlemanifest", "prefabs/hero.xab: materials/hero.xab\nmaterials/hero.xab: textures/hero.xab\n"));
             TestKit.Bundle(rw, "prefabs/hero.xab", ("assets/prefabs/hero/knight.prefab", ": Image\n"));
             TestKit.Bundle(rw, "materials/hero.xab", ("assets/materials/hero/steel.mat", ""));
+            TestKit.Bundle(rw, "textures/hero.xab", ("assets/textures/hero/steel.png", ""));
             TestKit.Bundle(rw, "prefabs/ui.xab", ("assets/prefabs/ui/login.prefab", ": Image\nFrame/Ok: Image, Button\n"));
             TestKit.Bundle(rw, "uiatlas/login.xab", ("assets/uiatlas/login/bg.png", "bg"), ("assets/uiatlas/login/ok.png", "ok"), ("assets/uiatlas/login/down.png", "down"));
             TestKit.Bundle(rw, "uilayout.xab", ("assets/uilayout/uilayout.xml",
@@ -159,7 +160,7 @@ namespace Tests
             GameObject knight = rm.LoadGameObject("Prefabs/Hero/Knight.prefab");
             Assert.Equal("knight", knight.name);
             Assert.Null(rm.LoadGameObject("Prefabs/Hero/Nope.prefab"));
-            Assert.True(rm.GetAssetBundleData("materials/hero.xab").IsBaseDependicy);
+            Assert.True(rm.GetAssetBundleData("materials/hero.xab").IsBaseDependicy && rm.GetAssetBundleData("textures/hero.xab").IsBaseDependicy);
 
             Assert.Equal("from disk", rm.GetFileText("serverlist.json", true));
             Assert.Equal("from bundle", rm.GetFileText("Data/Config/Notes.txt"));

@@ -98,7 +98,20 @@ namespace UnityEngine
         }
 
         public string[] GetAllAssetBundles() => bundles.Keys.ToArray();
-        public string[] GetAllDependencies(string assetBundleName) => bundles.TryGetValue(assetBundleName, out string[] d) ? (string[])d.Clone() : new string[0];
+
+        // The dependencies of the dependencies too, each once.
+        public string[] GetAllDependencies(string assetBundleName)
+        {
+            var all = new List<string> { assetBundleName };
+            for (int i = 0; i < all.Count; i++)
+            {
+                if (bundles.TryGetValue(all[i], out string[] d))
+                {
+                    all.AddRange(d.Where(dep => !all.Contains(dep)));
+                }
+            }
+            return all.Skip(1).ToArray();
+        }
     }
 
     // Assets under Application.dataPath + "/Resources/", named without their extension, made as bundle entries are.
