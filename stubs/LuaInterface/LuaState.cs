@@ -280,7 +280,7 @@ return wrap, newclass, regvar, const, traceback";
         public void RegFunction(string name, LuaCSFunction f)
         {
             PushStr(lua, name);
-            PushRaw(f);
+            PushRaw(name == "__eq" ? SameClassEq(f) : f);
             CallRef(wrapRef, 1, 1);
             lua.RawSet(-3);
         }
@@ -420,6 +420,21 @@ return wrap, newclass, regvar, const, traceback";
             }
             return 0;
         }
+
+        // As under ToLua, a class's own __eq runs only when both operands share it; other operands are unequal.
+        static LuaCSFunction SameClassEq(LuaCSFunction eq) => L =>
+        {
+            Lua l = Lua.FromIntPtr(L);
+            int top = l.GetTop();
+            bool same = l.GetMetaTable(1) && l.GetMetaTable(2) && l.RawEqual(-1, -2);
+            l.SetTop(top);
+            if (same)
+            {
+                return eq(L);
+            }
+            l.PushBoolean(false);
+            return 1;
+        };
 
         static int Eq(IntPtr L)
         {

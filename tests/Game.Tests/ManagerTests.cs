@@ -265,6 +265,8 @@ namespace Tests
                 me = { logins = '', rewards = 0 }
                 g_SdkManager:startLogin(me, function(self, uid) self.logins = self.logins .. uid end)");
             Assert.False((bool)Get(lua, "g_SdkManager:hasAds()"));
+            // As under ToLua, only operands sharing one __eq compare through it: another class's userdata is simply unequal.
+            Assert.Equal(false, Get(lua, "g_SdkManager == GalvaTra.Callback(function() end)"));
             Assert.Equal("", Get(lua, "me.logins"));
             // Java answers by calling the method by name; a repeated answer is ignored.
             sdk.gameObject.SendMessage("loginCallBack", "u42");
