@@ -9,7 +9,21 @@ namespace LuaInterface
     public static class LuaDLL
     {
         public static int lua_gettop(IntPtr L) => Lua.FromIntPtr(L).GetTop();
-        public static void lua_pushnumber(IntPtr L, double n) => Lua.FromIntPtr(L).PushNumber(n);
+        public static void lua_pushnumber(IntPtr L, double n) => PushNumber(Lua.FromIntPtr(L), n);
+
+        // A whole number goes in as an integer, so Lua prints it as ToLua's Lua does: "7", not "7.0".
+        internal static void PushNumber(Lua l, double n)
+        {
+            if (n == Math.Floor(n) && Math.Abs(n) < 9007199254740992)
+            {
+                l.PushInteger((long)n);
+            }
+            else
+            {
+                l.PushNumber(n);
+            }
+        }
+
         public static void lua_pushinteger(IntPtr L, long n) => Lua.FromIntPtr(L).PushInteger(n);
         public static void lua_pushstring(IntPtr L, string s) => LuaState.PushStr(Lua.FromIntPtr(L), s);
         public static void lua_pushboolean(IntPtr L, bool b) => Lua.FromIntPtr(L).PushBoolean(b);

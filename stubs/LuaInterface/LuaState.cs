@@ -307,7 +307,7 @@ return wrap, newclass, regvar, const, traceback";
         {
             lua.PushCopy(-1);
             PushStr(lua, name);
-            lua.PushNumber(d);
+            LuaDLL.PushNumber(lua, d);
             CallRef(constRef, 3, 0);
         }
 

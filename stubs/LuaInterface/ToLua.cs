@@ -182,7 +182,7 @@ namespace LuaInterface
                     l.PushBoolean(b);
                     break;
                 case float or double:
-                    l.PushNumber(Convert.ToDouble(o));
+                    LuaDLL.PushNumber(l, Convert.ToDouble(o));
                     break;
                 case IConvertible c when o.GetType().IsPrimitive:
                     l.PushInteger(c.ToInt64(null));
@@ -208,13 +208,13 @@ namespace LuaInterface
         static void PushVector(Lua l, float x, float y, float? z)
         {
             l.CreateTable(0, 3);
-            l.PushNumber(x);
+            LuaDLL.PushNumber(l, x);
             l.SetField(-2, "x");
-            l.PushNumber(y);
+            LuaDLL.PushNumber(l, y);
             l.SetField(-2, "y");
             if (z != null)
             {
-                l.PushNumber(z.Value);
+                LuaDLL.PushNumber(l, z.Value);
                 l.SetField(-2, "z");
             }
         }

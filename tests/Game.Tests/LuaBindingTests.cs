@@ -24,8 +24,8 @@ namespace Tests
                         local c = AppConst.New()
                         AppConst.luaDir = '/data/scripts'
                         AppConst.CurrentVersion = 7.9
-                        return AppConst.AppName, AppConst.luaDir, AppConst.CurrentVersion, AppConst.DebugMode, tostring(c)");
-                    Assert.Equal(new object[] { "LuaFramework", "/data/scripts", 7.0, 1.0, "AppConst" }, r);
+                        return AppConst.AppName, AppConst.luaDir, 'v' .. AppConst.CurrentVersion .. '/' .. AppConst.DebugMode, tostring(c)");
+                    Assert.Equal(new object[] { "LuaFramework", "/data/scripts", "v7/1", "AppConst" }, r);
                     Assert.Equal("/data/scripts", AppConst.luaDir);
                     Assert.Equal(7u, AppConst.CurrentVersion);
                     Assert.Contains("AppName", Assert.Throws<LuaException>(() => lua.DoString("AppConst.AppName = 'x'")).Message);
