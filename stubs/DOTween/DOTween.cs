@@ -88,6 +88,11 @@ namespace DG.Tweening
         public Sequence Insert(float atPosition, Tween t)
         {
             DOTween.tweens.Remove(t);
+            // A tween looping forever plays once inside a sequence; only the sequence itself loops forever.
+            if (t.loops < 0)
+            {
+                t.loops = 1;
+            }
             items.Add((atPosition, t));
             duration = Math.Max(duration, atPosition + t.Full);
             return this;

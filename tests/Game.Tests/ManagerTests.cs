@@ -231,7 +231,7 @@ namespace Tests
             DoTweenManager tweens = UnityAllSceneSingleton<DoTweenManager>.Create();
             Transform box = new GameObject("box").transform;
             RectTransform panel = TestKit.NewRect("panel", null, Vector2.zero);
-            Tween once = tweens.DOSequence(tweens.DoScale(box, Vector3.zero, Vector3.one * 2, 1), tweens.DoAnchorMove(panel, Vector2.zero, new Vector2(100, 50), 0.5f, false), false);
+            Tween once = tweens.DOSequence(tweens.DoScale(box, Vector3.zero, Vector3.one * 2, 1), tweens.DoAnchorMove(panel, Vector2.zero, new Vector2(100, 50), 0.5f, true), false);
             TestKit.Steps(6);
             Assert.Equal(new Vector2(100, 50), panel.anchoredPosition);
             Assert.InRange(box.localScale.x, 0.1f, 1.9f);
