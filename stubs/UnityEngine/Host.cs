@@ -291,7 +291,7 @@ namespace UnityEngine
             return true;
         }
 
-        static void Report(Exception e)
+        internal static void Report(Exception e)
         {
             LastException = e;
             Debug.LogException(e);

@@ -172,7 +172,14 @@ namespace UnityEngine.Networking
         {
             foreach (UnityWebRequest r in live.ToArray())
             {
-                r.Pump();
+                try
+                {
+                    r.Pump();
+                }
+                catch (Exception e)
+                {
+                    Host.Report(e);
+                }
             }
             live.RemoveAll(r => r.finished);
         }
