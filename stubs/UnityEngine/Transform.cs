@@ -140,7 +140,11 @@ namespace UnityEngine
         public Vector2 anchoredPosition
         {
             get => (Vector2)localPosition - AnchorPoint();
-            set => localPosition = new Vector3(value.x + AnchorPoint().x, value.y + AnchorPoint().y, localPosition.z);
+            set
+            {
+                Vector2 p = value + AnchorPoint();
+                localPosition = new Vector3(p.x, p.y, localPosition.z);
+            }
         }
 
         Vector2 AnchorPoint()
