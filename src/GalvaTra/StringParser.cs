@@ -286,12 +286,16 @@ namespace GalvaTra
         }
         public static string ToString(object obj)
         {
-            // A null obj throws NullReferenceException. Vector2 and Vector4 are not matched and
-            // fall through to obj.ToString().
+            // A null obj throws NullReferenceException. Vector4 is not matched and falls through
+            // to obj.ToString().
             Type type = obj.GetType();
             if (type == typeof(Vector3))
             {
                 return ToString((Vector3)obj);
+            }
+            else if (type == typeof(Vector2))
+            {
+                return ToString((Vector2)obj);
             }
             else if (type == typeof(Quaternion))
             {

@@ -112,6 +112,8 @@ namespace Tests
             Assert.Equal(color, StringParser.ParseObject<Color>(StringParser.ToString(color)));
             Vector3 v = new Vector3(1.5f, -2f, 3f);
             Assert.Equal(v, StringParser.ParseObject<Vector3>(StringParser.ToString(v)));
+            Vector2 v2 = new Vector2(0.25f, -2f);
+            Assert.Equal(v2, StringParser.ParseObject<Vector2>(StringParser.ToString((object)v2)));
             Rect rect = new Rect(5, 6, 70, 80);
             Assert.Equal(rect, StringParser.ParseObject<Rect>(StringParser.ToString((object)rect)));
             Quaternion turn = StringParser.ParseObject<Quaternion>("0,90,0");
