@@ -4,6 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Text;
 
@@ -105,7 +106,7 @@ public class SuperText : Text, IPointerDownHandler, IPointerUpHandler
 
             //QuadImage
             string imageName = match.Groups[1].Value;
-            float imageSize = float.Parse(match.Groups[2].Value);
+            float imageSize = float.Parse(match.Groups[2].Value.TrimEnd('%'), CultureInfo.InvariantCulture);
 
             // The nth quad uses the nth pool image, so the order of images follows the order of
             // tags.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using GalvaTra;
 using UnityEngine;
@@ -122,6 +123,20 @@ namespace Tests
             text.text = "Hi <a href=player:7>Bob</a>";
             Assert.Equal("Hi <a href=player:7>Bob</a>", text.text);
             Assert.Empty(Links(text));
+
+            // Quad sizes are read the same on a comma-decimal device, and the size's optional '%' is not part of the number.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                text.text = "<quad name=face size=20.5 width=1 /><quad name=gem size=24% width=1 />";
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Image[] images = text.GetComponentsInChildren<Image>();
+            Assert.Equal((new Vector2(20.5f, 20.5f), new Vector2(24f, 24f)), (images[0].rectTransform.sizeDelta, images[1].rectTransform.sizeDelta));
         }
     }
 }
