@@ -79,7 +79,7 @@ namespace GalvaTra
 
             if (level == LogLevel.Normal)
             {
-                Debug.LogWarning(logText);
+                Debug.Log(logText);
             }
             else if (level == LogLevel.Warining)
             {
