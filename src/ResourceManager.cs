@@ -518,7 +518,7 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
                 }
             }
         }
-        else
+        else if (clone != null)
         {
             // A zero position means "leave as instantiated", so an object can never be placed at
             // the origin explicitly this way.
