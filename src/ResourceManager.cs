@@ -432,6 +432,7 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
                 // Each completed download also triggers a sweep of unused bundles.
                 RemoveAllUnusedAssetbundles();
             }
+            uwr.Dispose();
         }
     }
 
