@@ -42,7 +42,7 @@ public class CommonConfig : UnityAllSceneSingleton<CommonConfig>
 
     private void LoadSoundData(SecurityElement soundList)
     {
-        if (soundList == null)
+        if (soundList == null || soundList.Children == null)
         {
             return;
         }
