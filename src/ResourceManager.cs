@@ -216,7 +216,7 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
     }
 
     private void parseAdsConfigs(SecurityElement element,List<AdsConfigs> list){
-        if(element == null){
+        if(element == null || element.Children == null){
             return;
         }
         for (int j = 0; j < element.Children.Count; ++j)
