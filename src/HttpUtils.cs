@@ -94,7 +94,7 @@ public class HttpUtils
     {
         // The body is sent raw as application/octet-stream. The reply is buffered in full and
         // handed over as bytes only on status 200. A transport error calls back with null.
-        UnityWebRequest request = new UnityWebRequest(url);
+        UnityWebRequest request = new UnityWebRequest(url, "POST");
         UploadHandler uploader = new UploadHandlerRaw(bytes);
         uploader.contentType = "application/octet-stream";
         request.uploadHandler = uploader;

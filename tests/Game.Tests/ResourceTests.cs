@@ -308,6 +308,10 @@ namespace Tests
                 down.StartCoroutine(HttpUtils.SendUrlBackText(server.Url + "echo", s => posted = s, new Dictionary<string, string> { { "a", "1" }, { "b", "x y" } }, false));
                 Assert.True(TestKit.Wait(() => got != null && posted != null));
                 Assert.Equal(("GET ?a=1&b=2", "POST a=1&b=x%20y"), (got, posted));
+                byte[] echoed = null;
+                down.StartCoroutine(HttpUtils.SendUrlBytes(server.Url + "echo", Encoding.UTF8.GetBytes("raw"), b => echoed = b));
+                Assert.True(TestKit.Wait(() => echoed != null));
+                Assert.Equal("POST raw", Encoding.UTF8.GetString(echoed));
             }
         }
 
