@@ -37,6 +37,8 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
     /// </summary>
     public void initLuaDown(string _url, string _folder, string _fileName, LuaTable table,LuaFunction fun)
     {
+        onDown = null;
+        onDownComplete = null;
         target = table;
         function = fun;
         checkDown(_url,_folder,_fileName);
@@ -44,7 +46,8 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
     //注册下载，包括前台下载
     public void InitDown(string _url, string _folder, string _fileName, OnDown _onDown = null, OnDownComplete _onDownComplete = null, bool isBackgroud = false)
     {
-        // The Lua target from an earlier initLuaDown is not cleared and still fires too.
+        target = null;
+        function = null;
         onDown = _onDown;
         onDownComplete = _onDownComplete;
 

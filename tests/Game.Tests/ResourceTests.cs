@@ -289,10 +289,10 @@ namespace Tests
                 Assert.True(TestKit.Wait(() => (double)lua.DoString("return done")[0] == 1));
                 Assert.Equal("hello world", File.ReadAllText(rw + "files/a.txt"));
 
-                // A file already there completes at once, for the C# delegate and the Lua function both.
+                // A file already there completes at once, for this caller's C# delegate alone: the earlier Lua function stays quiet.
                 int completed = 0;
                 down.InitDown(server.Url.TrimEnd('/'), "", "files/a.txt", null, () => completed++);
-                Assert.Equal((1, 2.0), (completed, (double)lua.DoString("return done")[0]));
+                Assert.Equal((1, 1.0), (completed, (double)lua.DoString("return done")[0]));
 
                 // A completion that starts the next download, as a queue of downloads does.
                 server.Files["/files/c.txt"] = Encoding.UTF8.GetBytes("next");
@@ -302,6 +302,9 @@ namespace Tests
                 Assert.Equal("0123456789next", File.ReadAllText(rw + "files/b.txt") + File.ReadAllText(rw + "files/c.txt"));
                 Assert.Contains("/files/b.txt bytes=5-", server.Asked);
                 Assert.Null(Host.LastException);
+                // And the reverse: a Lua download after the C# ones calls the Lua function alone.
+                down.initLuaDown(server.Url.TrimEnd('/'), "/files", "a.txt", (LuaTable)target[0], (LuaFunction)target[1]);
+                Assert.Equal((2, 2.0), (completed, (double)lua.DoString("return done")[0]));
 
                 string got = null, posted = null;
                 down.StartCoroutine(HttpUtils.SendUrlBackText(server.Url + "echo", s => got = s, new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }));
