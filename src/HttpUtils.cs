@@ -81,6 +81,7 @@ public class HttpUtils
 					callback(message);		
 			}
         }       
+        request.Dispose();
     }
 
     /// <summary>
@@ -117,6 +118,7 @@ public class HttpUtils
                     callback(resBytes);
             }
         }
+        request.Dispose();
     }
     #endregion
 }
