@@ -103,7 +103,7 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
     #region 启动下载
     public IEnumerator StartDownload(string uri, string _folder, string saveFile)
     {
-        string pm = System.DateTime.Now.ToString("yyyymmddhhmmss");
+        string pm = System.DateTime.Now.ToString("yyyyMMddHHmmss");
         // A timestamp query gives each request a distinct URL.
         uri = uri+"?v="+ pm;
         if (_folder.Length > 1)  //创建目录
