@@ -9,7 +9,7 @@ public class DownlaodFile : MonoBehaviour
     public static bool isDowning;
 
     /// <summary>
-    /// Creates a GameObject named "Download" holding this component on first access.
+    /// Creates a GameObject named "Download" holding this component on first access, kept across scene loads.
     /// </summary>
     public static DownlaodFile _Instance
     {
@@ -18,6 +18,7 @@ public class DownlaodFile : MonoBehaviour
             if (instance == null)
             {
                 instance = new GameObject("Download").AddComponent<DownlaodFile>();
+                DontDestroyOnLoad(instance.gameObject);
 
             }
             return instance;
