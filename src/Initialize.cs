@@ -278,6 +278,7 @@ public class Initialize : SceneBase
         Text btnConfirm = _LoadingControl.UILoading.transform.Find("Download/btnConsume/Text").GetComponent<Text>();
         btnConfirm.text = TranslateString("确定");
         Button btn = _LoadingControl.UILoading.transform.Find("Download/btnConsume").GetComponent<Button>();
+        btn.onClick.RemoveAllListeners();
         btn.onClick.AddListener(() =>
         {
             download.gameObject.SetActive(false);

@@ -16,6 +16,7 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) => listeners.Add(call);
         public void RemoveListener(UnityAction call) => listeners.Remove(call);
+        public void RemoveAllListeners() => listeners.Clear();
 
         // A listener added or removed during the call takes effect from the next Invoke.
         public void Invoke()
