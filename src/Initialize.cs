@@ -412,6 +412,7 @@ public class Initialize : SceneBase
         WWW p = new WWW(StreamingAssetsPath + ConstTable.VersionFile);
         yield return p;
         byte[] srcData = p.bytes;
+        p.Dispose();
         if (srcData != null && srcData.Length > 0)
         {
             UnityAllSceneSingleton<ResourceManager>.Instance.SetSystemLoadingState(LoadingState.UnzipResources, string.Empty, 0, 1);
