@@ -97,6 +97,8 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
             fs.Close();
         if (ns != null)
             ns.Close();
+        foreach (string path in new List<string>(DownlaodFile._Instance.listRequest.Keys))
+            DownlaodFile._Instance.StopDownload(path);
         StopAllCoroutines();
     }
     #endregion Stop

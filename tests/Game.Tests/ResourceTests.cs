@@ -305,6 +305,14 @@ namespace Tests
                 // And the reverse: a Lua download after the C# ones calls the Lua function alone.
                 down.initLuaDown(server.Url.TrimEnd('/'), "/files", "a.txt", (LuaTable)target[0], (LuaFunction)target[1]);
                 Assert.Equal((2, 2.0), (completed, (double)lua.DoString("return done")[0]));
+                // A download started over a running one cancels it: the latest alone calls back, once, with its file there.
+                server.Files["/files/d.txt"] = Encoding.UTF8.GetBytes("d");
+                server.Files["/files/e.txt"] = Encoding.UTF8.GetBytes("e");
+                var seen = new List<bool>();
+                down.InitDown(server.Url.TrimEnd('/'), "/files", "d.txt", null, () => seen.Add(false));
+                down.InitDown(server.Url.TrimEnd('/'), "/files", "e.txt", null, () => seen.Add(File.Exists(rw + "files/e.txt")));
+                Assert.True(TestKit.Wait(() => seen.Count > 0 && DownlaodFile._Instance.listRequest.Count == 0));
+                Assert.Equal(new[] { true }, seen);
 
                 string got = null, posted = null;
                 down.StartCoroutine(HttpUtils.SendUrlBackText(server.Url + "echo", s => got = s, new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }));
