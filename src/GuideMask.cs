@@ -103,14 +103,14 @@ public class GuideMask : MaskableGraphic, ICanvasRaycastFilter
 
     /// <summary>
     /// Weak guide only: a press on a UI target is let through; a press anywhere else ends the guide
-    /// and is blocked.
+    /// and passes through too, as for a scene target.
     /// </summary>
     private bool CanRaycast(Vector2 sp, Camera eventCamera)
     {
         if (guideObject as UIGuideObject)
         {
             if (IsUIGuideObjectRaycast(sp, eventCamera))
-                return true;
+                return false;
 
             OnEndWeakGuide();
             return false;

@@ -197,6 +197,10 @@ namespace Tests
                 listener.OnPointerClick(null);
                 listener.OnPointerClick(null);
                 Assert.Equal("OnTriggerGuide:btn", Calls());
+                // In a weak guide a press beginning on the target passes through the mask to it.
+                (mask.mIsWeakGuide, Application.isMobilePlatform, Input.touches) = (true, true, new[] { new Touch { phase = TouchPhase.Began } });
+                Assert.False(mask.IsRaycastLocationValid(btn.position, null));
+                mask.mIsWeakGuide = false;
 
                 RectTransform finger = TestKit.NewRect("finger", canvas, new Vector2(20, 20));
                 var atk = TestKit.NewRect("atk", canvas, new Vector2(80, 40), typeof(AttackGuideObject)).GetComponent<AttackGuideObject>();
@@ -229,7 +233,7 @@ namespace Tests
             }
             finally
             {
-                GuideObject.EnableGuide = false;
+                (GuideObject.EnableGuide, Application.isMobilePlatform, Input.touches) = (false, false, new Touch[0]);
             }
         }
 
