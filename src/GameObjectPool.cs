@@ -140,7 +140,8 @@ internal class IRecycle : MonoBehaviour
                     transAry[i].localPosition = transAryPrefab[i].localPosition;
                     transAry[i].localRotation = transAryPrefab[i].localRotation;
                     transAry[i].localScale = transAryPrefab[i].localScale;
-                    if (transAry[i].gameObject.activeSelf != transAryPrefab[i].gameObject.activeSelf)
+                    // The root (first) stays deactivated; only the children get the prefab's flags.
+                    if (i > 0 && transAry[i].gameObject.activeSelf != transAryPrefab[i].gameObject.activeSelf)
                     {
                         transAry[i].gameObject.SetActive(transAryPrefab[i].gameObject.activeSelf);
                     }
@@ -330,7 +331,7 @@ public class GameObjectPool : Pool<GameObject>
         _Type = type;
         // The prefab asset is what Reset compares a recycled copy with.
         PrefabGameObject = UnityAllSceneSingleton<ResourceManager>.Instance.GetAsset<GameObject>(prefabName);
-        // Parent stays inactive: Reset restores the prefab's active flags, the root's too.
+        // Parent stays inactive, as the copies kept under it are.
         Parent = new GameObject(prefabName).transform;
         Parent.gameObject.SetActive(false);
         Parent.SetParent(root, false);

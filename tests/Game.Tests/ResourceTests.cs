@@ -203,6 +203,7 @@ namespace Tests
             sword.gameObject.SetActive(false);
             ResourceManager.UnloadGameObject(knight);
             Assert.False(knight.activeInHierarchy);
+            Assert.False(knight.activeSelf);
             Assert.Same(knight, rm.GetGameObject(null, "Prefabs/Hero/Knight.prefab"));
             Assert.True(knight.activeInHierarchy && sword.gameObject.activeSelf);
             Assert.Equal(Vector3.zero, sword.localPosition);
