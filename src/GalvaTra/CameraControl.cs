@@ -430,9 +430,9 @@ namespace GalvaTra
             if (Distance < minDisLimit + (minDistance - minDisLimit) / 2.0f)
             {
                 Distance = minDistance;
-                // Rebuilds the axis position from the orbit angles x and y at the restored
-                // distance.
-                Quaternion rot = Quaternion.Euler(y, x, 0);
+                // Rebuilds the axis position at the restored distance from the focus, in the
+                // axis's current direction (the rig's twist included).
+                Quaternion rot = Quaternion.LookRotation(thisT.position - cameraAxisT.position);
                 Vector3 negDistance = new Vector3(0.0f, 0.0f, -Distance);
                 Vector3 pos = rot * negDistance + thisT.position;
                 cameraAxisT.DOMove(pos, 1.2f).SetEase(Ease.OutQuart).SetUpdate(true);
@@ -440,7 +440,7 @@ namespace GalvaTra
             else if (Distance > maxDisLimit + (maxDistance - maxDisLimit) / 2.0f)
             {
                 Distance = maxDistance;
-                Quaternion rot = Quaternion.Euler(y, x, 0);
+                Quaternion rot = Quaternion.LookRotation(thisT.position - cameraAxisT.position);
                 Vector3 negDistance = new Vector3(0.0f, 0.0f, -Distance);
                 Vector3 pos = rot * negDistance + thisT.position;
                 cameraAxisT.DOMove(pos, 1.2f).SetEase(Ease.OutQuart).SetUpdate(true);

@@ -81,6 +81,11 @@ namespace Tests
             Assert.Equal((15f, 15f), (cc.Distance, cc.cameraAxisT.localPosition.magnitude));
             Raise(EasyTouch.EvtType.On_Pinch, 2, -1000);
             Assert.Equal(100f, cc.cameraAxisT.localPosition.magnitude, 3);
+            // On a twisted rig the pinch's end brings the axis back to 70 in its own direction: (0, 30, -40) scaled.
+            EasyTouch.Raise(EasyTouch.EvtType.On_Twist, new Gesture { touchCount = 2, twistAngle = 90 });
+            Raise(EasyTouch.EvtType.On_PinchEnd, 2);
+            Host.Step(1.5f);
+            Assert.True((cc.cameraAxisT.localPosition - new Vector3(0, 42, -56)).magnitude < 1e-3f);
 
             // Eased to (-100, 0, 100) first, then pulled back past the middle bounds: x to the outer edge, z to the middle one.
             cc.MoveTo(new Vector3(-100, 0, 100), 0.5f);
