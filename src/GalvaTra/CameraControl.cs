@@ -70,6 +70,8 @@ namespace GalvaTra
         void Awake()
         {
             thisT = transform;
+            // Until a drag or a move sets it, the snap target is where the rig stands.
+            targetPos = thisT.position;
             if (cameraAxisT != null)
             {
                 // Slant distance from height: local (0, 30, -40) has normalized y 0.6, giving
@@ -361,11 +363,12 @@ namespace GalvaTra
         public void MoveTo(Vector3 pos, float time)
         {
             // FocusTime marks when the move will finish; time 0 or less jumps at once and then
-            // snaps back inside the bounds.
+            // snaps back inside the bounds. A touch during the move snaps to pos.
             FocusTime = Time.time + time;
             DOTween.Kill(thisT);
             if (time > 0)
             {
+                targetPos = pos;
                 thisT.DOMove(pos, time).OnComplete(() =>
                 {
                     targetPos = pos;
@@ -456,7 +459,7 @@ namespace GalvaTra
         private void AdjustMove()
         {
             DOTween.Kill(thisT);
-            Vector3 targetPos = thisT.position;
+            targetPos = thisT.position;
             // Beyond the blue x limits, x snaps to the green edge minPosX/maxPosX, while z snaps
             // only to the blue edge midMinZ/midMaxZ.
             if (thisT.position.x < midMinX)

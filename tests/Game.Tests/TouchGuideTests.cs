@@ -21,12 +21,13 @@ namespace Tests
             EasyTouch.Raise(type, new Gesture { touchCount = touches, deltaPinch = pinch, position = at, deltaPosition = delta, swipeVector = delta });
 
         // A Main scene whose camera rig (focus, axis at `axis` looking at the focus, main camera) joins the dispatcher as SceneBase does.
-        static CameraControl Scene(Vector3 axis)
+        static CameraControl Scene(Vector3 axis, Vector3 at = default)
         {
             UnityAllSceneSingleton<LuaManager>.Create();
             UnityAllSceneSingleton<TouchDispatcher>.Create();
             UnityAllSceneSingleton<ScenesManager>.Create();
             var rig = new GameObject("rig");
+            rig.transform.position = at;
             rig.SetActive(false);
             var cc = rig.AddComponent<CameraControl>();
             cc.cameraAxisT = new GameObject("axis").transform;
@@ -67,8 +68,12 @@ namespace Tests
         public void CameraPansZoomsAndMovesWithinItsBounds()
         {
             Host.Reset();
-            CameraControl cc = Scene(new Vector3(0, 30, -40));
+            CameraControl cc = Scene(new Vector3(0, 30, -40), new Vector3(5, 0, 5));
             Transform rig = cc.transform, cam = cc.cameraT;
+            // A touch before any drag leaves the rig where it stands.
+            Raise(EasyTouch.EvtType.On_TouchStart, 1);
+            Host.Step(1f);
+            Assert.Equal(new Vector3(5, 0, 5), rig.position);
             for (int i = 0; i < 3; i++)
             {
                 Raise(EasyTouch.EvtType.On_Swipe, 1, 0, new Vector2(1100, 320), new Vector2(1000, 600));
@@ -92,6 +97,14 @@ namespace Tests
             Host.Step(0.25f);
             Assert.InRange(rig.position.x, -99f, -31f);
             Assert.True(Host.Run(() => rig.position == new Vector3(cc.minPosX, 0, cc.midMaxZ), 60, 0.05f));
+            // A touch then keeps it there, and a touch during a move lets the move end at its point.
+            Raise(EasyTouch.EvtType.On_TouchStart, 1);
+            Host.Step(0.25f);
+            Assert.Equal(new Vector3(cc.minPosX, 0, cc.midMaxZ), rig.position);
+            cc.MoveTo(new Vector3(10, 0, 10), 1f);
+            Host.Step(0.25f);
+            Raise(EasyTouch.EvtType.On_TouchStart, 1);
+            Assert.True(Host.Run(() => rig.position == new Vector3(10, 0, 10), 60, 0.05f));
 
             UnityAllSceneSingleton<ScenesManager>.Instance.SetBlur(true);
             cc.SetOutLineShader(3);
