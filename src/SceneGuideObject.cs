@@ -11,6 +11,8 @@ public class SceneGuideObject : GuideObject
 
     public void EnableTap()
     {
+        // Once only, however often a mask is given this object.
+        EasyTouch.On_SimpleTap -= On_SimpleTap;
         EasyTouch.On_SimpleTap += On_SimpleTap;
     }
 
@@ -38,6 +40,11 @@ public class SceneGuideObject : GuideObject
     void DisableTap()
     {
         EasyTouch.On_SimpleTap -= On_SimpleTap;
+    }
+
+    void OnDestroy()
+    {
+        DisableTap();
     }
 
     public override void OnTriggerGuide()
