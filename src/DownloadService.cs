@@ -88,7 +88,8 @@ class WiseDownload
             fileLengthRequest.GetResponse().Close();
             System.Net.HttpWebRequest newrequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
             //判断临时下载变量与文件大小
-            if (DownloadByte < fileLength)
+            //服务器未给出文件大小(-1)时直接下载
+            if (DownloadByte < fileLength || fileLength == -1)
             {
                 //下载的字节数大于0
                 if (tempLenth > 0)
@@ -110,11 +111,11 @@ class WiseDownload
                 sinsteam.Close();
                 Debug.Log(string.Format("DownloadByte:{0}", DownloadByte));
                 Debug.Log(string.Format("length: {0}", fileLength));
-                if (fileLength == 0 || fileLength != DownloadByte)
+                if (fileLength == 0 || fileLength != -1 && fileLength != DownloadByte)
                 {
                     IsError = true;
                 }
-                else if (DownloadByte > fileLength)
+                else if (fileLength != -1 && DownloadByte > fileLength)
                 {
                     if (File.Exists(savePath))
                     {

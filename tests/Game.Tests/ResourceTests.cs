@@ -22,6 +22,7 @@ namespace Tests
         public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
         public readonly ConcurrentQueue<string> Asked = new ConcurrentQueue<string>();
         public readonly string Url;
+        public bool Chunked;
 
         public FileServer()
         {
@@ -55,7 +56,7 @@ namespace Tests
                     body = body.Skip(int.Parse(range.Substring(6).TrimEnd('-'))).ToArray();
                     c.Response.StatusCode = 206;
                 }
-                c.Response.ContentLength64 = body.Length;
+                if (Chunked) c.Response.SendChunked = true; else c.Response.ContentLength64 = body.Length;
                 c.Response.OutputStream.Write(body, 0, body.Length);
                 c.Response.Close();
             }
@@ -272,6 +273,15 @@ namespace Tests
                 Assert.False(ui.Find("imgWait").gameObject.activeSelf);
                 Assert.Equal(3u, new AbVersion(rw + ConstTable.VersionFile).ResourceVersion);
                 Assert.Equal(File.ReadAllBytes(shop), File.ReadAllBytes(rw + "uiatlas/shop.xab"));
+
+                // A server that sends no Content-Length (chunked) still gives the bundle.
+                string bag = TestKit.Bundle(build, "uiatlas/bag.xab", ("assets/uiatlas/bag/icon.png", "bag"));
+                server.Files["/android/ab.version"] = VersionList(build, 4);
+                server.Files["/android/4/uiatlas/bag.xab"] = Packed(bag);
+                Assert.True(Run(ds, ds.CheckABVersion()));
+                server.Chunked = true;
+                Assert.True(Run(ds, ds.DownloadAB()));
+                Assert.Equal(File.ReadAllBytes(bag), File.ReadAllBytes(rw + "uiatlas/bag.xab"));
             }
         }
 
