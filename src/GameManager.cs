@@ -152,12 +152,21 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
             url = ConstTable.IpLookupURL();
         }
         
-        System.Net.WebRequest wr = System.Net.WebRequest.Create(url);
-        System.IO.Stream s = wr.GetResponse().GetResponseStream();
-        System.IO.StreamReader sr = new System.IO.StreamReader(s, System.Text.Encoding.Default);
-        string all = sr.ReadToEnd(); //读取网站的数据
-        sr.Close();
-        s.Close();
+        string all;
+        try
+        {
+            System.Net.WebRequest wr = System.Net.WebRequest.Create(url);
+            System.IO.Stream s = wr.GetResponse().GetResponseStream();
+            System.IO.StreamReader sr = new System.IO.StreamReader(s, System.Text.Encoding.Default);
+            all = sr.ReadToEnd(); //读取网站的数据
+            sr.Close();
+            s.Close();
+        }
+        catch
+        {
+            //网络异常，取不到地址
+            return temp;
+        }
              if (!all.Equals(string.Empty))
              {
                  temp = all;

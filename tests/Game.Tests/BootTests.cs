@@ -167,6 +167,10 @@ namespace Tests
                 Assert.True(game.CheckWhiteList("Other"));
                 list.Ips[0] = "192.0.2.7";
                 Assert.False(game.CheckWhiteList("Other"));
+                // The lookup can't be reached: the address is unknown, the account names still count.
+                Environment.SetEnvironmentVariable("GAME_IP_LOOKUP_URL", "http://127.0.0.1:" + TestKit.FreePort() + "/test/getNameByOtherIp");
+                Assert.False(game.CheckWhiteList("Other"));
+                Assert.True(game.CheckWhiteList("Guest"));
             }
             finally
             {
