@@ -171,7 +171,7 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
              {
                  temp = all;
              }
-             else
+             else if (!url.Equals("http://www.3322.org/dyndns/getip"))
              {
                  //接收到的数据为空   使用下面的url进行数据的获取  
                  temp = GetExtenalIpAddressNew("http://www.3322.org/dyndns/getip");

@@ -171,6 +171,28 @@ namespace Tests
                 Environment.SetEnvironmentVariable("GAME_IP_LOOKUP_URL", "http://127.0.0.1:" + TestKit.FreePort() + "/test/getNameByOtherIp");
                 Assert.False(game.CheckWhiteList("Other"));
                 Assert.True(game.CheckWhiteList("Guest"));
+                // The lookup answers with nothing, and so does its fallback (reached through a proxy on loopback): each is asked once.
+                var empty = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                empty.Start();
+                string url = "http://" + empty.LocalEndpoint + "/test/getNameByOtherIp";
+                var asked = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    while (true)
+                        using (var c = empty.AcceptTcpClient())
+                        {
+                            var read = new StreamReader(c.GetStream());
+                            asked.Enqueue(read.ReadLine());
+                            while (read.ReadLine() != "") { }
+                            c.GetStream().Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"));
+                        }
+                });
+                Environment.SetEnvironmentVariable("GAME_IP_LOOKUP_URL", url);
+                System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(url);
+                try { Assert.False(game.CheckWhiteList("Other")); }
+                finally { System.Net.WebRequest.DefaultWebProxy = proxy; empty.Stop(); }
+                Assert.Equal(new[] { "GET " + url + " HTTP/1.1", "GET http://www.3322.org/dyndns/getip HTTP/1.1" }, asked);
             }
             finally
             {
