@@ -156,11 +156,11 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
         try
         {
             System.Net.WebRequest wr = System.Net.WebRequest.Create(url);
-            System.IO.Stream s = wr.GetResponse().GetResponseStream();
-            System.IO.StreamReader sr = new System.IO.StreamReader(s, System.Text.Encoding.Default);
-            all = sr.ReadToEnd(); //读取网站的数据
-            sr.Close();
-            s.Close();
+            using (System.Net.WebResponse response = wr.GetResponse())
+            using (System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.Default))
+            {
+                all = sr.ReadToEnd(); //读取网站的数据
+            }
         }
         catch
         {
