@@ -184,9 +184,9 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
     public bool CheckWhiteList(string accountName)
     {
         bool result = false;
-        if (_ServerList != null)
+        if (_ServerList != null && _ServerList.whitelist != null)
         {
-            if (_ServerList.whitelist.Ips.Count > 0)
+            if (_ServerList.whitelist.Ips != null && _ServerList.whitelist.Ips.Count > 0)
             {
                 string ip = GetExtenalIpAddressNew();
                 for(int i=0;i<_ServerList.whitelist.Ips.Count;++i)
@@ -199,7 +199,7 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
                     }
                 }
             }
-            if (!result && !string.IsNullOrEmpty(accountName))
+            if (!result && !string.IsNullOrEmpty(accountName) && _ServerList.whitelist.AccountNames != null)
             {
                 for (int i = 0; i < _ServerList.whitelist.AccountNames.Count; ++i)
                 {
