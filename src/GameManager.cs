@@ -325,10 +325,10 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
             }
             try
             {
-                FileStream fs = new FileStream(filepath, FileMode.Create);
-                fs.Write(srcData, 0, srcData.Length);
-                fs.Close();
-                fs.Dispose();
+                using (FileStream fs = new FileStream(filepath, FileMode.Create))
+                {
+                    fs.Write(srcData, 0, srcData.Length);
+                }
             }
             catch
             {
