@@ -27,7 +27,7 @@ class WiseDownload
     /// <summary>
     /// 是否下载完成
     /// </summary>
-    public bool IsDone;
+    public volatile bool IsDone;
     public bool IsError;
 
     public byte[] bytes; 
