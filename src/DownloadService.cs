@@ -61,27 +61,27 @@ class WiseDownload
         DownloadByte = 0;
         //文件数据流
         long tempLenth = 0;
-        Stream outStream;
-        if (_saveType == SaveType.Mem)
-        {
-            outStream = new MemoryStream();
-        }
-        //判断文件是否存在如果存在打开文件数据流，设置文件指针偏移到文件尾
-        else if (File.Exists(savePath))
-        {
-            outStream = File.OpenWrite(savePath);
-            tempLenth = outStream.Length;
-            outStream.Seek(tempLenth, SeekOrigin.Current);
-            DownloadByte = tempLenth;
-        }
-        //如果文件不存在创建一个新的文件数据流
-        else
-        {
-            outStream = new FileStream(savePath, FileMode.Create);
-            tempLenth = 0;
-        }
+        Stream outStream = null;
         try
         {
+            if (_saveType == SaveType.Mem)
+            {
+                outStream = new MemoryStream();
+            }
+            //判断文件是否存在如果存在打开文件数据流，设置文件指针偏移到文件尾
+            else if (File.Exists(savePath))
+            {
+                outStream = File.OpenWrite(savePath);
+                tempLenth = outStream.Length;
+                outStream.Seek(tempLenth, SeekOrigin.Current);
+                DownloadByte = tempLenth;
+            }
+            //如果文件不存在创建一个新的文件数据流
+            else
+            {
+                outStream = new FileStream(savePath, FileMode.Create);
+                tempLenth = 0;
+            }
             //创建一个请求用于获取url指向的文件大小
             System.Net.HttpWebRequest fileLengthRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
             long fileLength = fileLengthRequest.GetResponse().ContentLength;
@@ -146,7 +146,8 @@ class WiseDownload
         {
             IsError = true;
             IsDone = true;
-            outStream.Close();
+            if (outStream != null)
+                outStream.Close();
         }
         IsDone = true;
         Debug.Log(string.Format("IsDone:{0}", IsDone));
