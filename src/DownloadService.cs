@@ -62,6 +62,7 @@ class WiseDownload
         //文件数据流
         long tempLenth = 0;
         Stream outStream = null;
+        System.Net.WebResponse response = null;
         try
         {
             if (_saveType == SaveType.Mem)
@@ -96,7 +97,8 @@ class WiseDownload
                 {
                     newrequest.AddRange((int)tempLenth);
                 }
-                System.IO.Stream sinsteam = newrequest.GetResponse().GetResponseStream();
+                response = newrequest.GetResponse();
+                System.IO.Stream sinsteam = response.GetResponseStream();
                 byte[] bytearray = new byte[8192];
                 int readCount = 0;
                 readCount = sinsteam.Read(bytearray, 0, 8192);
@@ -148,6 +150,8 @@ class WiseDownload
             IsDone = true;
             if (outStream != null)
                 outStream.Close();
+            if (response != null)
+                response.Close();
         }
         IsDone = true;
         Debug.Log(string.Format("IsDone:{0}", IsDone));
