@@ -132,6 +132,7 @@ class WiseDownload
             }
             else if (DownloadByte > fileLength)
             {
+                outStream.Close();
                 if (File.Exists(savePath))
                 {
                     File.Delete(savePath);
