@@ -535,6 +535,7 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
                     }
                     catch
                     {
+                        stream.Close();
                         bError = true;
                         InitializeScene.ShowDownloadInfo(2);
                     }
