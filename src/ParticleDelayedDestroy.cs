@@ -36,7 +36,7 @@ public class ParticleDelayedDestroy : MonoBehaviour {
 		Renderer[] rs = GetComponentsInChildren<Renderer>();
 		foreach(Renderer r in rs)
 		{
-			r.enabled = false;
+			r.enabled = true;
 		}
         StartCoroutine(DelayedDestroy(this.gameObject, maxDelay));
 	}

@@ -14,7 +14,7 @@ namespace Tests
             Host.Reset();
             GameObject timed = new GameObject("timed", typeof(DelayedDestroy));
             GameObject burst = new GameObject("burst");
-            ParticleSystem spark = new GameObject("spark", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+            ParticleSystem spark = new GameObject("spark", typeof(ParticleSystem), typeof(Renderer)).GetComponent<ParticleSystem>();
             spark.transform.SetParent(burst.transform);
             spark.duration = 1;
             spark.startLifetime = 0.5f;
@@ -23,7 +23,7 @@ namespace Tests
             // longest particle (1 s + 0.5 s), the timed one after 2.5 s.
             burst.AddComponent<ParticleDelayedDestroy>();
             TestKit.Steps(13);
-            Assert.True(burst != null && !spark.loop);
+            Assert.True(burst != null && !spark.loop && spark.GetComponent<Renderer>().enabled);
             TestKit.Steps(4);
             Assert.True(burst == null && timed != null);
             TestKit.Steps(6);
