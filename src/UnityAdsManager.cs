@@ -99,7 +99,7 @@ public class UnityAdsManager : GalvaTra.UnityAllSceneSingleton<UnityAdsManager>,
     void IUnityAdsListener.OnUnityAdsDidFinish(string placementId, ShowResult showResult)
     {
         // Define conditional logic for each ad completion status:
-        if (showResult == ShowResult.Finished)
+        if (showResult == ShowResult.Finished && placementId == videoPlacementId)
         {
             GalvaTra.UnityAllSceneSingleton<SdkManager>.Instance.playVideoCallback();
         }

@@ -277,6 +277,9 @@ namespace Tests
             ads.ShowRewardedVideo();
             ((IUnityAdsListener)ads).OnUnityAdsDidFinish("rewardedVideo", ShowResult.Skipped);
             Assert.Equal(0.0, Get(lua, "me.rewards"));
+            // A finished interstitial is no rewarded video.
+            ((IUnityAdsListener)ads).OnUnityAdsDidFinish("interstitial", ShowResult.Finished);
+            Assert.Equal(0.0, Get(lua, "me.rewards"));
             ((IUnityAdsListener)ads).OnUnityAdsDidFinish("rewardedVideo", ShowResult.Finished);
             Assert.Equal(1.0, Get(lua, "me.rewards"));
         }
