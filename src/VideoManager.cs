@@ -31,6 +31,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
         player.transform.parent = transform;
         m_srcVideo = player.AddComponent<MediaPlayerCtrl>();
         avMediaPlayer = gameObject.AddComponent<MediaPlayer>();
+        avMediaPlayer.Events.AddListener(OnMediaPlayerEvent);
         luaBridge = gameObject.AddComponent<UILuaBridge>();
     }
 
@@ -41,6 +42,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
     public void initEvent(string path) {
         if (!canPlaybackAv() || path.StartsWith("http:"))
         {
+            UnLoad();
             m_srcVideo.OnReady += OnReady;
             m_srcVideo.OnVideoFirstFrameReady += OnFirstFrameReady;
             m_srcVideo.OnVideoError += OnError;
@@ -86,9 +88,6 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
         realVideoPath = realPath;
         
         avMediaPlayer.OpenVideoFromFile(MediaPlayer.FileLocation.AbsolutePathOrURL, realPath, true);
-        // A listener is added on every playback, so repeated plays call the handler several times
-        // per event.
-        avMediaPlayer.Events.AddListener(OnMediaPlayerEvent);
     }
 
     private bool canPlaybackAv() {

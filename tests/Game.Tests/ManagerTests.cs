@@ -139,6 +139,10 @@ namespace Tests
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, video.GetCurrentState());
                 video.StopVideo();
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.STOPPED, video.GetCurrentState());
+                // Played again after a stop, the video's events reach Lua once each.
+                lua.DoString("seen = ''");
+                video.initEvent(files.Url + "intro.mp4");
+                Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "ready first ", frames: 1000));
 
                 // From 1030 a local path goes to the decrypting player, which a missing file never reaches.
                 ConstTable.CurrentVersion = 1030;
