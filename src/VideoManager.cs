@@ -22,6 +22,8 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
     public MediaPlayer avMediaPlayer;
 
     private string realVideoPath;
+
+    private bool avPlayback;
     
     private string OnSecondPlayMeth = "OnSecondPlay";
 
@@ -40,7 +42,8 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
     /// returns, so no callback ever fires.
     /// </summary>
     public void initEvent(string path) {
-        if (!canPlaybackAv() || path.StartsWith("http:"))
+        avPlayback = canPlaybackAv() && !path.StartsWith("http:");
+        if (!avPlayback)
         {
             UnLoad();
             m_srcVideo.OnReady += OnReady;
@@ -191,7 +194,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
     
     public void PauseVideo()
     {
-        if (canPlaybackAv())
+        if (avPlayback)
         {
             avMediaPlayer.Pause();
             state = MediaPlayerCtrl.MEDIAPLAYER_STATE.PAUSED;
@@ -204,7 +207,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
 
     public void PlayVideo()
     {
-        if (canPlaybackAv())
+        if (avPlayback)
         {
             avMediaPlayer.Play();
             state = MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING;
@@ -217,7 +220,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
 
     public void StopVideo()
     {
-        if (canPlaybackAv())
+        if (avPlayback)
         {
             avMediaPlayer.Stop();
             state = MediaPlayerCtrl.MEDIAPLAYER_STATE.STOPPED;
@@ -230,7 +233,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
 
     public void SeekTo(int value)
     {
-        if (canPlaybackAv())
+        if (avPlayback)
         {
             avMediaPlayer.Control.Seek(value);
         }
@@ -242,7 +245,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
 
     public int GetSeekPosition()
     {
-        if (canPlaybackAv())
+        if (avPlayback)
         {
             return (int)avMediaPlayer.Control.GetCurrentTimeMs();
         }
@@ -251,7 +254,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
 
     public MediaPlayerCtrl.MEDIAPLAYER_STATE GetCurrentState()
     {
-        if (canPlaybackAv())
+        if (avPlayback)
         {
             return state;
         }

@@ -144,8 +144,15 @@ namespace Tests
                 video.initEvent(files.Url + "intro.mp4");
                 Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "ready first ", frames: 1000));
 
-                // From 1030 a local path goes to the decrypting player, which a missing file never reaches.
+                // From 1030 an http video still plays on MediaPlayerCtrl, and the controls reach it.
                 ConstTable.CurrentVersion = 1030;
+                lua.DoString("seen = ''");
+                video.initEvent(files.Url + "intro.mp4");
+                Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "ready first ", frames: 1000));
+                video.PauseVideo();
+                Assert.Equal((MediaPlayerCtrl.MEDIAPLAYER_STATE.PAUSED, MediaPlayerCtrl.MEDIAPLAYER_STATE.PAUSED), (video.m_srcVideo.GetCurrentState(), video.GetCurrentState()));
+
+                // A local path goes to the decrypting player, which a missing file never reaches.
                 lua.DoString("seen = ''");
                 Console.SetOut(log);
                 video.initEvent("videos/none.dat");
