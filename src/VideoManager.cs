@@ -134,6 +134,9 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
                 avMediaPlayer.CloseVideo();
                 OnEnd();
                 break;
+            case MediaPlayerEvent.EventType.Error:
+                OnError(MediaPlayerCtrl.MEDIAPLAYER_ERROR.MEDIA_ERROR_UNKNOWN, MediaPlayerCtrl.MEDIAPLAYER_ERROR.MEDIA_ERROR_UNKNOWN);
+                break;
         }
     }
 
