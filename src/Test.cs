@@ -19,6 +19,7 @@ public class Test : MonoBehaviour
             FileAccess.ReadWrite);
         var bytes = new byte[fileStream.Length];
         fileStream.Read(bytes, 0, (int) fileStream.Length);
+        fileStream.Close();
         // LoadFromMemory returns null when the bytes are not a valid bundle.
         var assetBundle = AssetBundle.LoadFromMemory(bytes);
         if (assetBundle == null)

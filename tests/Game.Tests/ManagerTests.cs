@@ -159,6 +159,13 @@ namespace Tests
                 TestKit.Steps(5);
                 Assert.Contains("videos/none.dat", log.ToString());
                 Assert.Equal(("", null), (Get(lua, "seen"), Host.LastException));
+
+                // Test hands the video in its pack to the player and lets the pack file go.
+                string pack = TestKit.Bundle(Application.persistentDataPath, "videos/100101.xab", ("assets/videos/100101/100101.bytes", "video"));
+                Test test = new GameObject("test").AddComponent<Test>();
+                test.avMediaPlayer = test.gameObject.AddComponent<RenderHeads.Media.AVProVideo.MediaPlayer>();
+                TestKit.Steps(1);
+                File.Open(pack, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             }
             finally
             {
