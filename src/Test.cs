@@ -34,6 +34,7 @@ public class Test : MonoBehaviour
         if (asset.bytes.Length <= 0)
         {
             Debug.Log("TextAsset 为空");
+            assetBundle.Unload(true);
             return;
         }
 
@@ -41,6 +42,7 @@ public class Test : MonoBehaviour
         if (avMediaPlayer == null)
         {
             Debug.Log("avMediaPlayer 为空");
+            assetBundle.Unload(true);
             return;
         }
 
