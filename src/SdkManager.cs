@@ -77,7 +77,7 @@ public class SdkManager : UnityAllSceneSingleton<SdkManager>
     public string getPlatform()
     {
         // A new AndroidJavaClass is created per call, and this works only on an Android player.
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + ".AndroidAPI");
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + ".AndroidAPI");
         return jc.CallStatic<string>("GetPlatform");
     }
 
@@ -257,37 +257,37 @@ public class SdkManager : UnityAllSceneSingleton<SdkManager>
     public void TGLogin(string account, int level)
     {
         // Analytics calls go to the TalkDataManager class rather than AndroidAPI.
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
         jc.CallStatic("login", account, level);
     }
     public void TGOnChargeRequest(string orderId, string iapId, string price)
     {
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
         jc.CallStatic("onChargeRequest", orderId, iapId, price);
     }
     public void TGOnChargeSuccess(string orderId)
     {
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
         jc.CallStatic("onChargeSuccess", orderId);
     }
     public void TGOnReward(string currencyAmount, string reason)
     {
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
         jc.CallStatic("onReward", currencyAmount, reason);
     }
     public void TGOnPurchase(string item, string itemNumber, string priceInVirtualCurrency)
     {
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
         jc.CallStatic("onPurchase", item, itemNumber, priceInVirtualCurrency);
     }
     public void TGOnUse(string item, string itemNumber)
     {
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
         jc.CallStatic("onUse", item, itemNumber);
     }
     public void TGOnEvent(string eventId, string key, string value)
     {
-        AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
+        using AndroidJavaClass jc = new AndroidJavaClass(ConstTable.PackName + TalkDataManger);
         jc.CallStatic("onEvent", eventId, key, value);
     }
 }
