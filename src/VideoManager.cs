@@ -42,6 +42,7 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
     /// returns, so no callback ever fires.
     /// </summary>
     public void initEvent(string path) {
+        CancelInvoke(OnSecondPlayMeth);
         avPlayback = canPlaybackAv() && !path.StartsWith("http:");
         if (!avPlayback)
         {
@@ -111,8 +112,8 @@ public class VideoManager : UnityAllSceneSingletonVisible<VideoManager>
                 {
                     luaBridge.Invoke("OnVideoReady");
                 }
-                // Calls OnVideoSecondPlay at once and then every second until OnEnd or OnTerminate
-                // cancels it.
+                // Calls OnVideoSecondPlay at once and then every second until OnEnd, OnTerminate
+                // or the next initEvent cancels it.
                 InvokeRepeating(OnSecondPlayMeth, 0f, 1f);
                 state = MediaPlayerCtrl.MEDIAPLAYER_STATE.READY;
                 break;

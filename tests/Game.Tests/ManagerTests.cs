@@ -139,10 +139,13 @@ namespace Tests
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING, video.GetCurrentState());
                 video.StopVideo();
                 Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.STOPPED, video.GetCurrentState());
-                // Played again after a stop, the video's events reach Lua once each.
-                lua.DoString("seen = ''");
+                // Played again after a stop, the video's events reach Lua once each, its seconds once a second.
+                lua.DoString("seen, ticks = '', 0 function OnVideoSecondPlay() ticks = ticks + 1 end");
                 video.initEvent(files.Url + "intro.mp4");
                 Assert.True(TestKit.Wait(() => (string)Get(lua, "seen") == "ready first ", frames: 1000));
+                lua.DoString("ticks = 0");
+                TestKit.Steps(50);
+                Assert.InRange((double)Get(lua, "ticks"), 4, 6);
 
                 // From 1030 an http video still plays on MediaPlayerCtrl, and the controls reach it.
                 ConstTable.CurrentVersion = 1030;
