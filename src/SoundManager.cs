@@ -10,8 +10,8 @@ using UnityEngine.Networking;
 public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
 {
     /// <summary>
-    /// One pooled effect: its own GameObject and AudioSource, the time it was started and the ID
-    /// handed back to callers.
+    /// One pooled effect: its own GameObject and AudioSource, the time its clip starts playing and
+    /// the ID handed back to callers.
     /// </summary>
     public class AudioSourceData
     {
@@ -51,9 +51,8 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
             for (int i = 0; i < activeList.Count; i++)
             {
                 AudioSourceData pItem = activeList[i] as AudioSourceData;
-                // An item counts as expired 3 seconds after it started, whatever the clip length,
-                // so clips longer than 3 seconds can be reclaimed while still audible.
-                if (pItem.Source.loop == false && (Time.fixedTime > pItem.Time + 3.0f))
+                // An item counts as expired once its clip has played to its end.
+                if (pItem.Source.loop == false && (Time.fixedTime > pItem.Time + pItem.Source.clip.length))
                 {
                     Delete(pItem);
                     break;
@@ -182,7 +181,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
                 continue;
             }
 
-            if (Time.fixedTime > (item.Time + 3.0f))
+            if (Time.fixedTime > (item.Time + item.Source.clip.length))
             {
                 list.Add(item);
             }
@@ -215,7 +214,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
 
         AudioSourceData Sound = _SystemEffects.New();
         Sound.Source.clip = clip;
-        Sound.Time = Time.fixedTime;
+        Sound.Time = Time.fixedTime + delayTime;
         Sound.ID = _CurrentEffectID;
         Sound.obj.name = "effect_" + _CurrentEffectID;
         
@@ -292,7 +291,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
 
     /// <summary>
     /// Stops every active item with this ID but leaves it in the pool; it is freed later once its
-    /// 3-second window has passed.
+    /// clip's time has passed.
     /// </summary>
     public void StopEffect(int id)
     {
@@ -527,7 +526,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
 
     /// <summary>
     /// Downloads an MPEG clip and plays it through a pooled effect, so it is reclaimed like any
-    /// other effect 3 seconds after it starts.
+    /// other effect once the clip has played.
     /// </summary>
     IEnumerator GetAudioClip(string path)//引用之前读取的path
     {

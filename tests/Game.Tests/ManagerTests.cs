@@ -73,8 +73,8 @@ namespace Tests
         public void SoundPlaysMusicAndPooledEffectsByPathAndId()
         {
             Host.Reset();
-            string persistent = TestKit.TempDir();
-            Host.SetPaths(TestKit.TempDir(), persistent, TestKit.TempDir());
+            string persistent = TestKit.TempDir(), data = TestKit.TempDir();
+            Host.SetPaths(data, persistent, TestKit.TempDir());
             UnityAllSceneSingleton<DebugInfo>.Create();
             UnityAllSceneSingleton<ResourceManager>.Create();
             Lua("g_SoundManager", UnityAllSceneSingleton<SoundManager>.Create());
@@ -113,6 +113,18 @@ namespace Tests
             AudioSource again = sound.transform.Find("effect_3").GetComponent<AudioSource>();
             Assert.True(again == hitSource || again == clickSource);
             Assert.Equal((true, false), (again.isPlaying, again.mute));
+
+            // A source goes back to the pool once its clip has played to its end, the delay included.
+            ResourceManager.Instance.GetAsset<AudioClip>("sounds/fx/hit", true).length = 5;
+            AudioSource late = sound.transform.Find("effect_" + sound.PlayEffect(8u, 6f)).GetComponent<AudioSource>();
+            // A downloaded voice is kept as long.
+            Directory.CreateDirectory(data + "!assets");
+            File.WriteAllBytes(data + "!assets/voice.mp3", new byte[1]);
+            sound.startPayTelSound("voice.mp3");
+            TestKit.Steps(2);
+            sound.audio_exp.clip.length = 12;
+            TestKit.Steps(100);
+            Assert.Equal(("hit", true, true, 12f), (late.clip?.name, late.isPlaying, sound.GetDownSoundIsPlaying(), sound.getSoundLength()));
         }
 
         [Fact]
