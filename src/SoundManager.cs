@@ -547,7 +547,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
                 Sound.Source.clip = clip;
                 Sound.Time = Time.fixedTime;
                 Sound.ID = _CurrentEffectID;
-                Sound.obj.name = "effect_" + _CurrentEffectID;
+                Sound.obj.name = "effect_" + _CurrentEffectID++;
 
                 Sound.obj.transform.parent = this.transform;
                 Sound.Source.loop = false;
