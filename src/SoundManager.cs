@@ -499,7 +499,9 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
     }
 
     public void StopDownSound() {
-        audio_exp.Stop ();
+        if (audio_exp != null) {
+            audio_exp.Stop ();
+        }
     }
     
     public bool GetDownSoundIsPlaying() {

@@ -117,10 +117,11 @@ namespace Tests
             // A source goes back to the pool once its clip has played to its end, the delay included.
             ResourceManager.Instance.GetAsset<AudioClip>("sounds/fx/hit", true).length = 5;
             AudioSource late = sound.transform.Find("effect_" + sound.PlayEffect(8u, 6f)).GetComponent<AudioSource>();
-            // A downloaded voice is kept as long, under its own effect ID.
+            // A downloaded voice: stopping it while none is there does nothing; it is kept as long, under its own effect ID.
             Directory.CreateDirectory(data + "!assets");
             File.WriteAllBytes(data + "!assets/voice.mp3", new byte[1]);
             sound.startPayTelSound("voice.mp3");
+            sound.StopDownSound();
             TestKit.Steps(2);
             sound.audio_exp.clip.length = 12;
             sound.StopEffect(sound.PlayEffect("click"));
