@@ -154,13 +154,11 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
     }
 
     /// <summary>
-    /// Leaves _SystemEffects null, so every later effect call that touches the pool throws until
-    /// the object is rebuilt.
+    /// Stops every effect and puts its source back in the pool for the next effect.
     /// </summary>
     public void RemoveAllEffect()
     {
         _SystemEffects.DeleteAll();
-        _SystemEffects = null;
     }
 
     /// <summary>

@@ -127,6 +127,11 @@ namespace Tests
             sound.StopEffect(sound.PlayEffect("click"));
             TestKit.Steps(100);
             Assert.Equal(("hit", true, true, 12f), (late.clip?.name, late.isPlaying, sound.GetDownSoundIsPlaying(), sound.getSoundLength()));
+            // With all effects removed, the pool serves the next sweep and effect.
+            sound.RemoveAllEffect();
+            Assert.False(late.isPlaying || sound.GetDownSoundIsPlaying());
+            TestKit.Steps(100);
+            Assert.Equal((null, 7), (Host.LastException, sound.PlayEffect(8u)));
         }
 
         [Fact]
