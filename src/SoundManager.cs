@@ -326,8 +326,8 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
     }
 
     /// <summary>
-    /// Skips the call when the path matches _CurrentMusicPath; only IMusicFade sets that field, so
-    /// repeated direct calls always restart the track.
+    /// Skips the call while the track at this path is still playing, so a repeated call does not
+    /// restart it.
     /// </summary>
     public void PlayMusic(string path, float delayTime = 0.0f, bool loop = false)
     {
@@ -337,7 +337,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
         }
 
         // 避免重复播放背景音乐
-        if (_CurrentMusicPath == path)
+        if (_CurrentMusicPath == path && _MusicObject != null && _MusicObject.isPlaying)
         {
             return;
         }
@@ -357,6 +357,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
 
         // 播放当前选择的背景音乐
         _MusicObject.clip = ResourceManager.Instance.GetAsset<AudioClip>(path, true);
+        _CurrentMusicPath = path;
         _MusicObject.loop = loop;
         _MusicObject.mute = !SystemSettings.Instance.Get<bool>("MusicOpen");
         _MusicObject.Play();
