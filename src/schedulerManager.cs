@@ -95,14 +95,21 @@ public class SchedulerManager : UnityAllSceneSingleton<SchedulerManager> {
         {
             yield return null;
         }
-        for (int i = 0; i < taskList.Count; i++)
+        // The tasks there at this tick: one added or removed by a callback does not shift the walk.
+        List<TimeTask> tasks = new List<TimeTask>(taskList);
+        for (int i = 0; i < tasks.Count; i++)
         {
-            var task = taskList[i];
+            var task = tasks[i];
+            // startTick runs each second: each task counts its own delay down by that second.
+            task.timeDelay -= 1f;
+            if (task.timeDelay > 0 || !taskList.Contains(task))
+            {
+                continue;
+            }
 			if(!task.repeat)
 			{
-				taskList.RemoveAt(i--);
+				taskList.Remove(task);
 			}
-            yield return new WaitForSeconds(task.timeDelay);
             if (task.timeTaskCallBack != null)
             {
                 task.timeTaskCallBack();

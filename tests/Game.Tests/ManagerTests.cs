@@ -245,23 +245,23 @@ namespace Tests
             object[] task = lua.DoString("t = { n = 0 } function t.fire(self) self.n = self.n + 1 end return t, t.fire");
             var table = (LuaTable)task[0];
             var fire = (LuaFunction)task[1];
-            int once = 0;
-            scheduler.addCshapTask(0.5f, false, () => once++);
-            scheduler.addLuaTask(0.3f, true, table, fire);
+            int once = 0, slow = 0;
+            // The one-shot task sets another one going from its callback, which counts from the next tick.
+            scheduler.addCshapTask(2f, false, () => { once++; scheduler.addCshapTask(1f, false, () => once++); });
+            scheduler.addLuaTask(1f, true, table, fire);
+            scheduler.addCshapTask(3f, true, () => slow++);
             Func<double> luaRuns = () => (double)Get(lua, "t.n");
 
-            // Ticks come each second; each one runs the tasks in turn, each after its delay.
-            TestKit.Steps(14);
-            Assert.Equal((0, 0.0), (once, luaRuns()));
-            TestKit.Steps(2);
-            Assert.Equal(1, once);
-            TestKit.Steps(3);
-            Assert.Equal(1.0, luaRuns());
-            TestKit.Steps(5);
-            Assert.Equal((1, 2.0), (once, luaRuns()));
+            // Ticks come each second; each task counts down its own delay, and a repeating one starts it again.
+            TestKit.Steps(15);
+            Assert.Equal((0, 1.0, 0), (once, luaRuns(), slow));
+            TestKit.Steps(10);
+            Assert.Equal((1, 2.0, 0), (once, luaRuns(), slow));
+            TestKit.Steps(10);
+            Assert.Equal((2, 3.0, 1), (once, luaRuns(), slow));
             Assert.True(scheduler.removeLuaTask(table, fire));
-            TestKit.Steps(20);
-            Assert.Equal((1, 2.0), (once, luaRuns()));
+            TestKit.Steps(30);
+            Assert.Equal((2, 3.0, 2), (once, luaRuns(), slow));
         }
 
         [Fact]
