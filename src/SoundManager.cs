@@ -518,7 +518,8 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
     }
 
     public float getSoundLength() {
-        if (audio_exp != null) {
+        // A voice whose source went back to the pool has no clip left to measure.
+        if (audio_exp != null && audio_exp.clip != null) {
             return audio_exp.clip.length;
         }
 

@@ -127,9 +127,10 @@ namespace Tests
             sound.StopEffect(sound.PlayEffect("click"));
             TestKit.Steps(100);
             Assert.Equal(("hit", true, true, 12f), (late.clip?.name, late.isPlaying, sound.GetDownSoundIsPlaying(), sound.getSoundLength()));
-            // With all effects removed, the pool serves the next sweep and effect.
+            // With all effects removed, the voice's length is gone with its source, and the pool serves the next sweep and effect.
             sound.RemoveAllEffect();
             Assert.False(late.isPlaying || sound.GetDownSoundIsPlaying());
+            Assert.Equal(0f, sound.getSoundLength());
             TestKit.Steps(100);
             Assert.Equal((null, 7), (Host.LastException, sound.PlayEffect(8u)));
         }
