@@ -180,7 +180,7 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
 
     public AbVersion serverAbVersion = new AbVersion();
 
-    private string[] reCalcM55list = new string[] { "data.xab", "scripts.xab" };
+    private string[] reCalcMD5List = new string[] { "data.xab", "scripts.xab" };
 
     public Dictionary<String, AbFileVersionData> appAbFileList
     {
@@ -268,9 +268,9 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
         if (System.IO.File.Exists(versionFile))
         {
             localAbVersion = new AbVersion(versionFile);
-            for (int i = 0; i < reCalcM55list.Length; i++)
+            for (int i = 0; i < reCalcMD5List.Length; i++)
             {
-                localAbVersion.ReCalcMD5(reCalcM55list[i]);
+                localAbVersion.ReCalcMD5(reCalcMD5List[i]);
             }
         }
         yield return null;
