@@ -256,10 +256,10 @@ public class SceneBase : TouchListener
         effect.transform.parent = gameObject.transform;
     }
 
-    public void creatreTouchEffect(PointerEventData eventDatn)
+    public void creatreTouchEffect(PointerEventData eventData)
     {
         GameObject effect = UnityAllSceneSingleton<ResourceManager>.Instance.GetGameObject(null, "Prefabs/UiEffects/TouchEffect.prefab", true);
-        Vector3 worldPos = Camera.main.ScreenToWorldPoint(new Vector3(eventDatn.position.x, eventDatn.position.y, 5));
+        Vector3 worldPos = Camera.main.ScreenToWorldPoint(new Vector3(eventData.position.x, eventData.position.y, 5));
         effect.transform.position = worldPos;
         Debug.Log(worldPos.x + "---" + worldPos.y);
         effect.transform.parent = gameObject.transform;
