@@ -64,17 +64,17 @@ public class DownlaodFile : MonoBehaviour
     /// <summary>
     /// The key looked up is the save path given to StartDownload.
     /// </summary>
-    public void StopDownload(string url)
+    public void StopDownload(string savePath)
     {
         UnityWebRequest www = null;
 
-        if (!listRequest.TryGetValue(url, out www))
+        if (!listRequest.TryGetValue(savePath, out www))
         {
             return;
         }
 
         // Removed first so Update cannot dispose the same request again.
-        listRequest.Remove(url);
+        listRequest.Remove(savePath);
 
         ((www.downloadHandler as _DownloadHandler)).OnDispose();
      
@@ -89,13 +89,13 @@ public class DownlaodFile : MonoBehaviour
         // Finished keys are collected and removed after the loop, because removing from a
         // dictionary while enumerating its keys throws.
         List<string> removeList = new List<string>();
-        foreach(var url in listRequest.Keys)
+        foreach(var savePath in listRequest.Keys)
         {
-            UnityWebRequest www = listRequest[url];
+            UnityWebRequest www = listRequest[savePath];
             if (www.isDone)
             {
                 www.Dispose();
-                removeList.Add(url);
+                removeList.Add(savePath);
             }
         }
         for (int i = 0; i < removeList.Count; i++)
@@ -108,10 +108,10 @@ public class DownlaodFile : MonoBehaviour
  
     void OnApplicationQuit()
     {
-        foreach(var url in listRequest.Keys)
+        foreach(var savePath in listRequest.Keys)
         {
-            ((listRequest[url].downloadHandler as _DownloadHandler)).OnDispose();
-            listRequest[url].Dispose();
+            ((listRequest[savePath].downloadHandler as _DownloadHandler)).OnDispose();
+            listRequest[savePath].Dispose();
         }
         listRequest.Clear();
     }
