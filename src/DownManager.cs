@@ -139,7 +139,7 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
         {
             yield break;
         }
-        downloadHander.RegisteProgressBack(Progress1);
+        downloadHander.RegisteProgressBack(Progress);
         downloadHander.RegisteReceiveTotalLengthBack(Total);
         downloadHander.RegisteCompleteBack(Complete);
     }
@@ -157,7 +157,7 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
     {
 
     }
-    private void Progress1(float progress)
+    private void Progress(float progress)
     {
 
     }
