@@ -98,19 +98,19 @@ class WiseDownload
                     newrequest.AddRange((int)tempLenth);
                 }
                 response = newrequest.GetResponse();
-                System.IO.Stream sinsteam = response.GetResponseStream();
+                System.IO.Stream inStream = response.GetResponseStream();
                 byte[] bytearray = new byte[8192];
                 int readCount = 0;
-                readCount = sinsteam.Read(bytearray, 0, 8192);
+                readCount = inStream.Read(bytearray, 0, 8192);
                 while (readCount > 0)
                 {
                     outStream.Write(bytearray, 0, readCount);
                     DownloadByte += readCount;
-                    readCount = sinsteam.Read(bytearray, 0, 8192);
+                    readCount = inStream.Read(bytearray, 0, 8192);
                     outStream.Flush();
                 }
                 outStream.Close();
-                sinsteam.Close();
+                inStream.Close();
                 Debug.Log(string.Format("DownloadByte:{0}", DownloadByte));
                 Debug.Log(string.Format("length: {0}", fileLength));
                 if (fileLength == 0 || fileLength != -1 && fileLength != DownloadByte)
