@@ -423,11 +423,11 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
             string APK = ResourceManager.Instance.Config.BaseHttpURL + ConstTable.VersionFilePath() +
                          ConstTable.AndroidAPKName;
             Util.Log("Begin to download APK " + APK);
-            WiseDownload downloadURL = new WiseDownload(APK, APKSavePath());
-            while (!downloadURL.IsDone)
+            WiseDownload download = new WiseDownload(APK, APKSavePath());
+            while (!download.IsDone)
             {
                 ResourceManager.Instance.SetSystemLoadingState2(LoadingState.DownloadingFile, ConstTable.AndroidAPKName,
-                    (uint)downloadURL.DownloadByte, 0);
+                    (uint)download.DownloadByte, 0);
                 yield return null;
             }
 
@@ -442,7 +442,7 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
                 File.Move(tmpAPKPath, apkSavePath);
             }
 
-            if (downloadURL.IsError)
+            if (download.IsError)
             {
                 InitializeScene.ShowDownloadInfo(4);
                 while (!InitializeScene.ComfirmDownloadOk)
@@ -473,20 +473,20 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
                                serverAbVersion.ResourceVersion + "/" +
                                pair.Key;
                 long downSize = 0;
-                WiseDownload downloadURL = new WiseDownload(dFile);
-                yield return downloadURL;
-                while (!downloadURL.IsDone)
+                WiseDownload download = new WiseDownload(dFile);
+                yield return download;
+                while (!download.IsDone)
                 {
-                    long curSize = downloadURL.DownloadByte;
+                    long curSize = download.DownloadByte;
                     Util.Log("curSize===" + curSize);
                     ResourceManager.Instance.SetSystemLoadingState(LoadingState.DownloadingFile, pair.Key,
                         (uint)(curSize - downSize), 0);
                     downSize = curSize;
                     yield return null;
                 }
-                if (downloadURL.IsDone)
+                if (download.IsDone)
                 {
-                    if (downloadURL.IsError)
+                    if (download.IsError)
                     {
                         Util.Log("[Download]:DownloadAB IsError! " + dFile);
 
@@ -506,7 +506,7 @@ public class DownloadService : UnityAllSceneSingleton<DownloadService>
                     {
                         InitializeScene.WaitNetConnect(false);
                     }
-                    byte[] data = downloadURL.bytes;
+                    byte[] data = download.bytes;
                     string newFilePath = ResourceManager.Instance.WriteablePath + pair.Key;
                     if (!IsInsideFolder(ResourceManager.Instance.WriteablePath, newFilePath))
                     {
