@@ -45,10 +45,10 @@ public class LoadingBase : MonoBehaviour
     {
         UILoading = UnityAllSceneSingleton<ResourceManager>.Instance.GetGameObject(null, PrefabPath, true);
         UILoading.transform.SetParent(transform);
-        Canvas classic = UILoading.GetComponent<Canvas>();
-        if (classic != null)
+        Canvas canvas = UILoading.GetComponent<Canvas>();
+        if (canvas != null)
         {
-            classic.sortingOrder = 100;
+            canvas.sortingOrder = 100;
         }
         UILuaBridge luaBridge = UILoading.AddComponent<UILuaBridge>();
         _LoadingPercent = luaBridge.GetMainComponent("LoadingBar") as Slider;
