@@ -41,23 +41,23 @@ public class UIManager : UnityAllSceneSingletonVisible<UIManager>
         }
         for (int i = 0; i < se.Children.Count; ++i)
         {
-            SecurityElement young = (SecurityElement)se.Children[i];
+            SecurityElement page = (SecurityElement)se.Children[i];
 
             // Layout的节点
-            string currentNodeName = young.Attribute("name");
+            string currentNodeName = page.Attribute("name");
 
             // 页面名称
             Dictionary<string, ImageNode> dic = new Dictionary<string, ImageNode>();
 
             // 如果子节点数量为0
-            if (young.Children == null)
+            if (page.Children == null)
             {
                 continue;
             }
 
-            for (int j = 0; j < young.Children.Count; ++j)
+            for (int j = 0; j < page.Children.Count; ++j)
             {
-                SecurityElement item = (SecurityElement)young.Children[j];
+                SecurityElement item = (SecurityElement)page.Children[j];
 
                 // 节点路径
                 string nodeName = item.Attribute("nodePath");
