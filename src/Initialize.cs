@@ -378,14 +378,14 @@ public class Initialize : SceneBase
 
     void SaveAPPABVersion()
     {
-        string v1 = UnityAllSceneSingleton<ResourceManager>.Instance.BasePathURL + ConstTable.VersionFile;
-        if (File.Exists(v1))
+        string appVersionFile = UnityAllSceneSingleton<ResourceManager>.Instance.BasePathURL + ConstTable.VersionFile;
+        if (File.Exists(appVersionFile))
         {
-            string v2 = UnityAllSceneSingleton<ResourceManager>.Instance.WriteablePath + ConstTable.VersionFile;
-            if (!File.Exists(v2))
+            string localVersionFile = UnityAllSceneSingleton<ResourceManager>.Instance.WriteablePath + ConstTable.VersionFile;
+            if (!File.Exists(localVersionFile))
             {
-                File.Delete(v2);
-                File.Copy(v1, v2);
+                File.Delete(localVersionFile);
+                File.Copy(appVersionFile, localVersionFile);
             }
         }
 
