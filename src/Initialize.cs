@@ -439,8 +439,8 @@ public class Initialize : SceneBase
             ,"100501.bytes","100601.bytes","100602.bytes","100603.bytes","100701.bytes"};
         for (int i = 0; i < videoFile.Length; i++)
         {
-            string foldName = ConstTable.VideoFileName + videoFile[i];
-            yield return StartCoroutine(UnityAllSceneSingleton<GameManager>.Instance.CopyFileFromWWWToWritable(StreamingAssetsPath + foldName, foldName));
+            string videoPath = ConstTable.VideoFileName + videoFile[i];
+            yield return StartCoroutine(UnityAllSceneSingleton<GameManager>.Instance.CopyFileFromWWWToWritable(StreamingAssetsPath + videoPath, videoPath));
         }
 
     }
