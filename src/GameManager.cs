@@ -303,10 +303,10 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
     {
         WriteError = false;
         ErrorDownload = false;
-        WWW p = new WWW(srcPath);
-        yield return p;
+        WWW www = new WWW(srcPath);
+        yield return www;
 
-        byte[] srcData = p.bytes;
+        byte[] srcData = www.bytes;
         if (srcData != null && srcData.Length > 0)
         {
             string filepath = UnityAllSceneSingleton<ResourceManager>.Instance.WriteablePath + destPath;
@@ -341,7 +341,7 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
             ErrorDownload = true;
         }
         srcData = null;
-        p.Dispose();
+        www.Dispose();
     }
     public void ReInit()
     {

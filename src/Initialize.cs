@@ -409,10 +409,10 @@ public class Initialize : SceneBase
     IEnumerator UnzipResources(uint totalSize, Dictionary<string, GalvaTra.AbFileVersionData> dtVertion)
     {
         //Cur files verion
-        WWW p = new WWW(StreamingAssetsPath + ConstTable.VersionFile);
-        yield return p;
-        byte[] srcData = p.bytes;
-        p.Dispose();
+        WWW www = new WWW(StreamingAssetsPath + ConstTable.VersionFile);
+        yield return www;
+        byte[] srcData = www.bytes;
+        www.Dispose();
         if (srcData != null && srcData.Length > 0)
         {
             UnityAllSceneSingleton<ResourceManager>.Instance.SetSystemLoadingState(LoadingState.UnzipResources, string.Empty, 0, 1);
