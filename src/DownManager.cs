@@ -178,7 +178,6 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
     #endregion
     private string getPath(string _fileFode, string _fileName)
     {
-        string str = Application.streamingAssetsPath + _fileFode + "/" + _fileName;
-        return str;
+        return Application.streamingAssetsPath + _fileFode + "/" + _fileName;
     }
 }

@@ -75,8 +75,7 @@ public class LoadingBase : MonoBehaviour
 
     public bool IsOver()
     {
-        bool result = _LoadingPercent.value >= 1;
-        return result;
+        return _LoadingPercent.value >= 1;
     }
 
     public void StopNotice(bool flag)

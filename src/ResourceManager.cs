@@ -729,8 +729,7 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
         {
             path = "Lua/" + path;
         }
-        byte[] bytes = _ScriptList.GetScript(path);
-        return bytes;
+        return _ScriptList.GetScript(path);
     }
 
     public byte[] GetFileData(string path)
