@@ -176,8 +176,8 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
             function.Call<LuaTable>(target);
     }
     #endregion
-    private string getPath(string _fileFode, string _fileName)
+    private string getPath(string _fileFolder, string _fileName)
     {
-        return Application.streamingAssetsPath + _fileFode + "/" + _fileName;
+        return Application.streamingAssetsPath + _fileFolder + "/" + _fileName;
     }
 }
