@@ -27,8 +27,7 @@ public class CommonConfig : UnityAllSceneSingleton<CommonConfig>
         for (int i = 0; i < rootElem.Children.Count; i++)
         {
             SecurityElement child = rootElem.Children[i] as SecurityElement;
-            string childTag = child.Tag;
-            switch (childTag)
+            switch (child.Tag)
             {
                 case "SoundList":
                     LoadSoundData(child);
