@@ -29,7 +29,7 @@ public class Initialize : SceneBase
 	void Awake()
 	{
         Application.targetFrameRate = 30; // 主场景设置帧率为30 (手机发热，严重耗电，太卡）
-        ScenesManager singleton = UnityAllSceneSingleton<ScenesManager>.Create();
+        UnityAllSceneSingleton<ScenesManager>.Create();
 		UnityAllSceneSingleton<SdkManager>.Create();
         UnityAllSceneSingleton<GameManager>.Create();
 		_LoadingControl = gameObject.AddComponent<LoadingBase>();
