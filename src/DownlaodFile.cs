@@ -76,7 +76,7 @@ public class DownlaodFile : MonoBehaviour
         // Removed first so Update cannot dispose the same request again.
         listRequest.Remove(savePath);
 
-        ((www.downloadHandler as _DownloadHandler)).OnDispose();
+        (www.downloadHandler as _DownloadHandler).OnDispose();
      
         www.Abort();
 
@@ -110,7 +110,7 @@ public class DownlaodFile : MonoBehaviour
     {
         foreach(var savePath in listRequest.Keys)
         {
-            ((listRequest[savePath].downloadHandler as _DownloadHandler)).OnDispose();
+            (listRequest[savePath].downloadHandler as _DownloadHandler).OnDispose();
             listRequest[savePath].Dispose();
         }
         listRequest.Clear();

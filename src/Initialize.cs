@@ -35,7 +35,7 @@ public class Initialize : SceneBase
 		_LoadingControl = gameObject.AddComponent<LoadingBase>();
 		_LoadingControl.PrefabPath = "Initialize/UIInitialize.prefab";
 		_LoadingControl.Init();
-		healthTips = (_LoadingControl.UILoading.transform.Find("HealthTips").GetComponent<Text>());
+		healthTips = _LoadingControl.UILoading.transform.Find("HealthTips").GetComponent<Text>();
 		healthTips.text = string.Empty;
 	}
 
