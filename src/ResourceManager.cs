@@ -171,11 +171,11 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
                 {
                     SecurityElement Ele = (SecurityElement)sub.Children[j];  
                     if(Ele.Tag == "platform"){
-                        AndroidPlatform plats = new AndroidPlatform();
-                        plats.Name = Ele.Attribute("Name");
-                        plats.AppID = Ele.Attribute("AppID");
-                        plats.adsInfo = Ele.Attribute("AdsInfo");
-                        _GlobalConfig.AllAndroidPlatform.Add(plats);
+                        AndroidPlatform plat = new AndroidPlatform();
+                        plat.Name = Ele.Attribute("Name");
+                        plat.AppID = Ele.Attribute("AppID");
+                        plat.adsInfo = Ele.Attribute("AdsInfo");
+                        _GlobalConfig.AllAndroidPlatform.Add(plat);
                     }
                 }
                 // The version file path is appended after the attribute has been read, so the
