@@ -396,9 +396,9 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
     }
 
     public void LoadTextureLocal(string fileName,RawImage image){
-        Texture2D text = getLocalTexture(fileName);
-        if(text != null && image != null)
-            image.texture = text;
+        Texture2D texture = getLocalTexture(fileName);
+        if(texture != null && image != null)
+            image.texture = texture;
     }
 
     public VideoClip LoadVideoClip(string fileName){
@@ -421,13 +421,13 @@ public class ResourceManager : UnityAllSceneSingleton<ResourceManager>
             yield return uwr.Send();
             if (!uwr.isError && image != null)
             {
-                Texture2D text = downloadTexture.texture;
-                image.texture = text;
+                Texture2D netTexture = downloadTexture.texture;
+                image.texture = netTexture;
 
                 // Only a successful download is written to disk. The next call then finds it
                 // through getLocalTexture and skips the network.
                 if (autoDown) {
-                    writeTextureTofile(text, fileName);
+                    writeTextureTofile(netTexture, fileName);
                 }
                 // Each completed download also triggers a sweep of unused bundles.
                 RemoveAllUnusedAssetbundles();
