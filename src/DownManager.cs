@@ -105,9 +105,9 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
     #region 启动下载
     public IEnumerator StartDownload(string uri, string _folder, string saveFile)
     {
-        string pm = System.DateTime.Now.ToString("yyyyMMddHHmmss");
+        string timestamp = System.DateTime.Now.ToString("yyyyMMddHHmmss");
         // A timestamp query gives each request a distinct URL.
-        uri = uri+"?v="+ pm;
+        uri = uri+"?v="+ timestamp;
         if (_folder.Length > 1)  //创建目录
         {
             DirectoryInfo info = new DirectoryInfo(_folder);
