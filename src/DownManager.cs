@@ -70,15 +70,15 @@ public class DownManager : UnityAllSceneSingleton<DownManager>
         }
 
         string local_dir = string.Empty;//本地文件地址
-        string local_exist = string.Empty;//本地文件地址
+        string local_file = string.Empty;//本地文件地址
         local_dir = Application.persistentDataPath + _folder;
-        local_exist = Application.persistentDataPath + _folder + "/" + _fileName;
+        local_file = Application.persistentDataPath + _folder + "/" + _fileName;
         
         // Any existing file counts as done. Callbacks fire at once, with no version or size check.
-        if (!System.IO.File.Exists(local_exist))
+        if (!System.IO.File.Exists(local_file))
         {         
             // The remote path mirrors the local layout: url + folder + "/" + name.
-            StartCoroutine(StartDownload(_url + _folder + "/" + _fileName, local_dir, local_exist));
+            StartCoroutine(StartDownload(_url + _folder + "/" + _fileName, local_dir, local_file));
         }
         else
         {
