@@ -264,15 +264,15 @@ public class GameManager:UnityAllSceneSingleton <GameManager>
         Terminate();
     }
 
-    void OnApplicationFocus(bool paused)
+    void OnApplicationFocus(bool hasFocus)
     {
-        if (!paused)
+        if (!hasFocus)
         {
             Singleton<SystemSettings>.Instance.Set("ResotreTime", SdkManager.currentTime + string.Empty);
             Singleton<SystemSettings>.Instance.Flush();
         }
        
-        LuaBridge.Invoke("OnApplicationFocus", paused);
+        LuaBridge.Invoke("OnApplicationFocus", hasFocus);
     }
 
 	/// <summary>
