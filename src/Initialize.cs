@@ -125,10 +125,10 @@ public class Initialize : SceneBase
             {
                 Util.Log("[Download]:not newAPKVersion");
                 //清理已下载的APK
-                string apkName = UnityAllSceneSingleton<DownloadService>.Instance.APKSavePath();
-                if (File.Exists(apkName))
+                string tmpAPKPath = UnityAllSceneSingleton<DownloadService>.Instance.APKSavePath();
+                if (File.Exists(tmpAPKPath))
                 {
-                    File.Delete(apkName);
+                    File.Delete(tmpAPKPath);
                 }
 
                 string apkPath = UnityAllSceneSingleton<ResourceManager>.Instance.WriteablePath + ConstTable.AndroidAPKName;
