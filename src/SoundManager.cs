@@ -50,7 +50,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
         {
             for (int i = 0; i < activeList.Count; i++)
             {
-                AudioSourceData pItem = activeList[i] as AudioSourceData;
+                AudioSourceData pItem = activeList[i];
                 // An item counts as expired once its clip has played to its end.
                 if (pItem.Source.loop == false && (Time.fixedTime > pItem.Time + pItem.Source.clip.length))
                 {
@@ -173,7 +173,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
         // 寻找到已经播放完成的音效实体
         for (int i = 0; i < _SystemEffects.activeList.Count; ++i)
         {
-            AudioSourceData item = _SystemEffects.activeList[i] as AudioSourceData;
+            AudioSourceData item = _SystemEffects.activeList[i];
             if (item.Source.loop == true)
             {
                 continue;
@@ -296,7 +296,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
         Debug.Log("StopEffect id: " + id);
         for (int i = 0; i < _SystemEffects.activeList.Count; ++i)
         {
-            AudioSourceData item = _SystemEffects.activeList[i] as AudioSourceData;
+            AudioSourceData item = _SystemEffects.activeList[i];
             if (item.ID == id)
             {
                 Debug.Log("StopEffect2 id: " + id);
@@ -315,7 +315,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
     {
         for (int i = 0; i < _SystemEffects.activeList.Count; ++i)
         {
-            AudioSourceData item = _SystemEffects.activeList[i] as AudioSourceData;
+            AudioSourceData item = _SystemEffects.activeList[i];
             if (item.ID == id)
             {
                 return (int)Mathf.Ceil(item.Source.clip.length);
@@ -431,7 +431,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
     {
         for (int i = 0; i < _SystemEffects.activeList.Count; ++i)
         {
-            AudioSourceData item = _SystemEffects.activeList[i] as AudioSourceData;
+            AudioSourceData item = _SystemEffects.activeList[i];
             item.Source.mute = true;
         }
     }
@@ -440,7 +440,7 @@ public class SoundManager : UnityAllSceneSingletonVisible<SoundManager>
     {
         for (int i = 0; i < _SystemEffects.activeList.Count; ++i)
         {
-            AudioSourceData item = _SystemEffects.activeList[i] as AudioSourceData;
+            AudioSourceData item = _SystemEffects.activeList[i];
             item.Source.mute = false;
         }
     }
