@@ -10,11 +10,11 @@ public class Test : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        var lScriptPath = "videos/100101/100101.bytes";
+        var lVideoPath = "videos/100101/100101.bytes";
         // Drops the file name and appends the pack extension: "videos/100101/100101.bytes" becomes
         // "videos/100101" plus ConstTable.PackExtension.
-        string scriptPackPath = lScriptPath.Substring(0, lScriptPath.LastIndexOf('/')) + ConstTable.PackExtension;
-        var lLoadFilePath = Application.persistentDataPath + "/" + scriptPackPath;
+        string videoPackPath = lVideoPath.Substring(0, lVideoPath.LastIndexOf('/')) + ConstTable.PackExtension;
+        var lLoadFilePath = Application.persistentDataPath + "/" + videoPackPath;
         var fileStream = new FileStream(lLoadFilePath, FileMode.Open,
             FileAccess.ReadWrite);
         var bytes = new byte[fileStream.Length];
@@ -28,9 +28,9 @@ public class Test : MonoBehaviour
             return;
         }
 
-        // The asset name inside the bundle is the prefix followed by the full script path, file
+        // The asset name inside the bundle is the prefix followed by the full video path, file
         // name included.
-        var asset = assetBundle.LoadAsset<TextAsset>(ConstTable.AssetBundleNamePrefix + lScriptPath);
+        var asset = assetBundle.LoadAsset<TextAsset>(ConstTable.AssetBundleNamePrefix + lVideoPath);
         if (asset.bytes.Length <= 0)
         {
             Debug.Log("TextAsset 为空");
