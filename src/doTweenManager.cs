@@ -13,7 +13,7 @@ public class DoTweenManager : UnityAllSceneSingleton<DoTweenManager>
     public void DoMoveWithMore(GameObject iconObj, GameObject icon2Obj,float time,bool bLoop)
     {
         var transIcon = iconObj.transform;
-        var transIon2 = icon2Obj.transform;
+        var transIcon2 = icon2Obj.transform;
 
         //icon往右边动
         Sequence sequence = DOTween.Sequence();
