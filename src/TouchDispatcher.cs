@@ -15,10 +15,10 @@ public class TouchDispatcher : UnityAllSceneSingletonVisible<TouchDispatcher>
     {
         public int priority;
         public int sublevel;
-        public OrderT(int a1, int a2)
+        public OrderT(int priority, int sublevel)
         {
-            priority = a1;
-            sublevel = a2;
+            this.priority = priority;
+            this.sublevel = sublevel;
         }
     }
 
