@@ -87,14 +87,14 @@ using UnityEngine.Events;
 
 		protected override void Awake()
 		{
-			Vector2 pos = this._frontImage.rectTransform.sizeDelta;
+			Vector2 size = this._frontImage.rectTransform.sizeDelta;
 			Vector2 imagePos = this._frontImage.rectTransform.anchoredPosition;
 			Rect thisRect = transform.rectTransform().rect;
 
             // The front image's inset is saved as a fraction of the bar size, so it scales when
             // the bar is resized.
             xPaddingPer = imagePos.x / thisRect.size.x;
-            yPaddingPer = pos.y / thisRect.size.y;
+            yPaddingPer = size.y / thisRect.size.y;
 
             this.updateProgress();
             base.Awake();
@@ -171,7 +171,7 @@ using UnityEngine.Events;
         {
             if(img != null)
             {
-                Vector2 pos = img.rectTransform.sizeDelta;
+                Vector2 size = img.rectTransform.sizeDelta;
                 Vector2 imagePos = img.rectTransform.anchoredPosition;
                 Rect thisRect = transform.rectTransform().rect;
                 float thisWidth = thisRect.size.x;
@@ -184,16 +184,16 @@ using UnityEngine.Events;
                     img.rectTransform.anchoredPosition = imagePos;
                     // Width shrinks by the unfilled share of the bar, minus the padding on both
                     // sides; at full value only the padding is taken off.
-                    pos.x = (-curImagePosX) + (curImagePosX - thisWidth) * (1 - (ProgressValue * 1.0f / _maxValue));
-                    pos.y = thisHeight * yPaddingPer;
+                    size.x = (-curImagePosX) + (curImagePosX - thisWidth) * (1 - (ProgressValue * 1.0f / _maxValue));
+                    size.y = thisHeight * yPaddingPer;
                 }
                 else
                 {
                     float curImagePosX = imagePos.x * 2;
-                    pos.x = (-curImagePosX) + (curImagePosX - thisWidth) * (1 - (ProgressValue * 1.0f / _maxValue));
+                    size.x = (-curImagePosX) + (curImagePosX - thisWidth) * (1 - (ProgressValue * 1.0f / _maxValue));
                 }
 
-                img.rectTransform.sizeDelta = pos;
+                img.rectTransform.sizeDelta = size;
             }
         }
 
