@@ -88,8 +88,7 @@ public class SuperText : Text, IPointerDownHandler, IPointerUpHandler
             //不够用，就增加一个,每次循环m_ImagesVertexIndex就会增加一个
             if (m_ImagesVertexIndex.Count > m_ImagesPool.Count)
             {
-                var resources = new DefaultControls.Resources();
-                GameObject go = DefaultControls.CreateImage(resources);
+                GameObject go = DefaultControls.CreateImage(new DefaultControls.Resources());
                 go.layer = gameObject.layer;
                 RectTransform rt = go.transform as RectTransform;
 
