@@ -51,8 +51,7 @@ public class Panel_BgEffect : MonoBehaviour {
         // the frame, so childCount stays stable through this loop.
         for (int i = 0; i < _rtPanel.transform.childCount; i++)
         {
-            GameObject getitem = _rtPanel.transform.GetChild(i).gameObject;
-            GameObject.Destroy(getitem);
+            GameObject.Destroy(_rtPanel.transform.GetChild(i).gameObject);
         }
 
         GameObject effectItem = GameObject.Instantiate(pfb_effect[effectType]);
