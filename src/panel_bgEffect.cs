@@ -65,6 +65,6 @@ public class Panel_BgEffect : MonoBehaviour {
         tempRT.anchoredPosition = new Vector2(posX, posY);
         // SetParent keeps the world transform by default, which changes the local scale, so the
         // scale is reset here.
-        tempRT.localScale = new Vector3(1, 1, 1);
+        tempRT.localScale = Vector3.one;
     }
 }
