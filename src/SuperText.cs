@@ -243,7 +243,7 @@ public class SuperText : Text, IPointerDownHandler, IPointerUpHandler
             m_HrefInfos.Add(hrefInfo);
 
             s_TextBuilder.Append(match.Groups[4].Value);
-            s_TextBuilder.Append(string.Format("</color>"));
+            s_TextBuilder.Append("</color>");
             indexText = match.Index + match.Length;
         }
 
