@@ -8,7 +8,7 @@ public class ShadowAnimation : MonoBehaviour {
 	private Vector2 bumpMap1UV;
 	private Vector2 bumpMap2UV;
 	
-	private Renderer renderer2;
+	private Renderer rend;
 	
 	// Use this for initialization
 	void Start () {
@@ -17,7 +17,7 @@ public class ShadowAnimation : MonoBehaviour {
 		bumpMap1Speed = bumpMap1Speed/10;
 		bumpMap2Speed = bumpMap2Speed/10;
 		
-		renderer2 = GetComponent<Renderer>();
+		rend = GetComponent<Renderer>();
 	}
 	
 	// Update is called once per frame
@@ -31,7 +31,7 @@ public class ShadowAnimation : MonoBehaviour {
 		bumpMap2UV.y = Time.time*bumpMap2Speed.y;
 		
 		// Renderer.material gives this renderer its own material copy, so sharers are not changed.
-		renderer2.material.SetTextureOffset("_BumpMap1", bumpMap1UV);
-		renderer2.material.SetTextureOffset("_BumpMap2", bumpMap2UV);
+		rend.material.SetTextureOffset("_BumpMap1", bumpMap1UV);
+		rend.material.SetTextureOffset("_BumpMap2", bumpMap2UV);
 	}
 }

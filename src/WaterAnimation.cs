@@ -16,7 +16,7 @@ public class WaterAnimation : MonoBehaviour {
 	private Vector2 bumpMap2UV;
 	private Vector2 distortUV;
 	
-	private Renderer renderer2;
+	private Renderer rend;
 	private Material mat;
 	
 
@@ -33,10 +33,10 @@ public class WaterAnimation : MonoBehaviour {
 		
 		distortSpeed = distortSpeed/10;
 		
-		renderer2 = GetComponent<Renderer>();
+		rend = GetComponent<Renderer>();
 		// The material is fetched once; Renderer.material makes a per-renderer copy, so other
 		// objects sharing the material are unaffected.
-		mat = renderer2.material;
+		mat = rend.material;
 	}
 	
 	// Update is called once per frame
