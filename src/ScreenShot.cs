@@ -23,7 +23,7 @@ public class ScreenShot : MonoBehaviour
     /// Reads from the active render target, so call it after rendering. The texture must cover the
     /// rect. Apply uploads the pixels.
     /// </summary>
-    private Texture2D CaptureScreenshot2(Texture2D screenShot, Rect rect)
+    private Texture2D CaptureScreenshot(Texture2D screenShot, Rect rect)
     {
 
         screenShot.ReadPixels(rect, 0, 0);
