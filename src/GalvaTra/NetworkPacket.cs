@@ -39,9 +39,9 @@ namespace GalvaTra
         /// <summary>
         /// 发包创建
         /// </summary>
-        public NetworkPacket(object rawPackData)
+        public NetworkPacket(object dataObject)
         {
-            _DataObject = rawPackData;
+            _DataObject = dataObject;
             // Uses the namespace-qualified type name, which must fit 32 UTF-8 bytes or Serialize
             // throws at the copy.
             _ProtoClassName = _DataObject.GetType().ToString();
