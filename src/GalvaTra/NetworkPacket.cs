@@ -208,18 +208,18 @@ namespace GalvaTra
             // A 52-byte uncompressed body gives 58, written as 00 00 00 3A.
             uint sumLength = (uint)(PackHeaderLength + packageLenth);
             int size = (int)sumLength;
-            MemoryStream memoryStream1 = new MemoryStream(size);
-            memoryStream1.Write(BigEndianUIntHelper.ToBytes(sumLength), 0, 4);
-            memoryStream1.WriteByte(CompressType);
+            MemoryStream packStream = new MemoryStream(size);
+            packStream.Write(BigEndianUIntHelper.ToBytes(sumLength), 0, 4);
+            packStream.WriteByte(CompressType);
 
             // The ping byte is always sent as 0 from here.
             byte PingOfLocal = 0;
 
-            memoryStream1.WriteByte(PingOfLocal);
+            packStream.WriteByte(PingOfLocal);
 
-            memoryStream1.Write(compressData, 0, (int)packageLenth);
+            packStream.Write(compressData, 0, (int)packageLenth);
 
-            return memoryStream1.ToArray();
+            return packStream.ToArray();
         }
     }
 }
