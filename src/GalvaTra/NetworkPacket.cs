@@ -145,8 +145,7 @@ namespace GalvaTra
                 rawDataContent = new byte[packageLength - PackHeaderLength];
                 Array.Copy(rawPackData, PackHeaderLength, rawDataContent, 0, packageLength - PackHeaderLength);
             }
-            NetworkPacket networkPack = new NetworkPacket(rawDataContent);
-            return networkPack;
+            return new NetworkPacket(rawDataContent);
         }
 
         public void UnSerialize()
@@ -207,8 +206,7 @@ namespace GalvaTra
             uint packageLenth = (uint)compressData.Length;
             // A 52-byte uncompressed body gives 58, written as 00 00 00 3A.
             uint sumLength = (uint)(PackHeaderLength + packageLenth);
-            int size = (int)sumLength;
-            MemoryStream packStream = new MemoryStream(size);
+            MemoryStream packStream = new MemoryStream((int)sumLength);
             packStream.Write(BigEndianUIntHelper.ToBytes(sumLength), 0, 4);
             packStream.WriteByte(CompressType);
 
