@@ -55,9 +55,7 @@ namespace GalvaTra
 
         public static bool operator <(AbVersion verA, AbVersion verB)
         {
-            uint a = verA.ResourceVersion;
-            uint b = verB.ResourceVersion;
-            return a < b;
+            return verA.ResourceVersion < verB.ResourceVersion;
         }
 
         private void Parese()
