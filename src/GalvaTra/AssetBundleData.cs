@@ -55,8 +55,7 @@ namespace GalvaTra
             {
                 if (AssetbundleContents[path] != null)
                 {
-                    UnityEngine.Object obj = AssetbundleContents[path];
-                    T asset = obj as T;
+                    T asset = AssetbundleContents[path] as T;
                     if (asset == null)
                     {
                         UnityAllSceneSingleton<DebugInfo>.Instance.Log("1 Invalid AssetBundleFile in path " + path, DebugInfo.LogLevel.Error);
