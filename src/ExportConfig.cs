@@ -12,8 +12,7 @@ public class ExportConfig
     public static string ANDROID_PLATFORM_CONFIG_PATH = @"Y:\serverlist\config.xml";
     public static string GetVersionPath()
     {
-        string exportPath = Application.dataPath.Substring(0, Application.dataPath.IndexOf("Assets")) + "Version/";
-        return exportPath;
+        return Application.dataPath.Substring(0, Application.dataPath.IndexOf("Assets")) + "Version/";
     }
 
     public static string GetFormationPath()
