@@ -153,12 +153,12 @@ namespace GalvaTra
         /// <returns></returns>
         public Animation AddAnimation(string aniPath, string name)
         {
-            Animation tween = cameraT.GetComponent<Animation>();
-            if (tween == null)
-                tween = cameraT.gameObject.AddComponent<Animation>();
-            if (tween.GetClip(name) == null)
-                tween.AddClip(UnityAllSceneSingleton<ResourceManager>.Instance.LoadAsset<AnimationClip>("Common/Animations/Shared/" + aniPath, true), name);
-            return tween;
+            Animation animation = cameraT.GetComponent<Animation>();
+            if (animation == null)
+                animation = cameraT.gameObject.AddComponent<Animation>();
+            if (animation.GetClip(name) == null)
+                animation.AddClip(UnityAllSceneSingleton<ResourceManager>.Instance.LoadAsset<AnimationClip>("Common/Animations/Shared/" + aniPath, true), name);
+            return animation;
         }
         /// <summary>
         /// 播放指定路径的动画
@@ -167,15 +167,15 @@ namespace GalvaTra
         /// <param name="aniName"></param>
         public void PlayAnimation(string aniPath, string aniName)
         {
-            Animation tween = AddAnimation(aniPath, aniName);
-            tween.Play(aniName);
+            Animation animation = AddAnimation(aniPath, aniName);
+            animation.Play(aniName);
         }
 
         public void PlayAnimation(string ani)
         {
-            Animation tween = cameraT.GetComponent<Animation>();
-            if (tween != null)
-                tween.Play(ani);
+            Animation animation = cameraT.GetComponent<Animation>();
+            if (animation != null)
+                animation.Play(ani);
         }
 
         void OnDrawGizmos()
