@@ -54,18 +54,18 @@ namespace GalvaTra
 
                 if (!IsRegister(settingKey))
                 {
-                    string type = p.Attribute("type");
+                    string typeName = p.Attribute("type");
                     // Type.GetType only finds names in mscorlib and the calling assembly, so the
                     // executing assembly is searched as a fallback.
-                    Type f = Type.GetType(type);
-                    if (f == null)
+                    Type settingType = Type.GetType(typeName);
+                    if (settingType == null)
                     {
-                        f = Assembly.GetExecutingAssembly().GetType(type);
+                        settingType = Assembly.GetExecutingAssembly().GetType(typeName);
                     }
 
                     string config = p.Text ?? string.Empty;
 
-                    RegisterSetting(settingKey, StringParser.ParseObject(config, f));
+                    RegisterSetting(settingKey, StringParser.ParseObject(config, settingType));
                 }
             }
         }
