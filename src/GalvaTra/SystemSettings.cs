@@ -63,9 +63,7 @@ namespace GalvaTra
                         settingType = Assembly.GetExecutingAssembly().GetType(typeName);
                     }
 
-                    string config = p.Text ?? string.Empty;
-
-                    RegisterSetting(settingKey, StringParser.ParseObject(config, settingType));
+                    RegisterSetting(settingKey, StringParser.ParseObject(p.Text ?? string.Empty, settingType));
                 }
             }
         }
