@@ -125,13 +125,13 @@ namespace GalvaTra
                 string arrayInstance = array[i].Trim();
                 if (arrayInstance != string.Empty)
                 {
-                    String[] array2 = arrayInstance.Split(new char[] { ' ' });
-                    for (int j = 0; j < array2.Length; j++)
+                    String[] row = arrayInstance.Split(new char[] { ' ' });
+                    for (int j = 0; j < row.Length; j++)
                     {
-                        arrayInstance = array2[j].Trim();
+                        arrayInstance = row[j].Trim();
                         if (arrayInstance != string.Empty)
                         {
-                            ret.Add(int.Parse(array2[j]));
+                            ret.Add(int.Parse(row[j]));
                         }
                     }
                 }
