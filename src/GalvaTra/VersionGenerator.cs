@@ -50,10 +50,10 @@ namespace GalvaTra
                 {
                     continue;
                 }
-                var tmp = GetFileVersionData(one);
+                var versionData = GetFileVersionData(one);
                 var keyString = one.Substring(foldername.Length + 1);
                 keyString = keyString.Replace('\\', '/');
-                ret.Add(keyString, tmp);
+                ret.Add(keyString, versionData);
             }
 
             return ret;
