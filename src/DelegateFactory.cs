@@ -29,35 +29,35 @@ public partial class DelegateFactory
     static DOGetter<float> s_DOGetter;
     static DOSetter<float> s_DOSetter;
     static DOGetter<double> s_DGetDouble;
-    static DOSetter<double> s_DGetSetter;
+    static DOSetter<double> s_DSetterDouble;
     static DOGetter<int> s_DGetInt;
     static DOSetter<int> s_DSetterInt;
     static DOGetter<uint> s_DGetUint;
-    static DOSetter<uint> s_DGetSetUint;
+    static DOSetter<uint> s_DSetterUint;
     static DOGetter<long> s_DGetLong;
     static DOSetter<long> s_DSetterLong;
     static DOGetter<ulong> s_DGetUlong;
-    static DOSetter<ulong> s_DGetSetUlong;
+    static DOSetter<ulong> s_DSetterUlong;
     static DOGetter<string> s_DGetString;
-    static DOSetter<string> s_DGetSetString;
+    static DOSetter<string> s_DSetterString;
     static DOGetter<Vector2> s_DGetV2;
-    static DOSetter<Vector2> s_DGetSetV2;
+    static DOSetter<Vector2> s_DSetterV2;
     static DOGetter<Vector3> s_DGetV3;
-    static DOSetter<Vector3> s_DGetSetV3;
+    static DOSetter<Vector3> s_DSetterV3;
     static DOGetter<Vector4> s_DGetV4;
-    static DOSetter<Vector4> s_DGetSetV4;
+    static DOSetter<Vector4> s_DSetterV4;
     static DOGetter<Quaternion> s_DGetQuaternion;
-    static DOSetter<Quaternion> s_DGetSetQuaternion;
+    static DOSetter<Quaternion> s_DSetterQuaternion;
     static DOGetter<Color> s_DGetColor;
-    static DOSetter<Color> s_DGetSetColor;
+    static DOSetter<Color> s_DSetterColor;
     static DOGetter<Rect> s_DGetRect;
-    static DOSetter<Rect> s_DGetSetRect;
+    static DOSetter<Rect> s_DSetterRect;
     /// <summary>
     /// RectOffset is a reference type, so a getter here hands back an object that the caller can
     /// change.
     /// </summary>
     static DOGetter<RectOffset> s_DGetRectOffset;
-    static DOSetter<RectOffset> s_DGetSetRectOffset;
+    static DOSetter<RectOffset> s_DSetterRectOffset;
     static Camera.CameraCallback s_CameraCallback;
     static TweenCallback<float> s_DOnfloat;
     static DG.Tweening.EaseFunction s_EaseFunction;
