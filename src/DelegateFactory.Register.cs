@@ -64,7 +64,7 @@ public partial class DelegateFactory
         dict.Add(typeof(DG.Tweening.Core.DOSetter<RectOffset>), new DelegateFactory.DelegateCreate(DelegateFactory.factory.DG_Tweening_Core_DOSetter_UnityEngine_RectOffset));
         dict.Add(typeof(Camera.CameraCallback), new DelegateFactory.DelegateCreate(DelegateFactory.factory.UnityEngine_Camera_CameraCallback));
         // TweenCallback<float> and TweenCallback<int> are separate keys from the plain
-        // TweenCallback on line 14, because a different type argument gives a different closed
+        // TweenCallback above, because a different type argument gives a different closed
         // type.
         dict.Add(typeof(DG.Tweening.TweenCallback<float>), new DelegateFactory.DelegateCreate(DelegateFactory.factory.DG_Tweening_TweenCallback_float));
         dict.Add(typeof(DG.Tweening.EaseFunction), new DelegateFactory.DelegateCreate(DelegateFactory.factory.DG_Tweening_EaseFunction));
@@ -77,7 +77,7 @@ public partial class DelegateFactory
         dict.Add(typeof(RectTransform.ReapplyDrivenProperties), new DelegateFactory.DelegateCreate(DelegateFactory.factory.UnityEngine_RectTransform_ReapplyDrivenProperties));
         dict.Add(typeof(UnityEngine.Events.UnityAction<float>), new DelegateFactory.DelegateCreate(DelegateFactory.factory.UnityEngine_Events_UnityAction_float));
         dict.Add(typeof(UnityEngine.Events.UnityAction<int>), new DelegateFactory.DelegateCreate(DelegateFactory.factory.UnityEngine_Events_UnityAction_int));
-        // String is the same type as the lowercase string used on lines 129, 197 and 265, so all
+        // String is the same type as the lowercase string used in the three sections below, so all
         // four entries refer to the same UnityAction<string>.
         dict.Add(typeof(UnityEngine.Events.UnityAction<String>), new DelegateFactory.DelegateCreate(DelegateFactory.factory.UnityEngine_Events_UnityAction_string));
         dict.Add(typeof(UnityEngine.Events.UnityAction<Vector2>), new DelegateFactory.DelegateCreate(DelegateFactory.factory.UnityEngine_Events_UnityAction_UnityEngine_Vector2));
