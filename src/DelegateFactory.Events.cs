@@ -373,13 +373,10 @@ public partial class DelegateFactory
 			func.EndPCall();
 		}
 	}
-	partial class DG_Tweening_Core_DOGetter_long_Event : LuaInterface.LuaDelegate
+	class DG_Tweening_Core_DOGetter_long_Event : LuaInterface.LuaDelegate
 	{
 		public DG_Tweening_Core_DOGetter_long_Event(LuaInterface.LuaFunction func) : base(func) { }
 		public DG_Tweening_Core_DOGetter_long_Event(LuaInterface.LuaFunction func, LuaInterface.LuaTable self) :base(func, self) { }
-	}
-	partial class DG_Tweening_Core_DOGetter_long_Event
-	{
 		public long Call()
 		{
 			func.BeginPCall();
