@@ -822,7 +822,7 @@ public class MediaPlayerCtrlWrap
             o = ToLua.ToObject(L, 1);
             MediaPlayerCtrl obj = (MediaPlayerCtrl)o;
 			// CheckDelegate accepts a Lua function or a delegate of this exact type.
-			MediaPlayerCtrl.VideoResize arg0 = (MediaPlayerCtrl.VideoResize)ToLua.CheckDelegate<MediaPlayerCtrl.VideoResize>(L, 2);
+			MediaPlayerCtrl.VideoResize arg0 = ToLua.CheckDelegate<MediaPlayerCtrl.VideoResize>(L, 2);
 			// Plain assignment replaces whatever handler was there before, so assigning from two
 			// scripts keeps only the last one.
 			obj.OnResize = arg0;
@@ -844,7 +844,7 @@ public class MediaPlayerCtrlWrap
             o = ToLua.ToObject(L, 1);
             MediaPlayerCtrl obj = (MediaPlayerCtrl)o;
 			// Same replace-on-assign rule as OnResize.
-			MediaPlayerCtrl.VideoReady arg0 = (MediaPlayerCtrl.VideoReady)ToLua.CheckDelegate<MediaPlayerCtrl.VideoReady>(L, 2);
+			MediaPlayerCtrl.VideoReady arg0 = ToLua.CheckDelegate<MediaPlayerCtrl.VideoReady>(L, 2);
 			obj.OnReady = arg0;
 			return 0;
 		}
@@ -864,7 +864,7 @@ public class MediaPlayerCtrlWrap
             o = ToLua.ToObject(L, 1);
             MediaPlayerCtrl obj = (MediaPlayerCtrl)o;
 			// Assigning replaces any earlier OnEnd handler.
-			MediaPlayerCtrl.VideoEnd arg0 = (MediaPlayerCtrl.VideoEnd)ToLua.CheckDelegate<MediaPlayerCtrl.VideoEnd>(L, 2);
+			MediaPlayerCtrl.VideoEnd arg0 = ToLua.CheckDelegate<MediaPlayerCtrl.VideoEnd>(L, 2);
 			obj.OnEnd = arg0;
 			return 0;
 		}
@@ -884,7 +884,7 @@ public class MediaPlayerCtrlWrap
             o = ToLua.ToObject(L, 1);
             MediaPlayerCtrl obj = (MediaPlayerCtrl)o;
 			// Assigning replaces any earlier OnVideoError handler.
-			MediaPlayerCtrl.VideoError arg0 = (MediaPlayerCtrl.VideoError)ToLua.CheckDelegate<MediaPlayerCtrl.VideoError>(L, 2);
+			MediaPlayerCtrl.VideoError arg0 = ToLua.CheckDelegate<MediaPlayerCtrl.VideoError>(L, 2);
 			obj.OnVideoError = arg0;
 			return 0;
 		}
@@ -904,7 +904,7 @@ public class MediaPlayerCtrlWrap
             o = ToLua.ToObject(L, 1);
             MediaPlayerCtrl obj = (MediaPlayerCtrl)o;
 			// Assigning replaces any earlier OnVideoFirstFrameReady handler.
-			MediaPlayerCtrl.VideoFirstFrameReady arg0 = (MediaPlayerCtrl.VideoFirstFrameReady)ToLua.CheckDelegate<MediaPlayerCtrl.VideoFirstFrameReady>(L, 2);
+			MediaPlayerCtrl.VideoFirstFrameReady arg0 = ToLua.CheckDelegate<MediaPlayerCtrl.VideoFirstFrameReady>(L, 2);
 			obj.OnVideoFirstFrameReady = arg0;
 			return 0;
 		}
