@@ -12,16 +12,16 @@ public class UnityEngine_UI_Slider_DirectionWrap
 	{
 		L.BeginEnum(typeof(UnityEngine.UI.Slider.Direction));
 		// A null setter makes each value read-only from Lua.
-		L.RegVar("LeftToRight", (LuaInterface.LuaCSFunction)get_LeftToRight, (LuaInterface.LuaCSFunction)null);
-		L.RegVar("RightToLeft", (LuaInterface.LuaCSFunction)get_RightToLeft, (LuaInterface.LuaCSFunction)null);
-		L.RegVar("BottomToTop", (LuaInterface.LuaCSFunction)get_BottomToTop, (LuaInterface.LuaCSFunction)null);
-		L.RegVar("TopToBottom", (LuaInterface.LuaCSFunction)get_TopToBottom, (LuaInterface.LuaCSFunction)null);
-		L.RegFunction("IntToEnum", (LuaInterface.LuaCSFunction)IntToEnum);
+		L.RegVar("LeftToRight", get_LeftToRight, null);
+		L.RegVar("RightToLeft", get_RightToLeft, null);
+		L.RegVar("BottomToTop", get_BottomToTop, null);
+		L.RegVar("TopToBottom", get_TopToBottom, null);
+		L.RegFunction("IntToEnum", IntToEnum);
 		L.EndEnum();
 		// Installing these hooks lets generic tolua code check and push Slider.Direction without
 		// boxing through the general object path.
-		LuaInterface.TypeTraits<UnityEngine.UI.Slider.Direction>.Check = (System.Func<System.IntPtr, int, bool>)CheckType;
-		LuaInterface.StackTraits<UnityEngine.UI.Slider.Direction>.Push = (System.Action<System.IntPtr, UnityEngine.UI.Slider.Direction>)Push;
+		LuaInterface.TypeTraits<UnityEngine.UI.Slider.Direction>.Check = CheckType;
+		LuaInterface.StackTraits<UnityEngine.UI.Slider.Direction>.Push = Push;
 	}
 
 	static void Push(System.IntPtr L, UnityEngine.UI.Slider.Direction arg)

@@ -11,8 +11,8 @@ public class UnityEngine_UI_Slider_SliderEventWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(UnityEngine.UI.Slider.SliderEvent), typeof(UnityEngine.Events.UnityEvent<float>), null);
-		L.RegFunction("New", (LuaInterface.LuaCSFunction)_CreateUnityEngine_UI_Slider_SliderEvent);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
+		L.RegFunction("New", _CreateUnityEngine_UI_Slider_SliderEvent);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		L.EndClass();
 	}
 

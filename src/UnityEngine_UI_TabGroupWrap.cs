@@ -13,15 +13,15 @@ public class UnityEngine_UI_TabGroupWrap
 		// Registering UIBehaviour as the base lets Lua reach inherited members through that
 		// class's wrapper.
 		L.BeginClass(typeof(UnityEngine.UI.TabGroup), typeof(UnityEngine.EventSystems.UIBehaviour), null);
-		L.RegFunction("NotifyTabOn", (LuaInterface.LuaCSFunction)NotifyTabOn);
-		L.RegFunction("SelectTab", (LuaInterface.LuaCSFunction)SelectTab);
-		L.RegFunction("UnSelectTab", (LuaInterface.LuaCSFunction)UnSelectTab);
-		L.RegFunction("UnregisterTab", (LuaInterface.LuaCSFunction)UnregisterTab);
-		L.RegFunction("RegisterTab", (LuaInterface.LuaCSFunction)RegisterTab);
-		L.RegFunction("AnyTabsOn", (LuaInterface.LuaCSFunction)AnyTabsOn);
-		L.RegFunction("Clear", (LuaInterface.LuaCSFunction)Clear);
-		L.RegFunction("__eq", (LuaInterface.LuaCSFunction)op_Equality);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
+		L.RegFunction("NotifyTabOn", NotifyTabOn);
+		L.RegFunction("SelectTab", SelectTab);
+		L.RegFunction("UnSelectTab", UnSelectTab);
+		L.RegFunction("UnregisterTab", UnregisterTab);
+		L.RegFunction("RegisterTab", RegisterTab);
+		L.RegFunction("AnyTabsOn", AnyTabsOn);
+		L.RegFunction("Clear", Clear);
+		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		L.EndClass();
 	}
 
