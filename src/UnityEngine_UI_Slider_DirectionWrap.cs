@@ -26,8 +26,8 @@ public class UnityEngine_UI_Slider_DirectionWrap
 
 	static void Push(System.IntPtr L, UnityEngine.UI.Slider.Direction arg)
 	{
-		// Boxing as System.Enum makes tolua push the enum object, not a plain integer.
-		LuaInterface.ToLua.Push(L, (System.Enum)arg);
+		// The enum is pushed as an enum object, not a plain integer.
+		LuaInterface.ToLua.Push(L, arg);
 	}
 
 	static bool CheckType(System.IntPtr L, int pos)
@@ -38,28 +38,28 @@ public class UnityEngine_UI_Slider_DirectionWrap
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
 	static int get_LeftToRight(System.IntPtr L)
 	{
-		LuaInterface.ToLua.Push(L, (System.Enum)UnityEngine.UI.Slider.Direction.LeftToRight);
+		LuaInterface.ToLua.Push(L, UnityEngine.UI.Slider.Direction.LeftToRight);
 		return 1;
 	}
 
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
 	static int get_RightToLeft(System.IntPtr L)
 	{
-		LuaInterface.ToLua.Push(L, (System.Enum)UnityEngine.UI.Slider.Direction.RightToLeft);
+		LuaInterface.ToLua.Push(L, UnityEngine.UI.Slider.Direction.RightToLeft);
 		return 1;
 	}
 
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
 	static int get_BottomToTop(System.IntPtr L)
 	{
-		LuaInterface.ToLua.Push(L, (System.Enum)UnityEngine.UI.Slider.Direction.BottomToTop);
+		LuaInterface.ToLua.Push(L, UnityEngine.UI.Slider.Direction.BottomToTop);
 		return 1;
 	}
 
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
 	static int get_TopToBottom(System.IntPtr L)
 	{
-		LuaInterface.ToLua.Push(L, (System.Enum)UnityEngine.UI.Slider.Direction.TopToBottom);
+		LuaInterface.ToLua.Push(L, UnityEngine.UI.Slider.Direction.TopToBottom);
 		return 1;
 	}
 
@@ -70,7 +70,7 @@ public class UnityEngine_UI_Slider_DirectionWrap
 		// becomes 2; nothing checks that the result is a defined Direction value.
 		int arg0 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 1);
 		UnityEngine.UI.Slider.Direction o = (UnityEngine.UI.Slider.Direction)arg0;
-		LuaInterface.ToLua.Push(L, (System.Enum)o);
+		LuaInterface.ToLua.Push(L, o);
 		return 1;
 	}
 }
