@@ -41,9 +41,8 @@ public class BoundTextWrap {
             o = LuaInterface.ToLua.ToObject(L, 1);
             BoundText obj = (BoundText)o;
             TextMask ret = obj.textMask;
-            // The mask is pushed through the UnityEngine.Object overload of Push, so it reaches
-            // Lua as a Unity object, and a null mask comes back as nil.
-            LuaInterface.ToLua.Push(L, (UnityEngine.Object)ret);
+            // The mask reaches Lua as a Unity object, and a null mask comes back as nil.
+            LuaInterface.ToLua.Push(L, ret);
             return 1;
         }
         catch(System.Exception e) {

@@ -158,7 +158,7 @@ public class ProgressBarWrap
         {
             obj = LuaInterface.ToLua.ToObject(L, 1);
             UnityEngine.UI.Image BackImage = ((ProgressBar)obj).BackImage;
-            LuaInterface.ToLua.Push(L, (UnityEngine.Object)BackImage);
+            LuaInterface.ToLua.Push(L, BackImage);
             return 1;
         }
         catch (Exception e)
@@ -175,7 +175,7 @@ public class ProgressBarWrap
         {
             obj = LuaInterface.ToLua.ToObject(L, 1);
             UnityEngine.UI.Image FrontImage = ((ProgressBar)obj).FrontImage;
-            LuaInterface.ToLua.Push(L, (UnityEngine.Object)FrontImage);
+            LuaInterface.ToLua.Push(L, FrontImage);
             return 1;
         }
         catch (Exception e)
@@ -192,7 +192,7 @@ public class ProgressBarWrap
         {
             obj = LuaInterface.ToLua.ToObject(L, 1);
             UnityEngine.UI.Image AniFrontImage = ((ProgressBar)obj).AniFrontImage;
-            LuaInterface.ToLua.Push(L, (UnityEngine.Object)AniFrontImage);
+            LuaInterface.ToLua.Push(L, AniFrontImage);
             return 1;
         }
         catch (Exception e)
