@@ -45,8 +45,8 @@ public class ProgressBarWrap
             // The operands are compared as UnityEngine.Object, so Unity's overloaded == applies: a
             // bar whose native object was destroyed compares equal to nil, and two destroyed bars
             // compare equal to each other.
-            bool b2 = a == b;
-            LuaInterface.LuaDLL.lua_pushboolean(L, b2);
+            bool equal = a == b;
+            LuaInterface.LuaDLL.lua_pushboolean(L, equal);
             return 1;
         }
         catch (Exception e)
